@@ -1,0 +1,12 @@
+namespace Lantalia.App.Droid.CustomElements
+{
+    using MonoDroid.Dialog;
+
+    /// <summary>
+    /// Settings entry with an empty value that uses the given row layout.
+    /// </summary>
+    public class SubSettingsElement : BaseStringElement
+    {
+        public SubSettingsElement(string labelText, string layoutFileName) : base(labelText, string.Empty, layoutFileName) { }
+    }
+}

@@ -1,0 +1,28 @@
+using Cirrious.MvvmCross.Droid.Fragging.Fragments;
+using Android.Views;
+using Android.Widget;
+using Android.OS;
+using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using Lantalia.App.Core.Helpers;
+using Lantalia.App.Core.ViewModels;
+using Lantalia.App.Core.ViewModels.User;
+using Jallavik.Localisation;
+
+namespace Lantalia.App.Droid
+{
+	/// <summary>
+	/// Empty fragment; it adds no behaviour beyond MvxFragment.
+	/// </summary>
+	public class SelectableButtonView : MvxFragment
+	{
+		public SelectableButtonView ()
+		{
+		}
+
+		public override void OnCreate (Bundle bundle)
+		{
+			base.OnCreate (bundle);
+
+		}
+	}
+}

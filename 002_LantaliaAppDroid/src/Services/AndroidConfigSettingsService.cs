@@ -1,0 +1,48 @@
+using Cirrious.CrossCore;
+using Lantalia.App.Core.Config;
+using Lantalia.App.Core.Services;
+using Lantalia.App.Core.Services.Config;
+using Lantalia.App.Core.ViewModels.Container;
+
+namespace Lantalia.App.Droid.Services
+{
+    /// <summary>
+    /// Save and EnsureLoaded are empty. The access token and user id are held only in the shared
+    /// settings state.
+    /// </summary>
+    public class AndroidConfigSettingsService : ICoreConfigSettingsService, IPersistentSettings
+    {
+        /// <summary>
+        /// Every access goes through AndroidSettingsHelper's Settings instance, so all reads and
+        /// writes share that one state object.
+        /// </summary>
+        private CoreConfigSettingsService State
+        {
+            get { return AndroidSettingsHelper<CoreConfigSettingsService>.Settings; }
+        }
+
+        public AndroidConfigSettingsService()
+        {
+        }
+
+        public string AccessTokenInMemory
+        {
+            get { return State.AccessTokenInMemory; }
+            set { State.AccessTokenInMemory = value; }
+        }
+
+        public string UserId
+        {
+            get { return State.UserId; }
+            set { State.UserId = value; }
+        }
+
+        public void Save()
+        {
+        }
+
+        public void EnsureLoaded()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Cirrious.CrossCore.Plugins;
+using Cirrious.MvvmCross.Plugins.Messenger;
+
+namespace LocalDataStore.Droid.Bootstrap
+{
+    /// <summary>
+    /// Loads the MvvmCross Messenger plugin through its PluginLoader.
+    /// </summary>
+    public class MessengerPluginBootstrap : MvxPluginBootstrapAction<PluginLoader>
+    {
+
+    }
+}

@@ -1,0 +1,26 @@
+namespace Lantalia.App.Core.Enums
+{
+    /// <summary>
+    /// This chooses the buttons and the follow-up behaviour of a popup. OK is the default used by
+    /// IAlert.
+    /// </summary>
+    public enum AlertPopupType
+    {
+        OK,
+        OKCancelForgottenPassword,
+        OKCancelSupportLink,
+        OKCancelSettings,
+        OKCancelConnection,
+        OKLoginError,
+        OKSessionError,
+        OKCreateAccount,
+        OKFailedAutoLogin,
+        OKForegroundPersistent,
+        OKSettingFailed,
+        OKCancelSaveText,
+        OKScheduleFailed,
+        OKCancelScheduleEdit,
+        OKEulaRejected,
+        YesNoCancelVacationModeText
+    }
+}

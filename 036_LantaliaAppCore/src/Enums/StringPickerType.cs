@@ -1,0 +1,13 @@
+namespace Lantalia.App.Core.Enums
+{
+    public enum StringPickerType
+    {
+        /// <summary>
+        /// This selects which list of values the string picker shows.
+        /// </summary>
+        NumberOfHours,
+        Date,
+        ZoneSettings,
+        FanSettings
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lantalia.App.Core.Enums
+{
+    /// <summary>
+    /// Arm state of the security system.
+    /// </summary>
+    public enum SystemStatus
+    {
+        Unknown,
+        Disarmed,
+        Armed,
+        PartiallyArmed
+    }
+}

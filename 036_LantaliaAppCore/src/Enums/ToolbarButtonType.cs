@@ -1,0 +1,12 @@
+namespace Lantalia.App.Core.Enums
+{
+    public enum ToolbarButtonType
+    {
+        /// <summary>
+        /// These are the buttons on the toolbar.
+        /// </summary>
+        Weather,
+        ActiveAlerts,
+        Settings
+    }
+}

@@ -1,0 +1,16 @@
+using Honeywell.AppAnalyticsService;
+using Obdalia.Api.Models.UITypes;
+using Lantalia.App.Core.Helpers.Mappers;
+using Lantalia.App.Core.ViewModels;
+using Lantalia.DataServices.Facades.Models.Models;
+
+namespace Lantalia.App.Core.Helpers
+{
+    /// <summary>
+    /// Copies location and zone model values onto a zone.
+    /// </summary>
+    public interface IZoneValuesSetter
+    {
+        void SetZoneValues(IZone zoneToSet, LocationItemModel location, ZoneItemModel zone);
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lantalia.App.Core.Messages
+{
+    using Cirrious.MvvmCross.Plugins.Messenger;
+    /// <summary>
+    /// Asks the schedule table to reload; it carries only the sender.
+    /// </summary>
+    public class ReloadScheduleTableMessage : MvxMessage
+    {
+        public ReloadScheduleTableMessage(object sender) : base(sender)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Lantalia.App.Core.Config;
+
+namespace Lantalia.App.Core.Services.Config
+{
+    public interface ICoreConfigSettingsService : IPersistentSettings
+    {
+        /// <summary>
+        /// Access token and user id for the signed-in session, kept with the persistent settings.
+        /// </summary>
+        string AccessTokenInMemory { get; set; }
+
+        string UserId { get; set; }
+    }
+}

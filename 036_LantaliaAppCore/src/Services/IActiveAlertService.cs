@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Lantalia.DataServices.Facades.Models;
+
+namespace Lantalia.App.Core.Services
+{
+    /// <summary>
+    /// This is internal, so it can only be resolved from within this assembly.
+    /// </summary>
+    interface IActiveAlertService
+    {
+        List<ActiveFault> AllActiveFaults { get; set; }
+    }
+}

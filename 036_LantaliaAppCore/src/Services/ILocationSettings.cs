@@ -1,0 +1,49 @@
+using Lantalia.App.Core.Config;
+using Lantalia.DataServices.Facades.Models.Enums;
+using Lantalia.DataServices.Facades.Models.Models;
+using System.Collections.Generic;
+
+namespace Lantalia.App.Core.Services
+{
+    /// <summary>
+    /// Settings for the current location and its heating system, persisted through
+    /// IPersistentSettings. Fields describe one location at a time.
+    /// </summary>
+    public interface ILocationSettings : IPersistentSettings
+    {
+        string LocationCity { get; set; }
+        string LocationCountry { get; set; }
+        string CurrentLocationID { get; set; }
+
+        int TimeOffsetMinutes { get; set; }
+        bool UsingDayLightSaving { get; set; }
+        int ZoneCount { get; set; }
+        bool IsLocationOwner { get; set; }
+        HeatingSystemType HeatingSystemType { get; set; }
+        LocationViewType LocationViewType { get; set; }
+        List<SystemModeConfiguration> SystemModesConfiguration { get; set; }
+        List<FanMode> AllowedFanModes { get; set; }
+        string SystemDeviceId { get; set; }
+        string LocationName { get; set; }
+
+
+        bool HasGateways { get; set; }
+
+        TypeOfBuilding LocationType { get; set; }
+
+        bool IsPresenting { get; set; }
+
+        QuickActionType SystemModeStatus { get; set; }
+        FanMode FanModeStatus { get; set; }
+
+        /// <summary>
+        /// These flags have no setters. Callers only read them, and implementations work them out
+        /// from other state.
+        /// </summary>
+        bool HasAutoSystemMode { get; }
+        bool HasCoolSystemMode { get; }
+        bool HasHeatSystemMode { get; }
+        bool CanScheduleFanMode { get; }
+
+    }
+}

@@ -1,0 +1,143 @@
+using System;
+using System.Linq.Expressions;
+using Cirrious.CrossCore;
+using Cirrious.MvvmCross.Plugins.Messenger;
+using Cirrious.MvvmCross.ViewModels;
+using Jallavik.Utilities;
+using Lantalia.App.Core.Messages;
+using Lantalia.App.Core.Services;
+using Cirrious.CrossCore.Platform;
+using Jallavik.Localisation;
+
+namespace Lantalia.App.Core.ViewModels
+{
+    /// <summary>
+    /// Base for all view models: it subscribes to no-network and remote navigation messages at
+    /// construction.
+    /// </summary>
+    public class BaseViewModel : MvxViewModel, IVisibleAwareViewModel, ISubscribe
+    {
+        protected readonly IMvxMessenger MvxMessenger;
+        /// <summary>
+        /// Static flags are shared across all view models so only one instance acts on them.
+        /// </summary>
+        protected static bool IsReauthenticating;
+		public static bool IsShowingEula;
+		private readonly LanguageTextSource _textSource = new LanguageTextSource("localstrings");
+        private MvxSubscriptionToken _reauthenticationToken;
+        private MvxSubscriptionToken _connectionToken;
+        private MvxSubscriptionToken _showViewModelToken;
+
+        /// <summary>
+        /// Subscriptions are made in the constructor, so MvxMessenger has to be resolved before
+        /// Init runs.
+        /// </summary>
+        public BaseViewModel()
+        {
+            MvxMessenger = Mvx.Resolve<IMvxMessenger>();
+            Init();
+        }
+
+        public LanguageTextSource TextSource { get { return _textSource; } }
+
+        private bool _isVisible;
+
+        public bool IsVisible
+        {
+            get { return _isVisible; }
+            set
+            {
+                // Skips OnVisibilityChanged when the value does not change.
+                if( _isVisible == value)
+                {
+                    return;
+                }
+
+                _isVisible = value;
+                OnVisibilityChanged();
+            }
+        }
+
+        protected virtual void OnVisibilityChanged()
+        {
+            
+        }
+
+        public virtual void SubscribeMessages() {
+            _connectionToken = MvxMessenger.SubscribeOnMainThread<NoNetworkConnectionMessage>(ShowNoConnectionView);
+            _showViewModelToken = MvxMessenger.SubscribeOnMainThread<ShowViewModelMessage>(RemoteShowViewMode);
+        }
+
+        /// <summary>
+        /// Each token is disposed and cleared, so calling this more than once does nothing further.
+        /// </summary>
+        public virtual void UnSubscribeMessages() {
+            if (_reauthenticationToken != null) {
+                MvxMessenger.Unsubscribe<NoNetworkConnectionMessage>(_reauthenticationToken);
+                _reauthenticationToken.Dispose();
+                _reauthenticationToken = null;
+            }
+            if (_connectionToken != null) {
+                MvxMessenger.Unsubscribe<NoNetworkConnectionMessage>(_connectionToken);
+                _connectionToken.Dispose();
+                _connectionToken = null;
+            }
+            if (_showViewModelToken != null) {
+                MvxMessenger.Unsubscribe<ShowViewModelMessage>(_showViewModelToken);
+                _showViewModelToken.Dispose();
+                _showViewModelToken = null;
+            }
+        }
+
+        public virtual void EnsureMessageSubscriptionsRemoved()
+        {
+            UnSubscribeMessages();
+        }
+
+        void Init() {
+			
+            SubscribeMessages();
+        }
+
+
+        /// <summary>
+        /// Does nothing on Android; on other platforms it closes the view after a 700 ms delay.
+        /// </summary>
+        protected async void CloseTouchView()
+        {
+            if (!Mvx.CanResolve<IIsAndroidService>())
+            {
+                await System.Threading.Tasks.TaskEx.Delay(700);
+                Close(this);
+            }
+        }
+
+        protected void RemoteShowViewMode(ShowViewModelMessage showViewModelMessage)
+        {
+            ShowViewModel(showViewModelMessage.ViewToLoad);
+        }
+
+        protected void ShowNoConnectionView(NoNetworkConnectionMessage obj)
+        {
+            // The static willShow flag stops a burst of no-network messages from opening several
+            // connection screens.
+            if (!ConnectionStatusViewModel.willShow)
+            {
+                ConnectionStatusViewModel.willShow = true;
+                ShowViewModel<ConnectionStatusViewModel>();
+            }
+        }
+
+        /// <summary>
+        /// Opens the EULA screen at most once while IsShowingEula stays true.
+        /// </summary>
+        protected void ShowEulaViewIfNotShowing()
+        {
+            if (!IsShowingEula)
+            {
+                IsShowingEula = true;
+                ShowViewModel<EulaAcceptRejectViewModel>();
+            }
+        }
+    }
+}

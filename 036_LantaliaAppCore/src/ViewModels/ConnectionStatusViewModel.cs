@@ -1,0 +1,53 @@
+using Cirrious.CrossCore;
+using Cirrious.MvvmCross.ViewModels;
+using Jallavik.Localisation;
+using Lantalia.App.Core.Enums;
+using Lantalia.App.Core.Services;
+
+namespace Lantalia.App.Core.ViewModels
+{
+    /// <summary>
+    /// Connection error screen; the static flags are shared across instances and reset when the
+    /// close command is read.
+    /// </summary>
+    public class ConnectionStatusViewModel : MvxViewModel
+    {
+        private readonly LanguageTextSource _textSource = new LanguageTextSource("localstrings");
+        private bool _hasConnection = false;
+
+        public static bool willShow = false;
+        public static bool isShowing = false;
+
+        public ConnectionStatusViewModel()
+        {
+        }
+
+        public LanguageTextSource TextSource { get { return _textSource; } }
+        public bool HasConnection
+        {
+            get { return _hasConnection; }
+            set
+            {
+                _hasConnection = value;
+                RaisePropertyChanged(() => HasConnection);
+            }
+        }
+
+        public MyCommand ShowNoConnectionAlertView
+        {
+            get { return new MyCommand(() => Mvx.Resolve<IAlert>().ShowAlert("GenericConnectionErrorMessageTitle", "GenericConnectionErrorMessage", AlertPopupType.OK)); }
+		}
+        public MyCommand CloseView
+        {
+
+            get
+            {
+                // The flags are cleared when the getter runs, which happens on binding, not only
+                // when the command executes.
+                ConnectionStatusViewModel.isShowing = false;
+                ConnectionStatusViewModel.willShow = false;
+                return new MyCommand(() => Close(this));
+            }
+        }
+    }
+}

@@ -1,0 +1,66 @@
+namespace Lantalia.DataServices.Facades.Models
+{
+    using DataServices.Facades.Models.Enums;
+
+    /// <summary>
+    /// Values 0 to 6 match HeatingSystemMode in name and number, but not QuickActionType, where
+    /// Away is 1 and HeatingOff is 4.
+    /// </summary>
+    public enum QuickActions
+    {
+        Auto = 0,
+        HeatingOff = 1,
+        AutoWithEco = 2,
+        Away = 3,
+        DayOff = 4,
+        AutoWithReset = 5,
+        Custom = 6
+    }
+
+    /// <summary>
+    /// OK is 0, so an unset Status reads as success.
+    /// </summary>
+    public enum ResponseStatus
+    {
+        OK = 0,
+        Fail = 1,
+        AuthorisationRequired = 2,
+    }
+
+    /// <summary>
+    /// The numbers are part of the contract: 3 to 23 equal the ActiveFaultType value plus 3, for
+    /// example DHWSensorFailure 23 against 20.
+    /// </summary>
+    public enum FaultType
+    {
+        //Shared          
+        ThermostatUnknownTime = 0,
+        NeedToRegisterOnline = 1,
+        WifiNoSignal = 2,
+
+        GatewayCommunicationLost = 3,
+        WifiGatewayCommunicationLost = 4,
+        
+        TempControlSystemCommunicationLost = 5,
+        TempControlSystemControllerBatteryLow = 6,
+        TempControlSystemSensorFailure = 7,
+        OutdoorSensorLowBattery = 8,
+        OutdoorSensorCommunicationLost = 9,
+        ChValveCommunicationLost = 10,
+        BoilerWaterPresureFailure = 11,
+        BoilerServiceRequired = 12,
+        BoilerInternalFault = 13,
+        BoilerCommunicationLost = 14,
+
+        TempZoneSensorLowBattery = 15,
+        TempZoneActuatorCommunicationLost = 16,
+        TempZoneSensorCommunicationLost = 17,
+        TempZoneActuatorLowBattery = 18,
+        TempZoneSensorFailure = 19,         
+              
+        DHWSensorLowBattery = 20,
+        DHWActuatorCommunicationLost = 21,
+        DHWSensorCommunicationLost = 22,
+        DHWSensorFailure = 23,
+    }
+}

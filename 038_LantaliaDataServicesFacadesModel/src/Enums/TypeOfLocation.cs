@@ -1,0 +1,15 @@
+namespace Lantalia.DataServices.Facades.Models.Enums
+{
+    /// <summary>
+    /// The first two members share names with TypeOfBuilding but the two enums are distinct types;
+    /// convert by name rather than by value.
+    /// </summary>
+    public enum TypeOfLocation
+    {
+        Commercial,
+        Residential,
+        Settings,
+        AccountSettings,
+        TermsOfService
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lantalia.DataServices.Facades.Models.Models
+{
+    /// <summary>
+    /// Values are implicit from zero, so Zone is the default for an unset field.
+    /// </summary>
+    public enum DeviceType
+    {
+        Zone,
+        DWH,
+        Gateway,
+        System
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lantalia.DataServices.Facades.Models.RequestResponses.Shared
+{
+    /// <summary>
+    /// Values are implicit from zero, so an unset result reads as Success.
+    /// </summary>
+    public enum CommTaskResult 
+    {
+        Success,
+        Failure,
+        NotFound,
+        TimeOut
+    }
+}

@@ -1,0 +1,14 @@
+using Lantalia.DataServices.Facades.Models.Models;
+
+namespace Lantalia.DataServices.Facades.Models.RequestResponses.Web
+{
+    /// <summary>
+    /// Declares its own UserId, which hides the base one.
+    /// </summary>
+    public class EditUserInfoResponse: AuthorisationTokenBase
+    {
+        public string UserId { get; set; }
+        public string Username { get; set; }
+        public string DisplayName { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace RenleTec.WebApi.Models.EMEA.Contractor.Requests
+{
+    public partial class EditContractorRequest
+    {
+    }
+}

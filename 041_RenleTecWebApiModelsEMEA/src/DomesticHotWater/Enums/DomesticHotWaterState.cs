@@ -1,0 +1,10 @@
+namespace RenleTec.WebApi.Models.EMEA.DomesticHotWater.Enums
+{
+    /// <summary>
+    /// Off is 0, so a default or missing value reads as Off.
+    /// </summary>
+    public enum DomesticHotWaterState
+    {
+        Off, On
+    }
+}

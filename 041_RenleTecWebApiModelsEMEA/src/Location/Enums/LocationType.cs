@@ -1,0 +1,11 @@
+namespace RenleTec.WebApi.Models.EMEA.Location.Enums
+{
+    /// <summary>
+    /// Positional from 0, so Commercial is the default value.
+    /// </summary>
+    public enum LocationType
+    {
+        Commercial,
+        Residential
+    }
+}

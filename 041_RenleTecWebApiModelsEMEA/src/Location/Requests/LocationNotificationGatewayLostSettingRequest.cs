@@ -1,0 +1,6 @@
+namespace RenleTec.WebApi.Models.EMEA.Location.Requests
+{
+    public partial class LocationNotificationGatewayLostSettingRequest : NotificationSettingRequestBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RenleTec.WebApi.Models.EMEA.Location.Responses
+{
+    /// <summary>
+    /// Adds nothing to the base class.
+    /// </summary>
+    public class LocationNotificationGatewayLostSettingResponse : NotificationSettingResponseBase
+    {
+    }
+}

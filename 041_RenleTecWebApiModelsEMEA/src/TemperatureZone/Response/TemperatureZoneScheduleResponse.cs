@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace RenleTec.WebApi.Models.EMEA.TemperatureZone.Response
+{
+    public class TemperatureZoneScheduleResponse
+    {
+        public List<TemperatureZoneScheduleDayResponse> DailySchedules { get; set; }
+    }
+}
