@@ -4,8 +4,8 @@ using Android.Runtime;
 using HockeyApp;
 using System.Threading.Tasks;
 using Java.Lang;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
 
 namespace Lantalia.App.Droid
 {

@@ -4,7 +4,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Cirrious.MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.BindingContext;
 using Jallavik.Localisation;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Droid.Controls.DynamicBindableViews;

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using Android.Content;
 using Android.Util;
 using Android.Widget;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Binding.Attributes;
-using Cirrious.MvvmCross.Binding.Droid.Views;
+using MvvmCross.Platform;
+using MvvmCross.Binding.Attributes;
+using MvvmCross.Binding.Droid.Views;
 
 namespace Lantalia.App.Droid
 {

@@ -1,8 +1,8 @@
-using Cirrious.MvvmCross.Droid.Fragging.Fragments;
+using MvvmCross.Droid.Support.V4;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Binding.Droid.BindingContext;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.ViewModels.User;

@@ -2,7 +2,7 @@
 
 using System.IO;
 using System.Collections.Generic;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 
 namespace Jallavik.Localisation
 {

@@ -1,5 +1,5 @@
 using System.Text;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 
 namespace Jallavik.Localisation
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cirrious.MvvmCross.Localization;
+using MvvmCross.Localization;
 using RenleTec.WebApi.Models.EMEA.Common.Enums;
 using BackwardsCompatibilityPCL4;
 using System.Globalization;

@@ -1,4 +1,4 @@
-using Cirrious.MvvmCross.Localization;
+using MvvmCross.Localization;
 
 namespace Jallavik.Localisation
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Newtonsoft.Json;
 
 namespace Jallavik.Localisation

@@ -1,5 +1,5 @@
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
 

@@ -1,8 +1,8 @@
 using System;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Platform;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;

@@ -3,12 +3,12 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Core;
-using Cirrious.CrossCore.Platform;
-using Cirrious.CrossCore.UI;
-using Cirrious.MvvmCross.ViewModels;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Core;
+using MvvmCross.Platform.Platform;
+using MvvmCross.Platform.UI;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Analytics;
 using Lantalia.App.Core.CacheManager;
 using Lantalia.App.Core.Enums;
@@ -23,7 +23,7 @@ using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Interfaces;
 using Enums;
 
-using Cirrious.MvvmCross.Localization;
+using MvvmCross.Localization;
 #endregion
 
 namespace Lantalia.App.Core

@@ -1,5 +1,5 @@
-using Cirrious.MvvmCross.ExtensionMethods;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform.ExtensionMethods;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Enums;
 
 namespace Lantalia.App.Core

@@ -5,9 +5,9 @@ using Android.Content;
 using Android.Support.V4.View;
 using Android.Util;
 using Android.Views;
-using Cirrious.CrossCore.Droid.Platform;
-using Cirrious.MvvmCross.Binding.Attributes;
-using Cirrious.MvvmCross.Binding.Droid.Views;
+using MvvmCross.Platform.Droid.Platform;
+using MvvmCross.Binding.Attributes;
+using MvvmCross.Binding.Droid.Views;
 
 namespace Lantalia.App.Droid.Controls
 {

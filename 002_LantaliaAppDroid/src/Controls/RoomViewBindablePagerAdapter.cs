@@ -2,15 +2,15 @@ using System;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using Cirrious.CrossCore.Droid.Platform;
-using Cirrious.CrossCore.Exceptions;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Platform.Droid.Platform;
+using MvvmCross.Platform.Exceptions;
+using MvvmCross.Binding.Droid.BindingContext;
 using Lantalia.App.Droid.Services;
 using Lantalia.App.Droid.Views;
 
 namespace Lantalia.App.Droid.Controls
 {
-    using Cirrious.CrossCore;
+    using MvvmCross.Platform;
     using Lantalia.App.Core.ViewModels;
     using Lantalia.App.Droid.Utils;
     using Lantalia.Core;

@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using Cirrious.CrossCore.Converters;
+using MvvmCross.Platform.Converters;
 using Lantalia.DataServices.Facades.Models.Enums;
 
 namespace Lantalia.App.Droid.Converters

@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using Cirrious.CrossCore.Converters;
+using MvvmCross.Platform.Converters;
 using Jallavik.Localisation;
 using Lantalia.DataServices.Facades.Models.Enums;
 

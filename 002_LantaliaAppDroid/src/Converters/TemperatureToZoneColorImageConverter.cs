@@ -1,9 +1,9 @@
 using System;
 using System.Globalization;
 using Android.Graphics;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Converters;
-using Cirrious.MvvmCross.Plugins.Color;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Converters;
+using MvvmCross.Plugins.Color;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Droid.Services;

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using Android.App;
-using Cirrious.CrossCore.Converters;
+using MvvmCross.Platform.Converters;
 
 namespace Lantalia.App.Droid.Converters
 {

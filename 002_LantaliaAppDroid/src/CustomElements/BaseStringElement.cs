@@ -1,12 +1,12 @@
 using Android.OS;
 using CrossUI.Droid.Dialog.Elements;
-using Cirrious.MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.BindingContext;
 using Android.Util;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Lantalia.App.Core.ViewModels;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Lantalia.App.Droid.Services;
 
 namespace Lantalia.App.Droid.CustomElements

@@ -1,5 +1,5 @@
-using Cirrious.CrossCore.Core;
-using Cirrious.MvvmCross.Binding.BindingContext;
+using MvvmCross.Platform.Core;
+using MvvmCross.Binding.BindingContext;
 using Lantalia.App.Core.ViewModels;
 using CrossUI.Droid.Dialog.Elements;
 

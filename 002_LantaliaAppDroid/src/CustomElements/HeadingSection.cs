@@ -1,10 +1,10 @@
 using Android.OS;
 using Android.Views;
 using CrossUI.Droid.Dialog.Elements;
-using Cirrious.MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.BindingContext;
 using Android.Content;
 using Android.Widget;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Lantalia.App.Droid.Services;
 
 namespace Lantalia.App.Droid.CustomElements

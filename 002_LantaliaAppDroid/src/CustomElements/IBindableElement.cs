@@ -1,4 +1,4 @@
-using Cirrious.MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.BindingContext;
 
 namespace Lantalia.App.Droid.CustomElements
 {

@@ -2,15 +2,15 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Cirrious.CrossCore.Core;
-using Cirrious.CrossCore.Droid.Views;
-using Cirrious.MvvmCross.Binding.BindingContext;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
-using Cirrious.MvvmCross.Binding.Droid.Views;
-using Cirrious.MvvmCross.Droid.Fragging;
-using Cirrious.MvvmCross.Droid.Fragging.Fragments.EventSource;
-using Cirrious.MvvmCross.Droid.Views;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform.Core;
+using MvvmCross.Platform.Droid.Views;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Binding.Droid.Views;
+using MvvmCross.Droid.Support.V4;
+using MvvmCross.Droid.Support.V4;
+using MvvmCross.Droid.Views;
+using MvvmCross.Core.ViewModels;
 
 namespace Lantalia.App.Droid.ListDialogFragment
 {

@@ -1,11 +1,11 @@
 using Android.OS;
 using Android.Views;
 using Android.Support.V4.App;
-using Cirrious.MvvmCross.Binding.BindingContext;
-using Cirrious.MvvmCross.Droid.Fragging;
-using Cirrious.MvvmCross.Droid.Fragging.Fragments;
-using Cirrious.MvvmCross.Droid.Views;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Droid.Support.V4;
+using MvvmCross.Droid.Support.V4;
+using MvvmCross.Droid.Views;
+using MvvmCross.Core.ViewModels;
 
 namespace Lantalia.App.Droid.ListDialogFragment
 {

@@ -1,10 +1,10 @@
 using Android.Content;
 using Android.Hardware;
 using Android.Views;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Droid.Helpers;
 using Lantalia.App.Core.Messages;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 
 namespace Lantalia.App.Droid.Listeners
 {

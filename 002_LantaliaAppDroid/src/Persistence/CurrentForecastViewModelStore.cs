@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Android.OS;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform.Platform;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Droid.Services;

@@ -1,10 +1,10 @@
 using Android.Runtime;
 using Android.OS;
 using Lantalia.App.Core.ViewModels;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
 using Jallavik.Utilities;
-using Cirrious.CrossCore.Droid.Platform;
+using MvvmCross.Platform.Droid.Platform;
 
 namespace Lantalia.App.Droid.Persistence
 {

@@ -1,5 +1,5 @@
 using Android.OS;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform.Platform;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Droid.Services;
 

@@ -2,15 +2,15 @@ using Android.Runtime;
 using Android.OS;
 using Android.App;
 using Lantalia.App.Core;
-using Cirrious.MvvmCross.ViewModels;
-using Cirrious.MvvmCross.Droid.Views;
-using Cirrious.MvvmCross.Views;
-using Cirrious.CrossCore;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Droid.Views;
+using MvvmCross.Core.Views;
+using MvvmCross.Platform;
 using Lantalia.App.Core.ViewModels;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform.Platform;
 using Jallavik.Utilities;
 using Newtonsoft.Json;
-using Cirrious.MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.BindingContext;
 using Lantalia.App.Core.Enums;
 
 namespace Lantalia.App.Droid.Persistence

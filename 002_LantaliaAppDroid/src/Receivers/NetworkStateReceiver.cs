@@ -1,9 +1,9 @@
 using Android.Content;
 using Android.Net;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Droid.Platform;
-using Cirrious.CrossCore.Platform;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Droid.Platform;
+using MvvmCross.Platform.Platform;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.ViewModels;

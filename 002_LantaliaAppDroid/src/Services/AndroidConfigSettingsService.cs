@@ -1,4 +1,4 @@
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Lantalia.App.Core.Config;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.Services.Config;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Threading;
 using Android.App;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform.Platform;
 using Newtonsoft.Json;
 using Jallavik.MvvmCross.Plugins.AppVersion;
 using Lantalia.App.Core.ViewModels;

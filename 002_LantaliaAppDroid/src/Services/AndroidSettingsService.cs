@@ -1,8 +1,8 @@
 using Android.App;
 using Android.Content;
 using Lantalia.App.Core.Services;
-using Cirrious.CrossCore.Core;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform.Core;
+using MvvmCross.Platform.Platform;
 using Newtonsoft.Json;
 using Jallavik.MvvmCross.Plugins.AppVersion;
 using Jallavik.Utilities;

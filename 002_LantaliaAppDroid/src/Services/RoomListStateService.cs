@@ -1,5 +1,5 @@
 using Android.Content;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Jallavik.Utilities;
 using Lantalia.App.Core.Services;
 

@@ -6,15 +6,15 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Cirrious.MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.BindingContext;
 using Lantalia.App.Core.Messages;
 using Jallavik.Localisation;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.ViewModels.Schedule;
 using Lantalia.App.Droid.Controls.ScrollWheel;
 using Lantalia.App.Droid.Services;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.CrossCore;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
 using Lantalia.App.Core.Models;
 
 namespace Lantalia.App.Droid.Views

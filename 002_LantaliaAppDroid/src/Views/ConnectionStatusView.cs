@@ -6,16 +6,16 @@ using Android.Runtime;
 using Android.Views;
 using Lantalia.App.Core.ViewModels.Notes;
 using Jallavik.MvvmCross.BindingContext;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Binding.Droid.BindingContext;
 using Lantalia.App.Core.Helpers;
 using Std = System;
 using Lantalia.App.Droid.Helpers;
-using Cirrious.MvvmCross.Droid.Views;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Droid.Views;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Messages;
 using System.Threading;
 using NetworkConnection.Droid;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 
 namespace Lantalia.App.Droid.Views
 {

@@ -6,18 +6,18 @@ using Android.Runtime;
 using Android.Views;
 using Lantalia.App.Core.ViewModels.Notes;
 using Jallavik.MvvmCross.BindingContext;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Binding.Droid.BindingContext;
 using Lantalia.App.Core.Helpers;
 using Std = System;
 using Lantalia.App.Droid.Helpers;
 using System.Linq;
-using Cirrious.MvvmCross.Binding.Droid.Views;
+using MvvmCross.Binding.Droid.Views;
 using Android.Widget;
 using Lantalia.App.Core.Models;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Messages;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.CrossCore;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
 
 namespace Lantalia.App.Droid.Views
 {

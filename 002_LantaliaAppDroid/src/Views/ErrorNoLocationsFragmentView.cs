@@ -6,15 +6,15 @@ using Android.Runtime;
 using Android.Views;
 using Lantalia.App.Core.ViewModels.Notes;
 using Jallavik.MvvmCross.BindingContext;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Binding.Droid.BindingContext;
 using Lantalia.App.Core.Helpers;
 using Std = System;
 using Lantalia.App.Droid.Helpers;
-using Cirrious.MvvmCross.Droid.Fragging.Fragments;
+using MvvmCross.Droid.Support.V4;
 using Jallavik.Localisation;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Messages;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 
 namespace Lantalia.App.Droid.Views
 {

@@ -6,11 +6,11 @@ using Android.Runtime;
 using Android.Views;
 using Lantalia.App.Core.ViewModels.Notes;
 using Jallavik.MvvmCross.BindingContext;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Binding.Droid.BindingContext;
 using Lantalia.App.Core.Helpers;
 using Std = System;
 using Lantalia.App.Droid.Helpers;
-using Cirrious.MvvmCross.Droid.Views;
+using MvvmCross.Droid.Views;
 
 namespace Lantalia.App.Droid.Views
 {

@@ -5,18 +5,18 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
-using Cirrious.MvvmCross.Binding.Droid.Views;
-using Cirrious.MvvmCross.Droid.Fragging.Fragments;
-using Cirrious.MvvmCross.Droid.Views;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Binding.Droid.Views;
+using MvvmCross.Droid.Support.V4;
+using MvvmCross.Droid.Views;
+using MvvmCross.Plugins.Messenger;
 using System.Timers;
 using Lantalia.App.Core.Messages;
 using System;
 using Android.Support.V4.App;
 using Android.Support.V4.View;
 using Lantalia.App.Core.ViewModels;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using System.Linq;
 
 namespace Lantalia.App.Droid.Views

@@ -4,7 +4,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Lantalia.App.Core.ViewModels;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Binding.Droid.BindingContext;
 
 namespace Lantalia.App.Droid.Views
 {

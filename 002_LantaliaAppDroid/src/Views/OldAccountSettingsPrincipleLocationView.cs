@@ -2,9 +2,9 @@ using System;
 using Android.App;
 using Android.OS;
 using Android.Widget;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Binding.BindingContext;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.Messages.ViewUpdateMessages;
@@ -100,7 +100,7 @@ namespace Lantalia.App.Droid.Views
         /// DoNothing, so the source stays unchanged.
         /// </summary>
         private class ShouldBeCheckedIndexConverter 
-			: Cirrious.CrossCore.Converters.MvxValueConverter
+			: MvvmCross.Platform.Converters.MvxValueConverter
 		{
 			private readonly int _id;
 			
@@ -119,7 +119,7 @@ namespace Lantalia.App.Droid.Views
 				if ((bool)value)
 					return _id;
 
-			    return Cirrious.CrossCore.Converters.MvxBindingConstant.DoNothing;
+			    return MvvmCross.Platform.Converters.MvxBindingConstant.DoNothing;
 			}
 		}
 		

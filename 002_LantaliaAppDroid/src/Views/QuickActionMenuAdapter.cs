@@ -2,13 +2,13 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using CrossUI.Droid.Dialog;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
-using Cirrious.MvvmCross.Binding.Droid.Views;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Binding.Droid.Views;
+using MvvmCross.Core.ViewModels;
 using Lantalia.App.Core;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Droid.Services;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Lantalia.App.Core.Models;
 using Lantalia.DataServices.Facades.Models.Enums;
 

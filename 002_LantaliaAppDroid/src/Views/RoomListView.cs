@@ -4,8 +4,8 @@ using Android.App;
 using Android.Content.PM;
 using Android.OS;
 using Android.Support.V4.View;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.Services.Config;
@@ -22,7 +22,7 @@ namespace Lantalia.App.Droid.Views
 	/// elsewhere.
 	/// </summary>
 	[Activity(ScreenOrientation = ScreenOrientation.Portrait, NoHistory = false)]
-	public class RoomListView : Cirrious.MvvmCross.Droid.Fragging.MvxFragmentActivity
+	public class RoomListView : MvvmCross.Droid.Support.V4.MvxFragmentActivity
 	{
 		private MvxSubscriptionToken _token;
 

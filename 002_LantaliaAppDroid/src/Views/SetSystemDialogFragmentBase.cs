@@ -15,15 +15,15 @@ using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.ViewModels.Schedule;
 using Lantalia.App.Droid.Services;
 using Lantalia.DataServices.Facades.Models.Enums;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using Jallavik.Localisation;
 
 namespace Lantalia.App.Droid.Views
 {
-    using Cirrious.CrossCore.Platform;
+    using MvvmCross.Platform.Platform;
 
     using Jallavik.MvvmCross.Plugins.AppVersion;
 
@@ -36,7 +36,7 @@ namespace Lantalia.App.Droid.Views
     /// the "set until" time picker and shows progress while the view model saves. Subclasses must
     /// assign CurrentView before calling OnCreateDialog here.
     /// </summary>
-    public class SetSystemDialogFragmentBase : Cirrious.MvvmCross.Droid.Fragging.Fragments.MvxDialogFragment
+    public class SetSystemDialogFragmentBase : MvvmCross.Droid.Support.V4.MvxDialogFragment
     {
         #region Fields
 

@@ -10,9 +10,9 @@ using Lantalia.App.Core.Services;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Droid.Controls.ScrollWheel;
 using Lantalia.DataServices.Facades.Models.Enums;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 
 namespace Lantalia.App.Droid.Views
 {
@@ -69,7 +69,7 @@ namespace Lantalia.App.Droid.Views
             // The binding context must be in place before ViewModel is read or the layout is
             // inflated.
             EnsureBindingContextSet(savedState);
-            _mvxMessenger = Cirrious.CrossCore.Mvx.Resolve<IMvxMessenger>();
+            _mvxMessenger = MvvmCross.Platform.Mvx.Resolve<IMvxMessenger>();
             _updateScrollerStatusToken = _mvxMessenger.SubscribeOnMainThread<UpdateScrollStatus>(UpdateScrollingStatus);
 
             // Resets save state that can carry over from an earlier opening of the same view
@@ -378,7 +378,7 @@ namespace Lantalia.App.Droid.Views
         public override void OnStart()
         {
             base.OnStart();
-            Cirrious.CrossCore.Mvx.Resolve<IMvxMessenger>().Publish(new AnalyticsTrackViewMessage(this, "ZoneOverrideOpen"));
+            MvvmCross.Platform.Mvx.Resolve<IMvxMessenger>().Publish(new AnalyticsTrackViewMessage(this, "ZoneOverrideOpen"));
         }
 
         public override void OnDismiss(IDialogInterface dialog)

@@ -1,6 +1,6 @@
 using System;
 using Lantalia.App.Core.Messages;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 
 namespace Lantalia.App.Core.Brokers
 {

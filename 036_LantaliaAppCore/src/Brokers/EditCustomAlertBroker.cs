@@ -1,7 +1,7 @@
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Models;
 using Lantalia.App.Core.Services;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 
 namespace Lantalia.App.Core.Brokers
 {

@@ -1,4 +1,4 @@
-using Cirrious.CrossCore.Converters;
+using MvvmCross.Platform.Converters;
 using System;
 using Jallavik.Localisation;
 

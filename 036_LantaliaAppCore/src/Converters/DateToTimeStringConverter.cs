@@ -1,5 +1,5 @@
 using System;
-using Cirrious.CrossCore.Converters;
+using MvvmCross.Platform.Converters;
 
 namespace Lantalia.App.Core.Converters
 {

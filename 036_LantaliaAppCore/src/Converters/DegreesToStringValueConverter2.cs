@@ -1,5 +1,5 @@
 using System;
-using Cirrious.CrossCore.Converters;
+using MvvmCross.Platform.Converters;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Helpers;
 

@@ -1,5 +1,5 @@
 using System;
-using Cirrious.CrossCore.Converters;
+using MvvmCross.Platform.Converters;
 using Lantalia.DataServices.Facades.Models;
 using Jallavik.Localisation;
 

@@ -1,6 +1,6 @@
 using System;
 using Jallavik.Localisation;
-using Cirrious.CrossCore.Converters;
+using MvvmCross.Platform.Converters;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Cirrious.CrossCore.Converters;
+using MvvmCross.Platform.Converters;
 using Jallavik.Localisation;
 using Lantalia.DataServices.Facades.Models.Enums;
 

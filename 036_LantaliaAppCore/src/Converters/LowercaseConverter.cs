@@ -1,6 +1,6 @@
 using System;
-using Cirrious.CrossCore.Converters;
-using Cirrious.MvvmCross.Localization;
+using MvvmCross.Platform.Converters;
+using MvvmCross.Localization;
 
 namespace Lantalia.App.Core.Converters
 {

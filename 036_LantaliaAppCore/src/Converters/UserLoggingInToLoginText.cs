@@ -1,6 +1,6 @@
 using System;
 using Jallavik.Localisation;
-using Cirrious.CrossCore.Converters;
+using MvvmCross.Platform.Converters;
 
 namespace Lantalia.App.Core.Converters
 {

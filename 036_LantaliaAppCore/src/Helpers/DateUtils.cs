@@ -1,5 +1,5 @@
 using System;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.App.Core.Services;
 

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Jallavik.Localisation;
 
 namespace Lantalia.App.Core.Helpers

@@ -1,4 +1,4 @@
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.DataServices.Facades.Models.Enums;
 
 namespace Lantalia.App.Core.Messages
@@ -119,7 +119,7 @@ namespace Lantalia.App.Core.Messages
 		public SettingsLocationTypeChangedMessage(object sender)
 			:base(sender)
 		{
-			Cirrious.CrossCore.Mvx.Trace("Location type = " + LocationType.ToString());
+			MvvmCross.Platform.Mvx.Trace("Location type = " + LocationType.ToString());
 		}
 	}
 
@@ -137,7 +137,7 @@ namespace Lantalia.App.Core.Messages
 		public SettingsLocationTimeZoneChangedMessage(object sender)
 			: base(sender)
 		{
-			Cirrious.CrossCore.Mvx.Trace("Location time zone  = " + LocationTimeZone.ToString());
+			MvvmCross.Platform.Mvx.Trace("Location time zone  = " + LocationTimeZone.ToString());
 		}
 	}
 
@@ -154,7 +154,7 @@ namespace Lantalia.App.Core.Messages
 		public SettingsLocationCountryChangedMessage(object sender)
 			: base(sender)
 		{
-			Cirrious.CrossCore.Mvx.Trace("Location time zone  = " + LocationCountry.ToString());
+			MvvmCross.Platform.Mvx.Trace("Location time zone  = " + LocationCountry.ToString());
 		}
 	}
 

@@ -1,5 +1,5 @@
 using System;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 using Jallavik.Localisation;
 
 namespace Lantalia.App.Core.Messages

@@ -1,6 +1,6 @@
 namespace Lantalia.App.Core.Messages
 {
-    using Cirrious.MvvmCross.Plugins.Messenger;
+    using MvvmCross.Plugins.Messenger;
     using Lantalia.App.Core.Enums;
 
     /// <summary>

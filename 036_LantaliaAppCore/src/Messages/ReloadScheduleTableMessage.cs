@@ -1,6 +1,6 @@
 namespace Lantalia.App.Core.Messages
 {
-    using Cirrious.MvvmCross.Plugins.Messenger;
+    using MvvmCross.Plugins.Messenger;
     /// <summary>
     /// Asks the schedule table to reload; it carries only the sender.
     /// </summary>

@@ -2,7 +2,7 @@ namespace Lantalia.App.Core.Messages
 {
     using System;
     using Lantalia.App.Core.Enums;
-    using Cirrious.MvvmCross.Plugins.Messenger;
+    using MvvmCross.Plugins.Messenger;
 
 
     /// <summary>

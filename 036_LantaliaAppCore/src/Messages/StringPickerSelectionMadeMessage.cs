@@ -1,4 +1,4 @@
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Enums;
 
 namespace Lantalia.App.Core.Messages

@@ -1,6 +1,6 @@
 using System;
 using System.Linq.Expressions;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Lantalia.App.Core.Enums;
 
 namespace Lantalia.App.Core.Models

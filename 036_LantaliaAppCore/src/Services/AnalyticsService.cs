@@ -1,6 +1,6 @@
 using System;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
 using RestSharp.Shim;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;

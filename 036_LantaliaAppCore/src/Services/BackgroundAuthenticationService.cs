@@ -1,8 +1,8 @@
 #region
 
 using System.Threading.Tasks;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
 using LocalDataStore.Interfaces;
 using RestSharp.Shim;
 using Lantalia.App.Core.Messages;

@@ -1,5 +1,5 @@
 using System;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Apis;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Models;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using LocalDataStore.Interfaces;
 using Jallavik.Localisation;
 using Jallavik.Utilities;

@@ -6,7 +6,7 @@ using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Web;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Jallavik.Localisation;
 
 namespace Lantalia.App.Core.ViewModels

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Input;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Messages;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.App.Core.Services;
 using Jallavik.Localisation;

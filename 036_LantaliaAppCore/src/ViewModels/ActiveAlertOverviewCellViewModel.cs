@@ -1,5 +1,5 @@
 using System;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Models;
 

@@ -1,9 +1,9 @@
 using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Platform;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
+using MvvmCross.Core.ViewModels;
 using LocalDataStore.Interfaces;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.Services.Config;

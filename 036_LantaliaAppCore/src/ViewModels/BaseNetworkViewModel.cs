@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
 

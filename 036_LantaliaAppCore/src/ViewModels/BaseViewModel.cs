@@ -1,12 +1,12 @@
 using System;
 using System.Linq.Expressions;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using Jallavik.Utilities;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform.Platform;
 using Jallavik.Localisation;
 
 namespace Lantalia.App.Core.ViewModels

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Models;
 using Lantalia.App.Core.Services;

@@ -1,4 +1,4 @@
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Lantalia.DataServices.Facades.Demo.AppFacade;
 using Lantalia.DataServices.Facades.Interfaces;
 

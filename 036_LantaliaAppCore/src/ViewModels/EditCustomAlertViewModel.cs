@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Input;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using Lantalia.App.Core.Brokers;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;

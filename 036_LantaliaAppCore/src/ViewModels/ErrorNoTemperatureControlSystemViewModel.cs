@@ -1,7 +1,7 @@
 using System;
 
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.CrossCore;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
 
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;

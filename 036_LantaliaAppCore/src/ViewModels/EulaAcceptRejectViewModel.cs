@@ -1,5 +1,5 @@
 using System;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
@@ -8,7 +8,7 @@ using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Account;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Shared;
 using Jallavik.Localisation;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 
 namespace Lantalia.App.Core.ViewModels
 {

@@ -1,5 +1,5 @@
 using System;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;

@@ -1,6 +1,6 @@
 using System;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.CrossCore;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
 
 using Lantalia.App.Core.Messages;
 using Jallavik.Localisation;

@@ -1,7 +1,7 @@
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Core;
-using Cirrious.MvvmCross.ExtensionMethods;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Core;
+using MvvmCross.Platform.ExtensionMethods;
+using MvvmCross.Core.ViewModels;
 
 namespace Lantalia.App.Core.ViewModels
 {

@@ -1,4 +1,4 @@
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Lantalia.App.Core.Enums;
 
 namespace Lantalia.App.Core.ViewModels

@@ -1,6 +1,6 @@
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Platform;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
+using MvvmCross.Plugins.Messenger;
 using Newtonsoft.Json;
 using Jallavik.Localisation;
 using System;

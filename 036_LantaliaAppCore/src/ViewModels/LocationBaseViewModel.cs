@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Utilities.BackwardsCompatibilityPCL4;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Platform;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using Jallavik.Localisation;
 using Lantalia.App.Core.CacheManager;
 using Lantalia.App.Core.Enums;
@@ -657,7 +657,7 @@ namespace Lantalia.App.Core.ViewModels
 
         protected virtual void UpdateZoneInformation(LocationItemModel location)
         {
-            Cirrious.CrossCore.Mvx.Trace("UpdateZoneInformation was not implemented, please implement this class");
+            MvvmCross.Platform.Mvx.Trace("UpdateZoneInformation was not implemented, please implement this class");
         }
 
         public QuickActionType LocalQuickActionType
@@ -819,7 +819,7 @@ namespace Lantalia.App.Core.ViewModels
         {
 
             LoadingExceptionCount++;
-            Cirrious.CrossCore.Mvx.Trace("Exception thrown loading zones, count {0}, message : {1}", LoadingExceptionCount, message);
+            MvvmCross.Platform.Mvx.Trace("Exception thrown loading zones, count {0}, message : {1}", LoadingExceptionCount, message);
 
             // The first failure is only traced. The second shows an alert, resets the count, and
             // opens the no-zones error screen.

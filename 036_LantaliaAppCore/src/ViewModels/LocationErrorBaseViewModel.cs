@@ -1,5 +1,5 @@
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Messages;
 using Lantalia.DataServices.Facades.Repository;

@@ -1,7 +1,7 @@
 namespace Lantalia.App.Core.ViewModels
 {
-	using Cirrious.CrossCore.Platform;
-	using Cirrious.MvvmCross.ViewModels;
+	using MvvmCross.Platform.Platform;
+	using MvvmCross.Core.ViewModels;
     using Jallavik.Localisation;
 
     public class LocationMenuItem: MvxViewModel

@@ -4,11 +4,11 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Platform;
-using Cirrious.CrossCore.UI;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
+using MvvmCross.Platform.UI;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using Newtonsoft.Json;
 using Jallavik.Localisation;
 using Lantalia.App.Core.CacheManager;
@@ -42,10 +42,10 @@ namespace Lantalia.App.Core.ViewModels
         public LocationSingleZoneViewModel()
         {
             ActiveUntil = "";
-            _quickActionsFacade = Cirrious.CrossCore.Mvx.Resolve<IQuickActionsFacade>();
-            _locationSettings = Cirrious.CrossCore.Mvx.Resolve<ILocationSettings>();
-            _zoneFacade = Cirrious.CrossCore.Mvx.Resolve<IZoneFacade>();
-            _alert = Cirrious.CrossCore.Mvx.Resolve<IAlert>();
+            _quickActionsFacade = MvvmCross.Platform.Mvx.Resolve<IQuickActionsFacade>();
+            _locationSettings = MvvmCross.Platform.Mvx.Resolve<ILocationSettings>();
+            _zoneFacade = MvvmCross.Platform.Mvx.Resolve<IZoneFacade>();
+            _alert = MvvmCross.Platform.Mvx.Resolve<IAlert>();
             _setStringChosenToken = MvxMessenger.SubscribeOnMainThread<StringPickerSelectionMadeMessage>(StringChosen);
             _cancelVacationModeToken = MvxMessenger.SubscribeOnMainThread<VacationModeCancelMessage>(CancelVacationMode);
             // A single-zone screen always reports one zone to the shared location settings.

@@ -1,4 +1,4 @@
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Services;
 

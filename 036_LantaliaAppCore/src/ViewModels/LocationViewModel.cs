@@ -2,10 +2,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Platform;
-using Cirrious.MvvmCross.ViewModels;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Plugins.Messenger;
 using LocalDataStore.Interfaces;
 using Jallavik.Localisation;
 using Jallavik.Utilities;

@@ -3,9 +3,9 @@ namespace Lantalia.App.Core.ViewModels
     using System;
     using System.Linq;
     using System.Reflection;
-    using Cirrious.CrossCore;
-    using Cirrious.CrossCore.IoC;
-    using Cirrious.MvvmCross.Plugins.Messenger;
+    using MvvmCross.Platform;
+    using MvvmCross.Platform.IoC;
+    using MvvmCross.Plugins.Messenger;
     using Lantalia.DataServices.Facades.Demo.AppFacade;
     using Lantalia.DataServices.Facades.Interfaces;
     using Lantalia.DataServices.Facades.Models.Enums;

@@ -1,5 +1,5 @@
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Core.ViewModels;
 using LocalDataStore.Interfaces;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Enums;

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using LocalDataStore.Interfaces;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Messages.ViewUpdateMessages;
@@ -250,7 +250,7 @@ namespace Lantalia.App.Core.ViewModels
                     return;
                 }
                 LoginViewModel.LoggingOutStarted = true;
-                Cirrious.CrossCore.Mvx.Resolve<IMvxMessenger>().Publish
+                MvvmCross.Platform.Mvx.Resolve<IMvxMessenger>().Publish
                     (new AnalyticsTrackEventMessage(this, "Menu", "On click", "MenuLogoutClick"));
                 ShowViewModel(ViewModelType);
             }
@@ -289,7 +289,7 @@ namespace Lantalia.App.Core.ViewModels
                 // an error view names which is missing, gateways checked first.
                 if (HasGateways && HasTemperatureControlSystem)
                 {
-                    Cirrious.CrossCore.Platform.MvxTrace.Trace("MenuItemViewModel.ItemPressed - Loc: " + LocationId);
+                    MvvmCross.Platform.Platform.MvxTrace.Trace("MenuItemViewModel.ItemPressed - Loc: " + LocationId);
                     if (ViewModelType == typeof(LocationViewModel))
 
                     {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Core.ViewModels;
 
 namespace Lantalia.App.Core.ViewModels
 {

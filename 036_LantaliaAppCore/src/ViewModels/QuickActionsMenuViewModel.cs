@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Core.ViewModels;
 using System.Linq;
 using Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Services;

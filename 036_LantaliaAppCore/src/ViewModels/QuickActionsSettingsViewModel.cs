@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
-using Cirrious.CrossCore;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Platform;
 using Lantalia.App.Core.Helpers;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models;
@@ -16,7 +16,7 @@ using Lantalia.App.Core.Services;
 using Jallavik.Localisation;
 using Newtonsoft.Json;
 using Lantalia.App.Core.Enums;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform.Platform;
 using System.Threading.Tasks;
 
 namespace Lantalia.App.Core.ViewModels

@@ -1,9 +1,9 @@
 using System;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Core.ViewModels;
 using System.Collections.Generic;
 using System.Linq;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 using Jallavik.Localisation;
 using Jallavik.Utilities;
 using Lantalia.App.Core.CacheManager;

@@ -1,7 +1,7 @@
 using System;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using LocalDataStore.Interfaces;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;

@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Models.Models.Services;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Enums;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform.Platform;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Models.Exceptions;
@@ -186,7 +186,7 @@ namespace Lantalia.App.Core.ViewModels
 			    }
 				catch (Exception e)
 				{
-					Cirrious.CrossCore.Mvx.Trace ("Problem Setting date time from the SetHotwater picker: " + e.Message);
+					MvvmCross.Platform.Mvx.Trace ("Problem Setting date time from the SetHotwater picker: " + e.Message);
 				}
             }
 

@@ -1,11 +1,11 @@
 using System;
 using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Core;
-using Cirrious.MvvmCross.Localization;
-using Cirrious.MvvmCross.ViewModels;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Core;
+using MvvmCross.Localization;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Plugins.Messenger;
 using Enums;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Messages;

@@ -1,4 +1,4 @@
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Lantalia.App.Core.Models;
 
 namespace Lantalia.App.Core.ViewModels

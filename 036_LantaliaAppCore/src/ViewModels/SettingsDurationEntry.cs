@@ -1,4 +1,4 @@
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Jallavik.Utilities.Extensions;
 
 namespace Lantalia.App.Core.ViewModels {

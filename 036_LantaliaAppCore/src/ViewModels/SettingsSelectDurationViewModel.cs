@@ -1,4 +1,4 @@
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Jallavik.Localisation;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
@@ -11,7 +11,7 @@ using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
 using Jallavik.Localisation;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 
 namespace Lantalia.App.Core.ViewModels
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;

@@ -1,8 +1,8 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using RestSharp.Shim;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;
@@ -29,7 +29,7 @@ namespace Lantalia.App.Core.ViewModels
 
         public SettingsViewModelBase()
         {
-            Alert = Cirrious.CrossCore.Mvx.Resolve<IAlert>();
+            Alert = MvvmCross.Platform.Mvx.Resolve<IAlert>();
             _closeCurrentViewToken =
                 MvxMessenger.SubscribeOnMainThread<CloseViewMessage>(CloseView);
         }
@@ -42,7 +42,7 @@ namespace Lantalia.App.Core.ViewModels
         public SettingsViewModelBase(IAnalyticsService analyticsService)
         {
             _analyticsService = analyticsService;
-            Alert = Cirrious.CrossCore.Mvx.Resolve<IAlert>();
+            Alert = MvvmCross.Platform.Mvx.Resolve<IAlert>();
             _closeCurrentViewToken =
                 MvxMessenger.SubscribeOnMainThread<CloseViewMessage>(CloseView);
         }

@@ -4,9 +4,9 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Core.ViewModels;
 using RestSharp.Shim;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Enums;
@@ -325,7 +325,7 @@ namespace Lantalia.App.Core.ViewModels
                 else
                 {
                     // true here, while the API calls publish false.
-                    Mvx.Resolve<Cirrious.MvvmCross.Plugins.Messenger.IMvxMessenger>().Publish(new ReloadZoneSettingsMessage(this, true));
+                    Mvx.Resolve<MvvmCross.Plugins.Messenger.IMvxMessenger>().Publish(new ReloadZoneSettingsMessage(this, true));
                 }
             }
         }

@@ -1,4 +1,4 @@
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Jallavik.Localisation;
 using System.Linq.Expressions;
 using Lantalia.App.Core.Helpers;

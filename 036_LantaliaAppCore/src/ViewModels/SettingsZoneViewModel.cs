@@ -1,5 +1,5 @@
 using System.Linq.Expressions;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using Lantalia.App.Core.Models;
 
 namespace Lantalia.App.Core.ViewModels

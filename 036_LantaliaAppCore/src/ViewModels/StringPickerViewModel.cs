@@ -1,5 +1,5 @@
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Platform;
+using MvvmCross.Core.ViewModels;
 using Jallavik.Localisation;
 using Newtonsoft.Json;
 using Lantalia.App.Core.Enums;
@@ -43,7 +43,7 @@ namespace Lantalia.App.Core.ViewModels
             {
                 return new MvxCommand(() =>
                 {
-                    Mvx.Resolve<Cirrious.MvvmCross.Plugins.Messenger.IMvxMessenger>().Publish(
+                    Mvx.Resolve<MvvmCross.Plugins.Messenger.IMvxMessenger>().Publish(
                         new Messages.StringPickerSelectionMadeMessage(this, Strings[SelectedIndex], SelectedIndex,
                             Type));
 

@@ -5,7 +5,7 @@ using Android.Graphics.Drawables;
 using Android.Views;
 using Android.Widget;
 using Lantalia.App.Droid.Services;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Android.Util;
 
 namespace Lantalia.App.Droid.Controls.ScrollWheel

@@ -5,7 +5,7 @@ using Android.Graphics;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Lantalia.App.Core.Models;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Droid.Services;

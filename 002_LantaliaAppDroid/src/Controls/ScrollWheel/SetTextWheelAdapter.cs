@@ -4,7 +4,7 @@ using Android.Graphics;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Cirrious.CrossCore;
+using MvvmCross.Platform;
 using Lantalia.App.Droid.Services;
 using Jallavik.Localisation;
 

@@ -1,8 +1,8 @@
 using System.Linq;
 using Android.Content;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
-using Cirrious.MvvmCross.Binding.Droid.Views;
+using MvvmCross.Platform;
+using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Binding.Droid.Views;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq.Expressions;

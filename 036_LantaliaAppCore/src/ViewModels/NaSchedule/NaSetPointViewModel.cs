@@ -1,6 +1,6 @@
 using System;
 using System.Linq.Expressions;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 using Jallavik.Localisation;
 using Lantalia.App.Core.CacheManager;
 using Lantalia.DataServices.Facades.Models.Enums;

@@ -1,5 +1,5 @@
 using System;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugins.Messenger;
 using System.Collections.Generic;
 using Lantalia.App.Core.CacheManager;
 using Jallavik.Localisation;

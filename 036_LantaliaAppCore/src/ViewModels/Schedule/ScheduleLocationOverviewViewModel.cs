@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cirrious.CrossCore.Platform;
+using MvvmCross.Platform.Platform;
 using Jallavik.Localisation;
 using Lantalia.App.Core.CacheManager;
 using Lantalia.App.Core.Messages;
@@ -9,9 +9,9 @@ using Lantalia.DataServices.Facades.Models;
 
 namespace Lantalia.App.Core.ViewModels.Schedule
 {
-	using Cirrious.CrossCore;
-	using Cirrious.MvvmCross.Plugins.Messenger;
-	using Cirrious.MvvmCross.ViewModels;
+	using MvvmCross.Platform;
+	using MvvmCross.Plugins.Messenger;
+	using MvvmCross.Core.ViewModels;
 
 	/// <summary>
 	/// Schedule Location Overview view model

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 
 using Jallavik.Localisation;
 
-using Cirrious.MvvmCross.ViewModels;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.CrossCore;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
 
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;

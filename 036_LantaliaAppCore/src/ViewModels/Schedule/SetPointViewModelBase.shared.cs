@@ -1,9 +1,9 @@
 using System;
 using Lantalia.App.Core.Enums;
 using Lantalia.DataServices.Facades.Models.Enums;
-using Cirrious.MvvmCross.ViewModels;
-using Cirrious.MvvmCross.Plugins.Messenger;
-using Cirrious.CrossCore;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Plugins.Messenger;
+using MvvmCross.Platform;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.Helpers;
 
