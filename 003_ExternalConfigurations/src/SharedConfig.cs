@@ -13,6 +13,7 @@ namespace ExternalConfigurations
         Unknown,
         ContractorBoilerPortal,
         ConsumerBoilerPortal,
+        Other,
     }
 
     public class SharedConfig
@@ -33,17 +34,30 @@ namespace ExternalConfigurations
 
         public readonly string AuthScope                   = "EMEA-V1-Basic EMEA-V1-Anonymous EMEA-V1-Get-Current-User-Account EMEA-V1-Contractor-Connections";
         public readonly string BuildTypeMsg;
-        public readonly string WebAPIEndPoint;
-        public readonly string AuthEndPoint;
-        public readonly string AuthHost;
-        public readonly string EulaLink;
-        public readonly string ForgottenPasswordLink;
-        public readonly string WebPortalLink;
-        public readonly string CreateAccountLink;
+        public string WebAPIEndPoint;
+        public string AuthEndPoint;
+        public string AuthHost;
+        public string EulaLink;
+        public string ForgottenPasswordLink;
+        public string WebPortalLink;
+        public string CreateAccountLink;
         public readonly string XamarinInsightsApiKey       = "<xamarin-insights-api-key-default>";
         public readonly string GoogleApiKey;
         public readonly string HockeyAppIdTouch;
         public readonly string HockeyAppIdDroid;
+        // Set from the app's configuration file by ConfigHelper.UpdateAppConfiguration.
+        public string MarketingLink;
+        public string DeleteAccountLink;
+        public string TcClientId;
+        public string TcAppSecret;
+        public string TcApiHost;
+        public string TcAuthEndPoint;
+        public string TcPark;
+        public string SecurityWebPortalLink;
+        public string TcForgottenPasswordLink;
+        public string StatusAPIEndPoint;
+        public string StatusApiWebSite;
+        public string StatusAppIdentifier;
 
         private readonly string _baseApiUrl;
         private readonly string _apiDomain;
@@ -162,6 +176,10 @@ namespace ExternalConfigurations
 
         public string ApplicationId = "<default-application-id>";
         public string AuthSecret = "<default-auth-secret>";
+        /// <summary>
+        /// Sent by the North America API wrappers; no configuration sets it.
+        /// </summary>
+        public string ApplicationIdNa;
 
         /// <summary>
         /// This must be assigned at the app's entry point before Instance is first read. Left as

@@ -29,7 +29,15 @@ namespace Melralix.Status.Facade.Models
         PartialOutage,
         MajorOutage,
         UnderMaintenance,
-        DegradedPerformance
+        DegradedPerformance,
+        /// <summary>
+        /// The states the status service reports, as the status facade maps them.
+        /// </summary>
+        Success,
+        Information,
+        Warning,
+        Error,
+        Misconfigured
     }
 
     public class ScheduledMaintenance

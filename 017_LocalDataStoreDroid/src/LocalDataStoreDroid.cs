@@ -9,7 +9,7 @@ using System.Diagnostics;
 using System.Reflection;
 using SQLite;
 using Xamarin;
-using LocalDataStore.Core;
+using UserAccount = Jallavik.LocalDataStore.UserAccount;
 
 using LocalDataStore.Interfaces;
 #endregion
@@ -37,7 +37,7 @@ namespace LocalDataStore.Droid
 
 			// The password is the SQLCipher key. Opening with the wrong key fails on the first
 			// statement, not here.
-			return new SQLiteConnection(dbPath, password, false); 
+			return new SQLiteConnection(new SQLiteConnectionString(dbPath, false, password)); 
         }
 
         /// <summary>

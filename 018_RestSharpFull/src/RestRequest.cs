@@ -35,7 +35,9 @@ namespace RestSharp.Full
 
         public RestRequest(string url, RestSharp.Shim.Method method)
         {
-            this._underlying = new RestSharp.RestRequest(url, TranslateMethod(method));
+            // Set as the resource rather than passed to the constructor, which would move the
+            // query into parameters and leave {placeholders} in it unfilled by AddUrlSegment.
+            this._underlying = new RestSharp.RestRequest(TranslateMethod(method)) { Resource = url };
             // Bodies added later are serialized as JSON, so AddBody depends on this being set
             // first.
             _underlying.RequestFormat = RestSharp.DataFormat.Json;

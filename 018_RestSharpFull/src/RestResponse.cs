@@ -42,5 +42,9 @@ namespace RestSharp.Full
         public string ErrorMessage { get; set; }
 
         public Exception ErrorException { get; set; }
+
+        public bool IsSuccessful { get; set; }
+
+        public Version ProtocolVersion { get; set; }
     }
 }

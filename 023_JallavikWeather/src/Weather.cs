@@ -55,7 +55,21 @@ namespace Jallavik.Weather
         NightPartlyCloudyWTStorms =41,
         NightMostlyCloudyWTStorms =42,
         NightMostlyCloudyWFlurries =43,
-        NightMostlyCloudyWSnow =44
+        NightMostlyCloudyWSnow =44,
+        /// <summary>
+        /// Names the weather clients give their own icon codes; each stands for the nearest icon
+        /// above, so a cast by number lands on a named icon.
+        /// </summary>
+        NA = Invalid,
+        PartlyCloudy = PartlySunny,
+        Overcast = DrearyOvercast,
+        Foggy = Fog,
+        Thunderstorm = TStorms,
+        HeavyRainSky = Rain,
+        ModerateSnow = Snow,
+        Tornado = Windy,
+        Clear = NightClear,
+        PartlyCloudyNight = NightPartlyCloudy
     }
 }
 

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using RestSharp.Shim;
-using Jallavik.Weather.Models.Weather;
+using static Jallavik.Weather.Models.Weather;
 using Jallavik.Weather.OpenWeatherMap.Models.OpenWeatherData.ForecastCurrent;
 using Jallavik.Weather.Requests;
 using System;

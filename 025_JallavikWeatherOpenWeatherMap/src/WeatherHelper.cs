@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using RestSharp.Shim;
-using Jallavik.Weather.Models.Weather;
 using System;
 using System.Threading.Tasks;
 

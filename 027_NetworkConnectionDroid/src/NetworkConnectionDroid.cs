@@ -10,6 +10,10 @@ namespace NetworkConnection.Droid
     {
         Context _context;
 
+        public NetworkConnectionDroid() : this(Application.Context)
+        {
+        }
+
         public NetworkConnectionDroid(Context ctx)
         {
             _context = ctx;

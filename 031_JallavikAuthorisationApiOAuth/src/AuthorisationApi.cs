@@ -37,7 +37,7 @@ namespace Jallavik.AuthorisationApi.OAuth
         /// Password grant: swaps a user's name and password for an access and refresh token pair in
         /// the configured scope.
         /// </summary>
-        public async Task<IRestResponse> GetRefreshAndAccessTokensFromCredentials(AuthorisationRequest authorisationRequest)
+        public async Task<IRestResponse> GetRefreshAndAccessTokensFromCredentials(AuthorisationApiRequest authorisationRequest)
         {
             var request = _restSharpOAuthSingletonBase.Factory.Create("OAuth/Token", Method.POST);
 
@@ -82,7 +82,7 @@ namespace Jallavik.AuthorisationApi.OAuth
         /// Swaps a refresh token for a new access token; the Basic header has to name the same app
         /// that received the refresh token.
         /// </summary>
-        public async Task<IRestResponse> RefreshAccessToken(AuthorisationTokenBase authorisationRequest)
+        public async Task<IRestResponse> RefreshAccessToken(AuthorisationApiTokenBase authorisationRequest)
         {
             var request = _restSharpOAuthSingletonBase.Factory.Create("OAuth/Token", Method.POST);
 
@@ -103,7 +103,7 @@ namespace Jallavik.AuthorisationApi.OAuth
         /// <summary>
         /// Posts to OAuth/Revoke rather than OAuth/Token, and has no grant_type or cache fields.
         /// </summary>
-        public async Task<IRestResponse> RevokeAccessToken(AuthorisationTokenBase authorisationRequest)
+        public async Task<IRestResponse> RevokeAccessToken(AuthorisationApiTokenBase authorisationRequest)
         {
             var request = _restSharpOAuthSingletonBase.Factory.Create("OAuth/Revoke", Method.POST);
 

@@ -6,7 +6,7 @@ namespace Jallavik.LocalDataStore
 	/// Write and delete methods return false on failure, and read methods return empty results.
 	/// None of them throw.
 	/// </summary>
-	public interface ILocalDataStore
+	public interface ILocalDataStore : global::LocalDataStore.Interfaces.ILocalDataStore
 	{
 		bool MigrateDatabase();
 		bool DeleteDatabase();

@@ -8,42 +8,11 @@ namespace Lantalia.ApiWrapper
 
 	using RenleTec.WebApi.Models.Responses;
 	using RenleTec.WebApi.Models.Requests;
-	using RenleTec.WebApi.Models.EMEA.Account;
-	using RenleTec.WebApi.Models.EMEA.Account.Requests;
-	using RenleTec.WebApi.Models.EMEA.Account.Responses;
 	using RenleTec.WebApi.Models.EMEA.BoilerDiagnostics.Requests;
 	using RenleTec.WebApi.Models.EMEA.BoilerDiagnostics.Responses;
-	using RenleTec.WebApi.Models.EMEA.ChangeRequest;
-	using RenleTec.WebApi.Models.EMEA.ChangeRequest.Requests;
-	using RenleTec.WebApi.Models.EMEA.ChangeRequest.Responses;
-	using RenleTec.WebApi.Models.EMEA.Data;
-	using RenleTec.WebApi.Models.EMEA.Data.Requests;
-	using RenleTec.WebApi.Models.EMEA.Data.Responses;
-	using RenleTec.WebApi.Models.EMEA.Device;
-	using RenleTec.WebApi.Models.EMEA.Device.Requests;
-	using RenleTec.WebApi.Models.EMEA.Device.Responses;
 	using RenleTec.WebApi.Models.EMEA.Location;
 	using RenleTec.WebApi.Models.EMEA.Location.Requests;
 	using RenleTec.WebApi.Models.EMEA.Location.Responses;
-	using RenleTec.WebApi.Models.EMEA.Portal;
-	using RenleTec.WebApi.Models.EMEA.Portal.Requests;
-	using RenleTec.WebApi.Models.EMEA.Portal.Responses;
-	using RenleTec.WebApi.Models.EMEA.Proxy;
-	using RenleTec.WebApi.Models.EMEA.Proxy.Requests;
-	using RenleTec.WebApi.Models.EMEA.Proxy.Responses;
-	using RenleTec.WebApi.Models.EMEA.Settings;
-	using RenleTec.WebApi.Models.EMEA.Settings.Requests;
-	using RenleTec.WebApi.Models.EMEA.Settings.Responses;
-	using RenleTec.WebApi.Models.EMEA.Subscription.Requests;
-	using RenleTec.WebApi.Models.EMEA.Subscription.Responses;
-	using RenleTec.WebApi.Models.EMEA.Support;
-	using RenleTec.WebApi.Models.EMEA.Support.Requests;
-	using RenleTec.WebApi.Models.EMEA.Support.Responses;
-	using RenleTec.WebApi.Models.EMEA.System;
-	using RenleTec.WebApi.Models.EMEA.System.Responses;
-	using RenleTec.WebApi.Models.EMEA.User;
-	using RenleTec.WebApi.Models.EMEA.User.Requests;
-	using RenleTec.WebApi.Models.EMEA.User.Responses;
 
 	/// <summary>
 	/// Wraps the contractor boiler diagnostics endpoints under emea/api/v1; each endpoint has a

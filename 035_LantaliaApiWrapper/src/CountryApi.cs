@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using RenleTec.WebApi.Models.EMEA.Common.Enums;
 using RestSharp.Shim;
 using ExternalConfigurations;
-using RenleTec.WebApi.Models.EMEA.Common.Requests;
 
 namespace Lantalia.ApiWrapper
 {

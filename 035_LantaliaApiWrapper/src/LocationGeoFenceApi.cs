@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using ExternalConfigurations;
 using RestSharp.Shim;
-using RenleTec.WebApi.Models.Common;
 using RenleTec.WebApi.Models.EMEA.Location.Requests;
 
 namespace Lantalia.ApiWrapper

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using ExternalConfigurations;
 using RestSharp.Shim;
 using RenleTec.WebApi.Models.EMEA.Location.Requests;
-using RenleTec.WebApi.Models.EMEA.Profile;
 
 namespace Lantalia.ApiWrapper
 {

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using ExternalConfigurations;
 using RestSharp.Shim;
-using RenleTec.WebApi.Models.EMEA.Zone.Response;
 
 namespace Lantalia.ApiWrapper
 {

@@ -7,12 +7,10 @@ using Jallavik.Utilities;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.App.Core.Services;
 using MvvmCross.Platform.Platform;
-using Lantalia.DataServices.Facades.Models.Exceptions;
-using Lantalia.DataServices.Facades.Models.Models.Services;
 using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Models;
 using MvvmCross.Plugins.Messenger;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Jallavik.Localisation;
 
 

@@ -18,16 +18,6 @@ namespace Lantalia.DataServices.Facades.Models
     }
 
     /// <summary>
-    /// OK is 0, so an unset Status reads as success.
-    /// </summary>
-    public enum ResponseStatus
-    {
-        OK = 0,
-        Fail = 1,
-        AuthorisationRequired = 2,
-    }
-
-    /// <summary>
     /// The numbers are part of the contract: 3 to 23 equal the ActiveFaultType value plus 3, for
     /// example DHWSensorFailure 23 against 20.
     /// </summary>

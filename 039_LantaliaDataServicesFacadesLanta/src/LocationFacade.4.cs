@@ -4,6 +4,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
     using System.Collections.Generic;
     using System.Linq;
     using System.Net;
+    using HttpStatusCode = System.Net.HttpStatusCode;
     using System.Threading.Tasks;
     using Honeywell.DataServices.Common.Facades.Models;
     using Interfaces;

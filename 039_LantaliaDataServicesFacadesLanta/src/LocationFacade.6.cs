@@ -16,6 +16,7 @@ using RenleTec.WebApi.Models.EMEA.UserAccount.Responses;
 using DeviceType = Lantalia.DataServices.Facades.Models.Models.DeviceType;
 using SystemModeConfiguration = Lantalia.DataServices.Facades.Models.Models.SystemModeConfiguration;
 using System.Net;
+using HttpStatusCode = System.Net.HttpStatusCode;
 using Jallavik.Utilities;
 using Newtonsoft.Json;
 

@@ -50,7 +50,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
         /// </summary>
         /// <param name="request">Auth and user id</param>
         /// <returns>List of Locations</returns>
-        public async Task<ResponseData<MenuLocationResponse>> MenuLocationAsync(MenuLocationRequest request)
+        public async Task<ResponseData<MenuLocationResponse>> MenuLocations(MenuLocationRequest request)
         {
             var currentUser = request.UserId;
             var responseData = new ResponseData<MenuLocationResponse>();

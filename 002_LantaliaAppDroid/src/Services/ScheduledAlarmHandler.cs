@@ -61,7 +61,7 @@ namespace Lantalia.App.Droid.Services
                 ChannelGroupId = AppConstants.GetId(AppConstants.DroidNotificationChannelGroup.Security),
                 ChannelGroupName = LocalStrings.AndroidNotificationGroupNameSecurity,
                 ChannelId = AppConstants
-                    .GetId(AppConstants.DroidNotificationChannel.ForegroundCameraCapture),
+                    .GetId(AppConstants.DroidNotificationChannel.CameraCaptureService),
                 ChannelName = LocalStrings.AndroidNotificationChannelNameCameraCapture,
                 IconResourceId = Resource.Drawable.fallback_notification_icon
             };

@@ -15,11 +15,11 @@ namespace Lantalia.App.Core.CacheManager
         /// The single-argument overload does not say whether it forces a refresh. Use the overload
         /// that takes forceUpdate to control this explicitly.
         /// </summary>
-        Task<Lantalia.DataServices.Facades.Models.Models.ResponseData<Lantalia.DataServices.Facades.Models.RequestResponses.App.LocationWeekScheduleResponse>> GetScheduleByLocationId (string locationId);
+        Task<Honeywell.DataServices.Common.Facades.Models.ResponseData<Lantalia.DataServices.Facades.Models.RequestResponses.App.LocationWeekScheduleResponse>> GetScheduleByLocationId (string locationId);
 
-        Task<Lantalia.DataServices.Facades.Models.Models.ResponseData<LocationWeekScheduleResponse>> GetScheduleByLocationId(string locationId, bool forceUpdate);
+        Task<Honeywell.DataServices.Common.Facades.Models.ResponseData<LocationWeekScheduleResponse>> GetScheduleByLocationId(string locationId, bool forceUpdate);
 
-        Task<Lantalia.DataServices.Facades.Models.Models.ResponseData<System.Collections.Generic.List<Lantalia.DataServices.Facades.Models.Models.ScheduleZone>>> GetScheduleByZoneId (string zoneId);
+        Task<Honeywell.DataServices.Common.Facades.Models.ResponseData<System.Collections.Generic.List<Lantalia.DataServices.Facades.Models.Models.ScheduleZone>>> GetScheduleByZoneId (string zoneId);
 
         Task<bool> LocationHasSchedules(string zoneId);
 

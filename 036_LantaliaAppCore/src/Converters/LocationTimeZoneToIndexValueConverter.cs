@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using MvvmCross.Platform.Converters;
-using MvvmCross.Platform.ExtensionMethods;
 using Jallavik.Localisation;
 using Jallavik.Utilities;
 using Lantalia.DataServices.Facades.Models.Models;

@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using MvvmCross.Core.ViewModels;
 using Lantalia.App.Core.Resources.LocalStrings;
-using Lantalia.App.Core.Resources.TrackingParams.Shared;
+using static Lantalia.App.Core.Resources.TrackingParams.Shared;
 using Lantalia.App.Core.ViewModels;
-using Lantalia.App.Core.ViewModels.Abstract;
 
 namespace Lantalia.App.Core.HelpGuides
 {

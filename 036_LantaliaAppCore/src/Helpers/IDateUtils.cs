@@ -1,5 +1,4 @@
 using System;
-using Jallavik.LocalDataStore.Dao;
 using Lantalia.App.Core.Services;
 
 namespace Lantalia.App.Core.Helpers

@@ -1,5 +1,4 @@
 using System;
-using Lantalia.App.Core.Helpers.Services;
 using Lantalia.App.Core.Services;
 
 namespace Lantalia.App.Core.Helpers

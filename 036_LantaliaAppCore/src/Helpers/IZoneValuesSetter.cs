@@ -1,6 +1,5 @@
 using Honeywell.AppAnalyticsService;
 using Obdalia.Api.Models.UITypes;
-using Lantalia.App.Core.Helpers.Mappers;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.DataServices.Facades.Models.Models;
 

@@ -1,4 +1,3 @@
-using MvvmCross.Platform.ExtensionMethods;
 using MvvmCross.Plugins.Messenger;
 using Jallavik.Utilities;
 using Lantalia.DataServices.Facades.Models.Models;

@@ -1,4 +1,3 @@
-using MvvmCross.Platform.ExtensionMethods;
 using MvvmCross.Plugins.Messenger;
 
 namespace Lantalia.App.Core.Messages

@@ -135,5 +135,23 @@ namespace Lantalia.App.Core.Messages
 			public bool ShouldAnimate { get; set; }
 		}
 
+		public class CamerasUpdateMessage : MvxMessage
+		{
+			public CamerasUpdateMessage(object sender)
+				: base(sender)
+			{
+			}
+		}
+
+		public class ActivityFeedUpdateMessage : MvxMessage
+		{
+			public ActivityFeedUpdateMessage(object sender, bool fakeRefresh)
+				: base(sender)
+			{
+				FakeRefresh = fakeRefresh;
+			}
+
+			public bool FakeRefresh { get; set; }
+		}
 	}
 }

@@ -6,7 +6,7 @@ namespace Lantalia.App.Core.Services
     /// <summary>
     /// This is internal, so it can only be resolved from within this assembly.
     /// </summary>
-    interface IActiveAlertService
+    public interface IActiveAlertService
     {
         List<ActiveFault> AllActiveFaults { get; set; }
     }

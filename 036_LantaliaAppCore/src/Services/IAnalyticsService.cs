@@ -10,6 +10,6 @@ namespace Lantalia.App.Core.Services
         /// This reports a failure, either from an exception response or from a status.
         /// </summary>
         void AnalyticsFailureMessage (object sender, DataResponse<Exception> obj);
-        void AnalyticsFailureMessage(object sender, Lantalia.DataServices.Facades.Models.ResponseStatus status);
+        void AnalyticsFailureMessage(object sender, Honeywell.DataServices.Common.Facades.Models.ResponseStatus status);
     }
 }

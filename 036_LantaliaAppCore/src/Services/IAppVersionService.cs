@@ -1,10 +1,6 @@
 using Honeywell.AppAnalyticsService;
-using Honeywell.DataServices.Tc.Facade.Models.EMEA.Requests;
 using Newtonsoft.Json;
 using Jallavik.LocalDataStore;
-using Jallavik.LocalDataStore.Dao;
-using Jallavik.LocalDataStore.Entities;
-using Obdalia.ApiWrapper.EMEA.GeoAreaModels;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Services.Config;
 

@@ -1,6 +1,5 @@
 using System;
 using Honeywell.AppAnalyticsService;
-using MvvmCross.Core.Navigation;
 using MvvmCross.Core.ViewModels;
 using Obdalia.Api.Models;
 using Lantalia.App.Core.Services.Config;

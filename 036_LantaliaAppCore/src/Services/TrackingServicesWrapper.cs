@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Honeywell.AppAnalyticsService;
-using Lantalia.App.Core.Helpers.Services;
 
 namespace Lantalia.App.Core.Services
 {

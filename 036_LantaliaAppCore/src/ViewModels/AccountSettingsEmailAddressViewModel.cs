@@ -6,7 +6,7 @@ using LocalDataStore.Interfaces;
 using Jallavik.Localisation;
 using Jallavik.Utilities;
 using Lantalia.App.Core.Enums;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models;

@@ -8,7 +8,7 @@ using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
 using Jallavik.Localisation;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 
 namespace Lantalia.App.Core.ViewModels
 {

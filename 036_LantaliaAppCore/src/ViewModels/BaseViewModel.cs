@@ -107,7 +107,7 @@ namespace Lantalia.App.Core.ViewModels
         {
             if (!Mvx.CanResolve<IIsAndroidService>())
             {
-                await System.Threading.Tasks.TaskEx.Delay(700);
+                await System.Threading.Tasks.Task.Delay(700);
                 Close(this);
             }
         }

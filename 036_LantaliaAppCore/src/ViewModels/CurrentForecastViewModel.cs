@@ -7,7 +7,7 @@ using MvvmCross.Plugins.Messenger;
 using MvvmCross.Core.ViewModels;
 using Jallavik.Localisation;
 using Jallavik.Weather;
-using Jallavik.Weather.Models.Weather;
+using static Jallavik.Weather.Models.Weather;
 using Jallavik.Weather.Requests;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;

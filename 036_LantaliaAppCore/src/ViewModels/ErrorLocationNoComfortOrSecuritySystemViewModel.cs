@@ -1,7 +1,7 @@
 using ExternalConfigurations;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Plugins.Messenger;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Resources.LocalStrings;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Models.Enums;

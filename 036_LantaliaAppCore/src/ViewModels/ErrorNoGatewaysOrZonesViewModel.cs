@@ -1,10 +1,9 @@
 using System;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;
-using Lantalia.App.Core.ViewModels.ChildTray;
 using Lantalia.DataServices.Facades.Models.Enums;
 using MvvmCross.Plugins.Messenger;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using MvvmCross.Platform.Platform;
 using System.Diagnostics;
 using Lantalia.App.Core.Services;

@@ -9,7 +9,6 @@ using Lantalia.App.Core.Enums;
 
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Enums;
-using Lantalia.DataServices.Facades.Models.RequestResponses.Location;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Shared;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.Models;

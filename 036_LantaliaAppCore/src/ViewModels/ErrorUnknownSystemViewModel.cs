@@ -8,9 +8,7 @@ using Lantalia.App.Core.Services;
 using Lantalia.App.Core.Enums;
 
 using Lantalia.DataServices.Facades.Models;
-using Lantalia.DataServices.Facades.Models.Shared;
 using Lantalia.DataServices.Facades.Models.Enums;
-using Lantalia.DataServices.Facades.Models.RequestResponses.Location;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Shared;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.Models;

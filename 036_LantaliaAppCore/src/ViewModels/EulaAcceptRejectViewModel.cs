@@ -5,7 +5,6 @@ using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Models;
-using Lantalia.DataServices.Facades.Models.RequestResponses.Account;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Shared;
 using Jallavik.Localisation;
 using MvvmCross.Platform;

@@ -6,7 +6,6 @@ using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Models;
-using Lantalia.DataServices.Facades.Models.RequestResponses.Account;
 using Jallavik.Localisation;
 
 namespace Lantalia.App.Core.ViewModels

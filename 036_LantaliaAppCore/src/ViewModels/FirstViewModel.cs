@@ -1,6 +1,5 @@
 using MvvmCross.Platform;
 using MvvmCross.Platform.Core;
-using MvvmCross.Platform.ExtensionMethods;
 using MvvmCross.Core.ViewModels;
 
 namespace Lantalia.App.Core.ViewModels

@@ -12,7 +12,7 @@ using Lantalia.App.Core.CacheManager;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models;
@@ -987,6 +987,27 @@ namespace Lantalia.App.Core.ViewModels
             }
 
             DisposeTimerIfNecessary();
+        }
+
+        /// <summary>
+        /// The properties every event of this location view carries; each view adds its own.
+        /// </summary>
+        protected virtual Dictionary<string, string> GetLocationViewEventParameters()
+        {
+            return new Dictionary<string, string>();
+        }
+
+        protected void TrackLocationViewEvent(string eventName, Dictionary<string, string> extraParameters = null)
+        {
+            var parameters = GetLocationViewEventParameters() ?? new Dictionary<string, string>();
+
+            if (extraParameters != null)
+            {
+                foreach (var parameter in extraParameters)
+                    parameters[parameter.Key] = parameter.Value;
+            }
+
+            AppAnalyticsService.TrackEvent(eventName, parameters);
         }
     }
 }

@@ -3,7 +3,6 @@ using MvvmCross.Core.ViewModels;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Messages;
 using Lantalia.DataServices.Facades.Repository;
-using Lantalia.DataServices.Facades.Models.Content;
 using Lantalia.DataServices.Facades.Models;
 
 namespace Lantalia.App.Core.ViewModels

@@ -15,7 +15,7 @@ using Lantalia.App.Core.CacheManager;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;
-using Lantalia.App.Core.Messages.VacationModeMessages;
+using static Lantalia.App.Core.Messages.VacationModeMessages;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.ViewModels.NaSchedule;
 using Lantalia.DataServices.Facades.Interfaces;

@@ -8,7 +8,7 @@ using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Resources.LocalStrings;
-using Lantalia.App.Core.Resources.TrackingParams;
+using static Lantalia.App.Core.Resources.TrackingParams;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.ViewModels.Security;
 

@@ -12,7 +12,6 @@ using Jallavik.Utilities;
 using Jallavik.Weather;
 using Jallavik.Weather.Requests;
 using Lantalia.App.Core.Enums;
-using Lantalia.App.Core.Extensions;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
@@ -20,7 +19,7 @@ using Lantalia.App.Core.ViewModels.Schedule;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 
 namespace Lantalia.App.Core.ViewModels
 {

@@ -328,7 +328,7 @@ namespace Lantalia.App.Core.ViewModels
             IsLoginCurrentlyVisible = false;
 
             // add a slight delay allowing the Dashboard to appear so that the user only sees the Wait cursor (driven by IsLoggingIn flag)
-            await TaskEx.Delay(500);
+            await System.Threading.Tasks.Task.Delay(500);
             IsLoggingIn = false;
         }
        

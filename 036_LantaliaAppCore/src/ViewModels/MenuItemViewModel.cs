@@ -6,7 +6,7 @@ using MvvmCross.Plugins.Messenger;
 using MvvmCross.Core.ViewModels;
 using LocalDataStore.Interfaces;
 using Lantalia.App.Core.Messages;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.Services.Config;
 using Lantalia.DataServices.Facades.Models.Enums;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using MvvmCross.Platform;
 using MvvmCross.Core.ViewModels;
 using System.Linq;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;

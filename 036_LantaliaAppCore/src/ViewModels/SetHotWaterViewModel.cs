@@ -3,13 +3,11 @@ using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Core.ViewModels;
 using Lantalia.DataServices.Facades.Models.Models;
-using Lantalia.DataServices.Facades.Models.Models.Services;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Enums;
 using MvvmCross.Platform.Platform;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Services;
-using Lantalia.DataServices.Facades.Models.Exceptions;
 using global::Enums;
 
 namespace Lantalia.App.Core.ViewModels

@@ -9,8 +9,6 @@ using MvvmCross.Plugins.Messenger;
 using Enums;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Messages;
-using Lantalia.App.Core.Messages.ViewOpenMessages;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Enums;

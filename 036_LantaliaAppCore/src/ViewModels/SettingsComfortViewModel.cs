@@ -3,10 +3,9 @@ using System.Windows.Input;
 using Honeywell.AppAnalyticsService;
 using Honeywell.DataServices.Common.Facades.Models;
 using MvvmCross.Core.ViewModels;
-using Lantalia.App.Core.Controllers;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Resources.LocalStrings;
-using Lantalia.App.Core.Resources.TrackingParams;
+using static Lantalia.App.Core.Resources.TrackingParams;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.Enums;
@@ -483,7 +482,7 @@ namespace Lantalia.App.Core.ViewModels
             NavigationService.Navigate<SettingsLocationInfoViewModel>(new SettingsAddressBaseViewModel.Parameters() { Id = _locationId });
         });
 
-        protected override async Task TimeOutStatus()
+        protected override async void TimeOutStatus()
         {
             await AlertService.ShowAsync(LocalStrings.GenericServerErrorMessageTitle, LocalStrings.GenericServiceTimeOutMessage, LocalStrings.GenericOK);
         }
@@ -492,7 +491,7 @@ namespace Lantalia.App.Core.ViewModels
         /// Any internal server error is treated like a missing gateway: alert settings become
         /// unavailable (-20) and the full settings are hidden.
         /// </summary>
-        protected override async Task InternalErrorStatus(ResponseStatus status, string internalErrorTitle = "GenericWarning", string internalErrorMsg = "GenericServerErrorMessage")
+        protected override async void InternalErrorStatus(ResponseStatus status, string internalErrorTitle = "GenericWarning", string internalErrorMsg = "GenericServerErrorMessage")
         {
             NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, false);
             LoggerHelper.Warning(internalErrorTitle + ": " + internalErrorMsg);
@@ -507,11 +506,10 @@ namespace Lantalia.App.Core.ViewModels
         /// <summary>
         /// Unknown errors are broadcast through the messenger rather than shown here.
         /// </summary>
-        protected override Task UnknownErrorStatus(ResponseStatus status)
+        protected override void UnknownErrorStatus(ResponseStatus status)
         {
             LoggerHelper.Warning($"{status}");
             MvxMessenger.Publish<Messages.ServerErrorMessage>(new Messages.ServerErrorMessage(this));
-            return Task.CompletedTask;
         }
 
         public ICommand ShowZonesEditableCommand => new MvxCommand(() =>

@@ -1,5 +1,4 @@
 using MvvmCross.Core.ViewModels;
-using Jallavik.Utilities.Extensions;
 
 namespace Lantalia.App.Core.ViewModels {
 	/// <summary>

@@ -8,7 +8,7 @@ using MvvmCross.Core.ViewModels;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Models;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Interfaces;

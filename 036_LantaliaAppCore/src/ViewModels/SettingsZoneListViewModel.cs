@@ -10,7 +10,6 @@ using MvvmCross.Core.ViewModels;
 using RestSharp.Shim;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Enums;
-using Lantalia.App.Core.Factories;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Models;
 using Lantalia.App.Core.Services;

@@ -4,9 +4,6 @@ using System.Linq.Expressions;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Interfaces;
-using Lantalia.DataServices.Facades.Models.Entities;
-using Lantalia.DataServices.Facades.Models.Requests.App;
-using Lantalia.DataServices.Facades.Models.Requests.Lantalia;
 
 namespace Lantalia.App.Core.ViewModels
 {

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using Newtonsoft.Json;
-using Lantalia.App.Core.Extensions;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Resources.LocalStrings;
 using Lantalia.App.Core.Services;

@@ -10,7 +10,6 @@ using Microsoft.AppCenter.Crashes;
 using Honeywell.DataServices.Common.Facades.Models;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
 using Lantalia.App.Core.Messages;
-using Honeywell.DataServices.Common.Facades.Exceptions;
 using Lantalia.App.Core.Helpers;
 using System.Collections.Generic;
 using Lantalia.App.Core.ViewModels.Schedule;
@@ -19,15 +18,11 @@ using Honeywell.DataServices.Tc.FacadeDemo.Exceptions;
 using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Exceptions;
 using Lantalia.DataServices.Facades.Interfaces;
-using Lantalia.App.Core.HelperExceptions;
-using Lantalia.App.Core.Helpers.StringUtils;
 using System.Linq;
 using Jallavik.Utilities;
 using Jallavik.Plugins.Hud;
 using Lantalia.App.Core.Services;
-using Lantalia.App.Core.Services.Interface;
-using Lantalia.App.Core.Helpers.DateTimeServices;
-using IQuickActionService = Lantalia.App.Core.Helpers.IQuickActionService;
+using IQuickActionService = Lantalia.App.Core.IQuickActionService;
 
 namespace Lantalia.App.Core.ViewModels
 {

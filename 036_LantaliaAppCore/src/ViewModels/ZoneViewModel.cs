@@ -8,7 +8,6 @@ using MvvmCross.Core.ViewModels;
 using Jallavik.Localisation;
 using Lantalia.App.Core.CacheManager;
 using Lantalia.App.Core.Enums;
-using Lantalia.App.Core.Extensions;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;

@@ -19,13 +19,11 @@ using Jallavik.Plugins.KeepAwake;
 using Lantalia.App.Config;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Models;
-using Lantalia.App.Core.Models.Users.Response;
 using Lantalia.App.Core.Resources.LocalStrings;
-using Lantalia.App.Core.Resources.TrackingParams;
+using static Lantalia.App.Core.Resources.TrackingParams;
 using Lantalia.App.Core.Services;
-using Lantalia.App.Core.ViewModels.Login;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Honeywell.DataServices.Tc.Facade.Models.SecurityStatus.Response;
@@ -34,7 +32,6 @@ using ErrorCode = Honeywell.DataServices.Common.Facades.Models.ErrorCode;
 using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Utility;
 using SecurityAlarmStatus = Honeywell.DataServices.Tc.Facade.Models.SecurityStatus.Response.SecurityAlarmStatus;
-using Lantalia.App.Core.Models.Security;
 
 namespace Lantalia.App.Core.ViewModels.Security
 {

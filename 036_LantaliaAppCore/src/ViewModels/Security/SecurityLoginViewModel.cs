@@ -5,7 +5,6 @@ using Lantalia.App.Config;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Resources.LocalStrings;
 using Lantalia.App.Core.Services;
-using Lantalia.App.Core.Services.Abstract;
 using Lantalia.DataServices.Facades.Interfaces;
 using Honeywell.DataServices.Common.Facades.Models;
 using Alert = Lantalia.App.Core.Services.Alert;

@@ -591,7 +591,7 @@ namespace Lantalia.App.Core.ViewModels.Security
             }
         }
 
-        public override void CloseView()
+        public void CloseView()
         {
             // Stops playback through the toggle command so the timer is disposed before the view
             // goes away.
@@ -615,7 +615,7 @@ namespace Lantalia.App.Core.ViewModels.Security
 
             IsClosing = true;
 
-            base.CloseView();
+            Close(this);
         }
 
         /// <summary>

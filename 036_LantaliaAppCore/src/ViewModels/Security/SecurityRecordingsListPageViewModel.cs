@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 using Jallavik.Utilities;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Resources.LocalStrings;
-using Lantalia.App.Core.Resources.TrackingParams.Shared;
+using static Lantalia.App.Core.Resources.TrackingParams.Shared;
 using Lantalia.DataServices.Facades.Interfaces;
 
 

@@ -18,7 +18,7 @@ using MvvmCross.Plugins.Messenger;
 using MvvmCross.Platform;
 using Jallavik.Plugins.Hud;
 using Lantalia.ApiWrapper.Responses.EMEA;
-using Lantalia.App.Core.Resources.TrackingParams.Shared;
+using static Lantalia.App.Core.Resources.TrackingParams.Shared;
 
 namespace Lantalia.App.Core.ViewModels.Security
 {

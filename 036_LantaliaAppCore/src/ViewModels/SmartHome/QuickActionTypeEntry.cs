@@ -1,5 +1,4 @@
 using MvvmCross.Core.ViewModels;
-using Lantalia.App.Core.Controls;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
 

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MvvmCross.Core.Navigation;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
-using Lantalia.App.Core.Commands;
 using Lantalia.App.Core.Enums;
-using Lantalia.App.Core.Extensions;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;
-using Lantalia.App.Core.ViewModels.Details;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.Enums;

@@ -5,8 +5,6 @@ using System.Runtime.InteropServices.ComTypes;
 using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
 using Newtonsoft.Json;
-using Lantalia.App.Core.Commands;
-using Lantalia.App.Core.Controls;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;

@@ -1,5 +1,3 @@
-using GoodCat.Serialization.CodingStyle;
-
 namespace Lantalia.DataServices.Facades.Models.Enums.BoilerPortal
 {
     /// <summary>

@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
-using Lantalia.App.Core.FormsControls.Settings;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Resources;
 using Lantalia.App.Core.Resources.LocalStrings;
-using Lantalia.App.Core.Resources.TrackingParams.Shared;
+using static Lantalia.App.Core.Resources.TrackingParams.Shared;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Models.Enums;
 

@@ -1,4 +1,3 @@
-using Lantalia.App.Core.FormsControls.Settings;
 using Lantalia.App.Core.Helpers;
 using Lantalia.DataServices.Facades.Models.Enums;
 

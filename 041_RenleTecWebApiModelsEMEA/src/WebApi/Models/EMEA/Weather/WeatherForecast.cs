@@ -1,4 +1,5 @@
 using System;
+using RenleTec.WebApi.Models.Responses;
 
 namespace WebApi.Models.EMEA.Weather
 {

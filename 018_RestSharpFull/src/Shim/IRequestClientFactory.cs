@@ -1,0 +1,7 @@
+namespace RestSharp.Shim
+{
+    public interface IRequestClientFactory
+    {
+        IRequestClient Create(string baseUrl);
+    }
+}

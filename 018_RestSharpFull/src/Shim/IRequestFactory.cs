@@ -1,0 +1,7 @@
+namespace RestSharp.Shim
+{
+    public interface IRequestFactory
+    {
+        IRestRequest Create(string url, Method method = Method.GET);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+using RestSharp.Shim;
+
+namespace Obdalia.ApiWrapper
+{
+    public interface ITcLanguageApi
+    {
+        Task<IRestResponse> GetAvailableLanguagesAsync();
+    }
+}

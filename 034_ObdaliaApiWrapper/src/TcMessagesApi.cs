@@ -1,0 +1,6 @@
+namespace Obdalia.ApiWrapper
+{
+    public class TcMessagesApi : ITcMessagesApi
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RenleTec.WebApi.Models.EMEA.UserAccount.Enums
+{
+    /// <summary>
+    /// State of a user notification; no caller reads a member, values pass through as numbers.
+    /// </summary>
+    public enum NotificationStatus
+    {
+    }
+}

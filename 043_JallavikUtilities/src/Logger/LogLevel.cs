@@ -1,0 +1,12 @@
+namespace Jallavik.Plugin.Logger.Abstractions
+{
+	public enum LogLevel
+	{
+		Trace,
+		Debug,
+		Information,
+		Warning,
+		Error,
+		Fatal
+	}
+}

@@ -1,0 +1,14 @@
+using System.Threading.Tasks;
+using Honeywell.DataServices.Common.Facades.Models;
+using Lantalia.DataServices.Facades.Models.Models;
+using Lantalia.DataServices.Facades.Models.RequestResponses.App;
+
+namespace Lantalia.DataServices.Facades.Interfaces
+{
+    public interface ISecurityLinkFacade
+    {
+        Task<ResponseData<SmartConnectionVendorData>> GetSmartConnectionUserData(SmartConnectionVendorDataRequest request);
+
+        Task<ResponseBase> UpdateSmartConnectionUserData(UpdateSmartConnectionVendorDataRequest request);
+    }
+}
