@@ -179,11 +179,11 @@ namespace Lantalia.App.Droid
             //https://github.com/MvvmCross/MvvmCross/blob/f98444037bf27b2337ffb0dd694dd7cef2568ec2/Samples/UserInteraction/UserInteraction.Droid/Setup.cs
             Mvx.RegisterSingleton<IModalDisplay>(unknownStatusModalDisplay);
             Mvx.RegisterSingleton<IFragmentPresent>(unknownStatusModalDisplay);
-            Mvx.RegisterSingleton<IRequestClientFactory>(new RestSharp.Core.RequestClientFactory());
-            Mvx.RegisterSingleton<IRequestFactory>(new RestSharp.Core.RequestFactory());
+            Mvx.RegisterSingleton<IRequestClientFactory>(new RestSharp.Full.RequestClientFactory());
+            Mvx.RegisterSingleton<IRequestFactory>(new RestSharp.Full.RequestFactory());
             // RestSharpSingleton is built from the two factories registered just above, so those
             // registrations must come first.
-            Mvx.RegisterSingleton(new RestSharp.Core.RestSharpSingleton(Mvx.Resolve<IRequestClientFactory>(), Mvx.Resolve<IRequestFactory>()));
+            Mvx.RegisterSingleton(new RestSharp.Full.RestSharpSingleton(Mvx.Resolve<IRequestClientFactory>(), Mvx.Resolve<IRequestFactory>()));
             MvvmCross.Plugins.Messenger.PluginLoader.Instance.EnsureLoaded();
 
             // Constructed eagerly, unlike the lazy registrations around it.

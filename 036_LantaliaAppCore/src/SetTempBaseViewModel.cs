@@ -20,6 +20,7 @@ using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Interfaces;
 using Enums;
+using SetTemperatureViewModelPresenterType = global::Enums.SetTemperatureViewModelPresenterType;
 
 using MvvmCross.Localization;
 #endregion

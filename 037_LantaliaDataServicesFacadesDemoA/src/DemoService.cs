@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Honeywell.DataServices.Common.Facades.Models.RequestResponses;
-using Honeywell.DataServices.Common.Facades.Models.RequestResponses.Shared;
 using Honeywell.DataServices.Tc.Facade.Models.Cameras;
-using Honeywell.DataServices.Tc.Facade.Models.Cameras.Enums;
 using Honeywell.DataServices.Tc.Facade.Models.Cameras.Models;
 using Newtonsoft.Json;
 using Jallavik.Utilities;

@@ -3,6 +3,7 @@ using Lantalia.DataServices.Facades.Models.Models;
 using System.Linq;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
 using Lantalia.DataServices.Facades.Models.Enums;
+using Honeywell.DataServices.Tc.Facade.Models.Cameras.Models;
 
 namespace Lantalia.DataServices.Utilities
 {
@@ -59,6 +60,28 @@ namespace Lantalia.DataServices.Utilities
 			}
 
 			var remain = unorderedList.Where(z => !indexes.Contains(z.Id)).ToList();
+			list.AddRange(remain);
+
+			return list;
+		}
+		/// <summary>
+		/// Same ordering rule as OrderListFromIndices, for the security cameras, whose saved order
+		/// lists their Id.
+		/// </summary>
+		public static List<Camera> OrderSecuritySettingsListFromIndices(List<string> indexes, List<Camera> unorderedList)
+		{
+			if (indexes == null || indexes.Count == 0)
+			{
+				return unorderedList;
+			}
+			indexes = indexes.Distinct().ToList();
+			var list = new List<Camera>();
+			foreach (string index in indexes)
+			{
+				list.AddRange(unorderedList.Where(c => c.Id.ToString() == index));
+			}
+
+			var remain = unorderedList.Where(c => !indexes.Contains(c.Id.ToString())).ToList();
 			list.AddRange(remain);
 
 			return list;

@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using Honeywell.DataServices.Common.Facades.Models;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
+using Lantalia.DataServices.Facades.Models.RequestResponses.Shared;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Web;
 
 namespace Lantalia.DataServices.Facades.Interfaces

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Tests.Http
 {
+    [Collection("SharedConfig")]
     public class OAuthTests
     {
         [Fact]

@@ -200,9 +200,9 @@ namespace Lantalia.App.Droid.Views
         {
             base.OnCreate(bundle);
 
-            SetContentView(global::Lantalia.App.UI.Resource.Layout.ZoneDetailPagerView);
+            SetContentView(global::Lantalia.App.Droid.Resource.Layout.ZoneDetailPagerView);
 
-            _viewPager = FindViewById<ViewPager>(global::Lantalia.App.UI.Resource.Id.room_holder_view_pager);
+            _viewPager = FindViewById<ViewPager>(global::Lantalia.App.Droid.Resource.Id.room_holder_view_pager);
             _adapter = new ZoneDetailPagerAdapter(SupportFragmentManager, ViewModel.RoomStates);
             _viewPager.Adapter = _adapter;
             // Keeps one page on each side alive, so GetFragment can find neighbours but not pages
@@ -223,7 +223,7 @@ namespace Lantalia.App.Droid.Views
 
             // A visible overlay on resume means the control was left enlarged, so it is shrunk
             // back.
-            if (FindViewById<View>(global::Lantalia.App.UI.Resource.Id.temperature_control_animated).Visibility == ViewStates.Visible)
+            if (FindViewById<View>(global::Lantalia.App.Droid.Resource.Id.temperature_control_animated).Visibility == ViewStates.Visible)
             {
                 RunSetTempTransitionAnimation1(false);
             }

@@ -6,6 +6,7 @@ using Lantalia.App.Core.Resources.LocalStrings;
 using Lantalia.App.Core.Services;
 using Xamarin.Essentials;
 using Xamarin.Essentials.Interfaces;
+using IAlert = Jallavik.Plugin.Alert.Abstractions.IAlert;
 
 namespace Lantalia.App.Core.Helpers
 {

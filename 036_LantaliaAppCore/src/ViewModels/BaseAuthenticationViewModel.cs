@@ -34,6 +34,14 @@ namespace Lantalia.App.Core.ViewModels
             LocalDataStore = Mvx.Resolve<ILocalDataStore>();
         }
 
+        public BaseAuthenticationViewModel(IBaseIoCContainer baseIoCContainer)
+            : base(baseIoCContainer)
+        {
+            BackgroundAuthenticationService = baseIoCContainer.BackgroundAuthenticationService;
+            CoreConfigSettings = baseIoCContainer.CoreConfigSettingsService;
+            LocalDataStore = baseIoCContainer.LocalDataStore;
+        }
+
         /// <summary>
         /// Returns true only when the token was refreshed and the replayed call finished; false
         /// means the caller should treat the user as signed out.

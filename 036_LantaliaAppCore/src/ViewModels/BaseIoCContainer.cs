@@ -11,6 +11,7 @@ using Lantalia.App.Core.CacheManager;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.Services.Config;
+using IAlert = Jallavik.Plugin.Alert.Abstractions.IAlert;
 
 namespace Lantalia.App.Core.ViewModels
 {

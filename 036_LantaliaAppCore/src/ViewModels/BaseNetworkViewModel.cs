@@ -28,6 +28,14 @@ namespace Lantalia.App.Core.ViewModels
             MvxMessenger.SubscribeOnMainThread<ApiGeneralErrorMessage>(OnApiGeneralErrorMessage);
         }
 
+        protected BaseNetworkViewModel(IBaseIoCContainer baseIoCContainer, IRequestIdService requestIdService)
+            : base(baseIoCContainer)
+        {
+            _requestIdService = requestIdService;
+
+            MvxMessenger.SubscribeOnMainThread<ApiGeneralErrorMessage>(OnApiGeneralErrorMessage);
+        }
+
         void OnApiGeneralErrorMessage(ApiGeneralErrorMessage message)
         {
             if (CheckIsMyRequestIdRemoveIfItIs(message.RequestId))

@@ -38,6 +38,44 @@ namespace Lantalia.App.Core.ViewModels
             Init();
         }
 
+        /// <summary>
+        /// Takes the shared services from the container handed in by the IoC; view models built
+        /// with the parameterless constructor have no container and do not use them.
+        /// </summary>
+        public BaseViewModel(IBaseIoCContainer baseIoCContainer)
+        {
+            BaseIoCContainer = baseIoCContainer;
+            MvxMessenger = baseIoCContainer.MvxMessenger;
+            Init();
+        }
+
+        protected IBaseIoCContainer BaseIoCContainer { get; }
+
+        protected IMvxNavigationService NavigationService => BaseIoCContainer.NavigationService;
+
+        protected Jallavik.Plugin.Alert.Abstractions.IAlert AlertService => BaseIoCContainer.AlertService;
+
+        protected ILocationSettings LocationSettings => BaseIoCContainer.LocationSettings;
+
+        protected Jallavik.Plugins.Hud.IHud Hud => BaseIoCContainer.Hud;
+
+        protected Honeywell.AppAnalyticsService.IAppAnalyticsService AppAnalyticsService => BaseIoCContainer.AppAnalyticsService;
+
+        protected Helpers.ISettings Settings => BaseIoCContainer.Settings;
+
+        protected ILanguageService LanguageService => BaseIoCContainer.LanguageService;
+
+        protected CacheManager.IScheduleCacheService ScheduleCacheService => BaseIoCContainer.ScheduleCacheService;
+
+        protected CacheManager.IRecordingsCacheService RecordingsCacheService => BaseIoCContainer.RecordingsCacheService;
+
+        protected Jallavik.Plugin.Logger.Abstractions.ILoggerService LoggerService => BaseIoCContainer.LoggerService;
+
+        /// <summary>
+        /// A logger tagged with this view model's class name.
+        /// </summary>
+        protected Jallavik.Plugin.Logger.Abstractions.ILogger Logger => LoggerService.GetLogger(GetType().Name);
+
         public LanguageTextSource TextSource { get { return _textSource; } }
 
         private bool _isVisible;

@@ -12,6 +12,7 @@ using Jallavik.Weather.Requests;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
+using WeatherType = Lantalia.App.Core.Enums.WeatherType;
 
 namespace Lantalia.App.Core.ViewModels
 {
@@ -145,7 +146,7 @@ namespace Lantalia.App.Core.ViewModels
             // The "0" format rounds to a whole degree, so 12.6 is shown as "13°".
             CurrentTemperature = forecast.Temperature.ToString( "0" ) + "°";
             CurrentTempTitle = "LocationRoomViewTemperatureHeader".Local();
-            Weather = forecast.Icon;
+            Weather = (WeatherType)forecast.Icon;
             WeatherForecast = forecast.Description.ToUpper();
             WindStrengthUnit = forecast.WindSpeedUnit;
             WindStrength = forecast.WindSpeed;
@@ -180,7 +181,7 @@ namespace Lantalia.App.Core.ViewModels
                     Day = forecast.Date.ToString( "ddd" ).ToUpper(),
                     HighTemperature = forecast.TemperatureMax.ToString() + "°",
                     LowTemperature = forecast.TemperatureMin.ToString() + "°",
-                    Weather = forecast.Icon,
+                    Weather = (WeatherType)forecast.Icon,
                     HasRightBorder = hasRightBorder
                 } );
                 counter++;

@@ -10,7 +10,7 @@ namespace Lantalia.App.Core.ViewModels
 	/// Shared base for error screens; subclasses change AlertTitle, AlertMsg and AlertType to alter
 	/// the support-link alert.
 	/// </summary>
-	public class ErrorViewModelBase : MvxViewModel
+	public class ErrorViewModelBase : BaseViewModel
 	{
 
 		protected string AlertTitle = "GenericOpenInBrowserMessageTitle";
@@ -20,6 +20,12 @@ namespace Lantalia.App.Core.ViewModels
 		private readonly LanguageTextSource _textSource = new LanguageTextSource("localstrings");
 		
 		public ErrorViewModelBase()
+		{
+			ToolbarViewModel = new ToolbarViewModel();
+		}
+
+		public ErrorViewModelBase(IBaseIoCContainer baseServiceContainer)
+			: base(baseServiceContainer)
 		{
 			ToolbarViewModel = new ToolbarViewModel();
 		}
@@ -47,7 +53,7 @@ namespace Lantalia.App.Core.ViewModels
 			}
 		}
 
-		public MyCommand ClickedLogout
+		public virtual System.Windows.Input.ICommand ClickedLogout
 		{
 			get
 			{

@@ -11,6 +11,7 @@ using Lantalia.App.Core.CacheManager;
 using Melralix.Status.Facade.Interfaces;
 using MvvmCross.Localization;
 using Jallavik.Plugin.Logger.Abstractions;
+using IAlert = Jallavik.Plugin.Alert.Abstractions.IAlert;
 namespace Lantalia.App.Core.ViewModels
 {
     /// <summary>

@@ -113,6 +113,25 @@ namespace Lantalia.App.Core.ViewModels
             IsLoading = true;
         }
 
+        protected LocationBaseViewModel(IBaseIoCContainer baseIoCContainer, IActiveAlertService activeAlertService,
+            ILocationFacade locationFacade, IModalDisplay modalDisplay, IQuickActionService quickActionService,
+            IDateUtils dateUtils)
+            : base(baseIoCContainer)
+        {
+            LocationFacade = locationFacade;
+            _modalDisplay = modalDisplay;
+            LocationSettings = baseIoCContainer.LocationSettings;
+            ScheduleCacheService = baseIoCContainer.ScheduleCacheService;
+            IToast = Mvx.Resolve<IToast>();
+
+            _connectionToken = MvxMessenger.SubscribeOnMainThread<NoNetworkConnectionMessage>(ShowNoConnectionView);
+            LocationId = LocationSettings.CurrentLocationID;
+            SystemModeActiveToken = MvxMessenger.SubscribeOnMainThread<QuickActionsChangedMessage>(QuickActionSetView);
+            SystemModeSelectedToken = MvxMessenger.SubscribeOnMainThread<QuickActionsMenuItemSelectedMessage>(QuickActionSelected);
+            DataChangedToken = MvxMessenger.SubscribeOnMainThread<TemperatureOrQuickActionChangedMessage>(OnDataChangedMessage);
+            IsLoading = true;
+        }
+
         protected bool IsScheduleLoaded { get; set; }
 
         private bool IsLocationStateUpdateDue()

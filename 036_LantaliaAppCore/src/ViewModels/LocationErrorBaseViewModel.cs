@@ -17,6 +17,11 @@ namespace Lantalia.App.Core.ViewModels
         {
         }
 
+        public LocationErrorBaseViewModel(IBaseIoCContainer baseIoCContainer)
+            : base(baseIoCContainer)
+        {
+        }
+
         public ToolbarViewModel ToolbarViewModel
         {
             get

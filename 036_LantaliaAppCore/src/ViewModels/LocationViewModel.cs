@@ -19,6 +19,7 @@ using Lantalia.App.Core.ViewModels.Schedule;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
+using WeatherType = Lantalia.App.Core.Enums.WeatherType;
 using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 
 namespace Lantalia.App.Core.ViewModels

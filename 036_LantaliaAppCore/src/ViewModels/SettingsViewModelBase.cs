@@ -47,6 +47,14 @@ namespace Lantalia.App.Core.ViewModels
                 MvxMessenger.SubscribeOnMainThread<CloseViewMessage>(CloseView);
         }
 
+        public SettingsViewModelBase(IBaseIoCContainer baseIoCContainer, IRequestIdService requestIdService)
+            : base(baseIoCContainer, requestIdService)
+        {
+            Alert = MvvmCross.Platform.Mvx.Resolve<IAlert>();
+            _closeCurrentViewToken =
+                MvxMessenger.SubscribeOnMainThread<CloseViewMessage>(CloseView);
+        }
+
 
         public string Title
         {

@@ -97,7 +97,7 @@ namespace Lantalia.App.Core.ViewModels
                 // The temperature is rounded to a whole number with group separators, so 21.6 is
                 // shown as "22°".
                 Temperature = string.Format("{0:N0}", forecast.Temperature) + "°";
-                Weather = forecast.Icon;
+                Weather = (WeatherType)forecast.Icon;
                 CurrentConditions = "WeatherCurrentConditions".Local();
                 HasWeather = true;
                 IsLoading = false;

@@ -117,6 +117,120 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         [EnumDisplayCountry("Australia", true, true, false)]
         AU,
         [EnumDisplayCountry("New Zealand", true, true, false)]
-        NZ
+        NZ,
+
+        // Members the facades and the app use by these names.
+        [EnumDisplayCountry("Andorra", false, false)]
+        AD,
+        [EnumDisplayCountry("Canada", false, false)]
+        CA,
+        [EnumDisplayCountry("China Beijing", false, false)]
+        ChinaBeijing,
+        [EnumDisplayCountry("China CAD", false, false)]
+        ChinaCAD,
+        [EnumDisplayCountry("China Guang Zhou", false, false)]
+        ChinaGuangZhou,
+        [EnumDisplayCountry("China Handan", false, false)]
+        ChinaHandan,
+        [EnumDisplayCountry("China Harbin", false, false)]
+        ChinaHarbin,
+        [EnumDisplayCountry("China Jinan", false, false)]
+        ChinaJinan,
+        [EnumDisplayCountry("China Puyang", false, false)]
+        ChinaPuyang,
+        [EnumDisplayCountry("China Shang Hai", false, false)]
+        ChinaShangHai,
+        [EnumDisplayCountry("China Shen Yang", false, false)]
+        ChinaShenYang,
+        [EnumDisplayCountry("China Shen Zhen", false, false)]
+        ChinaShenZhen,
+        [EnumDisplayCountry("China Taiyuan", false, false)]
+        ChinaTaiyuan,
+        [EnumDisplayCountry("China Weifang", false, false)]
+        ChinaWeifang,
+        [EnumDisplayCountry("China Xi An", false, false)]
+        ChinaXiAn,
+        [EnumDisplayCountry("China Zhengzhou", false, false)]
+        ChinaZhengzhou,
+        [EnumDisplayCountry("China Zibo", false, false)]
+        ChinaZibo,
+        [EnumDisplayCountry("Indonesia", false, false)]
+        Indonesia,
+        [EnumDisplayCountry("Thailand", false, false)]
+        Thailand,
+        [EnumDisplayCountry("Australia", true, true, false)]
+        Australia = AU,
+        [EnumDisplayCountry("Austria", true, true, true)]
+        Austria = AT,
+        [EnumDisplayCountry("Bahrain", true, true, false)]
+        Bahrain = BH,
+        [EnumDisplayCountry("Belgium", true, true, true)]
+        Belgium = BE,
+        [EnumDisplayCountry("Bulgaria", false, true, true)]
+        Bulgaria = BG,
+        [EnumDisplayCountry("Croatia", false, true, true)]
+        Croatia = HR,
+        [EnumDisplayCountry("Czech Republic", true, true, true)]
+        CzechRepublic = CZ,
+        [EnumDisplayCountry("Denmark", false, true, true)]
+        Denmark = DK,
+        [EnumDisplayCountry("Finland", false, true, true)]
+        Finland = FI,
+        [EnumDisplayCountry("France", true, true, true)]
+        France = FR,
+        [EnumDisplayCountry("Germany", true, true, true)]
+        Germany = DE,
+        [EnumDisplayCountry("Greece", false, true, true)]
+        Greece = GR,
+        [EnumDisplayCountry("Hungary", true, true, true)]
+        Hungary = HU,
+        [EnumDisplayCountry("Ireland", true, true, true)]
+        Ireland = IE,
+        [EnumDisplayCountry("Italy", true, true, true)]
+        Italy = IT,
+        [EnumDisplayCountry("Kuwait", true, true, false)]
+        Kuwait = KW,
+        [EnumDisplayCountry("Luxembourg", false, true, true)]
+        Luxembourg = LU,
+        [EnumDisplayCountry("Netherlands", true, true, true)]
+        Netherlands = NL,
+        [EnumDisplayCountry("New Zealand", true, true, false)]
+        NewZealand = NZ,
+        [EnumDisplayCountry("Norway", false, true, true)]
+        Norway = NO,
+        [EnumDisplayCountry("Oman", true, true, false)]
+        Oman = OM,
+        [EnumDisplayCountry("Poland", true, true, true)]
+        Poland = PL,
+        [EnumDisplayCountry("Portugal", false, true, true)]
+        Portugal = PT,
+        [EnumDisplayCountry("Qatar", true, true, false)]
+        Qatar = QA,
+        [EnumDisplayCountry("Romania", true, true, true)]
+        Romania = RO,
+        [EnumDisplayCountry("Russia", false, true, false)]
+        Russia = RU,
+        [EnumDisplayCountry("Saudi Arabia", true, true, false)]
+        SaudiArabia = SA,
+        [EnumDisplayCountry("Slovakia", true, true, true)]
+        Slovakia = SK,
+        [EnumDisplayCountry("Slovenia", false, true, true)]
+        Slovenia = SI,
+        [EnumDisplayCountry("Spain", true, true, true)]
+        Spain = ES,
+        [EnumDisplayCountry("Sweden", false, true, true)]
+        Sweden = SE,
+        [EnumDisplayCountry("Switzerland", true, true, true)]
+        Switzerland = CH,
+        [EnumDisplayCountry("Turkey", true, true, true)]
+        Turkey = TR,
+        [EnumDisplayCountry("United Kingdom", true, true, true)]
+        UK = GB,
+        [EnumDisplayCountry("United Kingdom", true, true, true)]
+        Uk = GB,
+        [EnumDisplayCountry("United Arab Emirates", true, true, false)]
+        UnitedArabEmirates = AE,
+        [EnumDisplayCountry("United Kingdom", true, true, true)]
+        UnitedKingdom = GB
     }
 }

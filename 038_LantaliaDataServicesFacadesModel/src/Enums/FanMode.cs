@@ -8,6 +8,15 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         Auto = 0,
         Circulate = 1, 
         On = 2,
-        Schedule = 3
+        Schedule = 3,
+
+        // Members the facades and the app use by these names.
+        AutoWithCirculation = 4,
+        Circulation = 5,
+        CirculationLow = 6,
+        FanAuto = 7,
+        FollowSchedule = 8,
+        Off = 9,
+        StopAndTempHold = 10
     }
 }

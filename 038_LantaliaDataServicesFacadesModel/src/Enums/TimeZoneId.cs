@@ -111,6 +111,10 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         MagadanStandardTime,
         KamchatkaStandardTime,
         TongaStandardTime,
-        SamoaStandardTime
+        SamoaStandardTime,
+
+        // Members the facades and the app use by these names.
+        London,
+        Rome
     }
 }

@@ -6,6 +6,12 @@ namespace Lantalia.DataServices.Facades.Models.Enums
     public enum TypeOfBuilding
     {
         Commercial,
-        Residential        
+        Residential,
+
+        // Members the facades and the app use by these names.
+        Apartment,
+        Building,
+        Flat,
+        House
     }
 }

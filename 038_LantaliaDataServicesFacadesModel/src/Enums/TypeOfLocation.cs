@@ -10,6 +10,23 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         Residential,
         Settings,
         AccountSettings,
-        TermsOfService
+        TermsOfService,
+
+        // Members the facades and the app use by these names.
+        Account,
+        CleaningAndSanitation,
+        Comfort,
+        Devices,
+        Devices2,
+        EnergyManagement,
+        EulaReadOnly,
+        Food,
+        Laundry,
+        Lazlo,
+        Linen,
+        Logout,
+        Office,
+        Security,
+        SmartHome
     }
 }

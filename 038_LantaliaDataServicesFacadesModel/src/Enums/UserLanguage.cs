@@ -36,6 +36,24 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         [EnumDisplayLanguage("hu-HU", "Magyar", true)]
         Hungarian,
         [EnumDisplayLanguage("ro-RO", "Română", true)]
-        Romanian
+        Romanian,
+
+        // Members the facades and the app use by these names.
+        [EnumDisplayLanguage("fi-FI", "Suomi", false)]
+        Finnish,
+        [EnumDisplayLanguage("nb-NO", "Norsk", false)]
+        Norwegian,
+        [EnumDisplayLanguage("pt-PT", "Português", false)]
+        Portuguese,
+        [EnumDisplayLanguage("ru-RU", "Русский", false)]
+        Russian,
+        [EnumDisplayLanguage("zh-CN", "简体中文", false)]
+        SimplifiedChinese,
+        [EnumDisplayLanguage("sv-SE", "Svenska", false)]
+        Swedish,
+        [EnumDisplayLanguage("en-GB", "English", true)]
+        EnGb = English,
+        [EnumDisplayLanguage("en-GB", "English", true)]
+        en_GB = English
     }
 }

@@ -6,6 +6,9 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         /// Fahrenheit is zero, so an unset value reads as Fahrenheit.
         /// </summary>
         Fahrenheit = 0,
-        Celsius = 1
+        Celsius = 1,
+
+        // Members the facades and the app use by these names.
+        Metric = 2
     }
 }

@@ -51,6 +51,9 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         NightPartlyCloudyWTStorms = 41,
         NightMostlyCloudyWTStorms = 42,
         NightMostlyCloudyWFlurries = 43,
-        NightMostlyCloudyWSnow = 44
+        NightMostlyCloudyWSnow = 44,
+
+        // Members the facades and the app use by these names.
+        RainShowers = 45
     }
 }

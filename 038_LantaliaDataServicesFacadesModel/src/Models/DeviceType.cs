@@ -8,6 +8,15 @@ namespace Lantalia.DataServices.Facades.Models.Models
         Zone,
         DWH,
         Gateway,
-        System
+        System,
+
+        // Members the facades and the app use by these names.
+        Controller,
+        DHW,
+        DomesticHotWater,
+        Flowtemp,
+        HotWater,
+        TCS,
+        Thermostat
     }
 }

@@ -1,7 +1,9 @@
 // Stands in for Android.App.Activity of Mono.Android: nothing is drawn. The UI thread is the
 // calling thread. The lifecycle methods tell the application's lifecycle callbacks, as Android
-// does; Instrumentation is how the host (standing in for Android) drives them.
+// does. Instrumentation and ActivityStack do Android's part: they drive the lifecycles.
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -25,11 +27,24 @@ namespace Android.App
 
         public override Context ApplicationContext => Application.Context ?? this;
 
+        public Intent Intent { get; set; }
+
         public bool IsFinishing { get; private set; }
+
+        /// <summary>True for the activity at the bottom of the back stack.</summary>
+        public bool IsTaskRoot => ActivityStack.IsRoot(this);
 
         public void RunOnUiThread(Action action) => action();
 
-        public virtual void Finish() => IsFinishing = true;
+        public virtual void Finish()
+        {
+            if (IsFinishing)
+                return;
+            IsFinishing = true;
+            ActivityStack.Finish(this);
+        }
+
+        public virtual void OnBackPressed() => Finish();
 
         public T FindViewById<T>(int id) where T : View => views.Find<T>(this, id);
 
@@ -64,5 +79,110 @@ namespace Android.App
         public void CallActivityOnPause(Activity activity) => activity.PerformPause();
         public void CallActivityOnStop(Activity activity) => activity.PerformStop();
         public void CallActivityOnDestroy(Activity activity) => activity.PerformDestroy();
+    }
+}
+
+namespace Android.App
+{
+    /// <summary>
+    /// The back stack of started activities, as Android keeps it: a started activity is created,
+    /// started and resumed over the one below, which is paused and stopped, or finished when it is
+    /// marked NoHistory. A finished activity is torn down and the one below resumes.
+    /// </summary>
+    public static class ActivityStack
+    {
+        static readonly List<Activity> stack = new List<Activity>();
+
+        public static Activity Top
+        {
+            get { lock (stack) return stack.Count > 0 ? stack[stack.Count - 1] : null; }
+        }
+
+        internal static bool IsRoot(Activity activity)
+        {
+            lock (stack)
+                return stack.Count > 0 && stack[0] == activity;
+        }
+
+        static readonly Queue<Intent> pending = new Queue<Intent>();
+        static bool starting;
+
+        /// <summary>
+        /// A start asked for while another one runs waits for it, as on Android's main loop.
+        /// </summary>
+        internal static void Start(Intent intent)
+        {
+            lock (pending)
+            {
+                pending.Enqueue(intent);
+                if (starting)
+                    return;
+                starting = true;
+            }
+            try
+            {
+                while (true)
+                {
+                    Intent next;
+                    lock (pending)
+                    {
+                        if (pending.Count == 0)
+                            break;
+                        next = pending.Dequeue();
+                    }
+                    Run(next);
+                }
+            }
+            finally
+            {
+                lock (pending)
+                {
+                    pending.Clear();
+                    starting = false;
+                }
+            }
+        }
+
+        static void Run(Intent intent)
+        {
+            var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
+            activity.Intent = intent;
+            var below = Top;
+            below?.PerformPause();
+            lock (stack)
+                stack.Add(activity);
+            activity.PerformCreate(null);
+            if (activity.IsFinishing)
+                return;
+            activity.PerformStart();
+            activity.PerformResume();
+            if (below == null || below.IsFinishing)
+                return;
+            if (below.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true)
+                below.Finish();
+            else
+                below.PerformStop();
+        }
+
+        internal static void Finish(Activity activity)
+        {
+            bool wasTop;
+            lock (stack)
+            {
+                if (!stack.Contains(activity))
+                    return;
+                wasTop = stack[stack.Count - 1] == activity;
+                stack.Remove(activity);
+            }
+            if (wasTop)
+                activity.PerformPause();
+            activity.PerformStop();
+            activity.PerformDestroy();
+            if (wasTop && Top != null)
+            {
+                Top.PerformStart();
+                Top.PerformResume();
+            }
+        }
     }
 }

@@ -34,6 +34,12 @@ namespace Android.Content
             return name == ConnectivityService ? new ConnectivityManager() : null;
         }
 
+        /// <summary>Android's part: creates the intent's activity and runs it on top.</summary>
+        public virtual void StartActivity(Intent intent)
+        {
+            Android.App.ActivityStack.Start(intent);
+        }
+
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
         {
             return SharedPreferences.Open(name);

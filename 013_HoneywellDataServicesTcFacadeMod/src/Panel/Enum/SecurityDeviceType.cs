@@ -31,6 +31,31 @@ namespace Honeywell.DataServices.Tc.Facade.Models.Panel.Enum
         /// </summary>
         Unknown,
         PowerPack,
-        Sucre
+        Sucre,
+
+        // Members the facades and the app use by these names.
+        BasicSiren,
+        DoorReedAuxContact,
+        DoorReedContact1,
+        DoorReedContact2,
+        ExternalSiren,
+        FireSensor,
+        GasSensor,
+        GlassBreakSensor,
+        PPack,
+        PanicAlarm,
+        PeripheralSensor,
+        RemoteControl,
+        Repeater,
+        Sensor,
+        Shk,
+        SimCardV1,
+        SirenStrobe,
+        SmartCare,
+        TemperatureFloodSensor,
+        TemperatureSensor,
+        KeyFob = Keyfob,
+        KeyPad = Keypad,
+        GlassbreakSensor = GlassBreakSensor
     }
 }

@@ -32,6 +32,9 @@ namespace RenleTec.WebApi.Models.EMEA.Common.Enums
         /// Read only. task has failed during execution, and no further execution is required
         /// unless repost requested.
         /// </summary>
-        Failed = 4
+        Failed = 4,
+
+        // Members the facades and the app use by these names.
+        Completed = 5
     }
 }

@@ -287,5 +287,23 @@ namespace RenleTec.WebApi.Models.EMEA.Common.Enums
         /// </summary>
         NewZealand = 55,
 
+        // Members the facades and the app use by these names.
+        ChinaBeijing = 56,
+        ChinaCAD = 57,
+        ChinaGuangZhou = 58,
+        ChinaHandan = 59,
+        ChinaHarbin = 60,
+        ChinaJinan = 61,
+        ChinaPuyang = 62,
+        ChinaShangHai = 63,
+        ChinaShenYang = 64,
+        ChinaShenZhen = 65,
+        ChinaTaiyuan = 66,
+        ChinaWeifang = 67,
+        ChinaXiAn = 68,
+        ChinaZhengzhou = 69,
+        ChinaZibo = 70,
+        Indonesia = 71,
+        Thailand = 72
     }
 }

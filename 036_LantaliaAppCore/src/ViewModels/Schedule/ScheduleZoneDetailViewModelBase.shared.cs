@@ -87,6 +87,15 @@ namespace Lantalia.App.Core.ViewModels.Schedule
         }
 
         /// <summary>
+        /// Turns a loaded schedule into the screen's days; each schedule screen does its own.
+        /// False reports a failed response.
+        /// </summary>
+        protected virtual bool ProcessScheduleResults(ResponseData<List<ScheduleZone>> result)
+        {
+            return result.Status == ResponseStatus.Success;
+        }
+
+        /// <summary>
         /// Loads the zone's weekly schedule with the HUD shown. On success ProcessScheduleResults
         /// decides the outcome and the HUD is hidden. On failure the first error code is routed to
         /// FailedResponse, which hides the HUD at its end. Any exception hides the HUD and shows

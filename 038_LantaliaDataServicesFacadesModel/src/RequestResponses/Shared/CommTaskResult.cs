@@ -8,6 +8,14 @@ namespace Lantalia.DataServices.Facades.Models.RequestResponses.Shared
         Success,
         Failure,
         NotFound,
-        TimeOut
+        TimeOut,
+
+        // Members the facades and the app use by these names.
+        Expired,
+        Failed,
+        Pending,
+        Succeeded,
+        Successful,
+        TimedOut
     }
 }

@@ -1,6 +1,6 @@
 using Lantalia.DataServices.Facades.Models.Enums;
 
-namespace Lantalia.DataServices.Facades.Models.RequestResponses.Web
+namespace Lantalia.DataServices.Facades.Models.RequestResponses.Shared
 {
     /// <summary>
     /// The user's account details as the app shows them; CountryName is the display text of

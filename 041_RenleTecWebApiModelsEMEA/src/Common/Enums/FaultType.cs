@@ -310,6 +310,11 @@ namespace RenleTec.WebApi.Models.EMEA.Common.Enums
         DHWSensorLowBattery = 193,
         DHWActuatorCommunicationLost = 194,
         DHWSensorCommunicationLost = 195,
-        DHWSensorFailure = 196
+        DHWSensorFailure = 196,
+
+        // Members the facades and the app use by these names.
+        CommsFault = 197,
+        TimeAndTemperatureControlCommunicationLost = 198,
+        WEAK_SYSTEM_RF_SIGNAL = 199
     }
 }

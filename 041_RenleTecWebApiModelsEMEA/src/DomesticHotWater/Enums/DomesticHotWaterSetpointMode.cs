@@ -9,6 +9,10 @@ namespace RenleTec.WebApi.Models.EMEA.DomesticHotWater.Enums
         // to preserve schema backward compatibility!!!
         FollowSchedule,
         PermanentOverride,
-        TemporaryOverride
+        TemporaryOverride,
+
+        // Members the facades and the app use by these names.
+        ScheduleOverride,
+        TemporaryOverrideUntilNextSchedule
     }
 }

@@ -5,6 +5,9 @@ namespace RenleTec.WebApi.Models.EMEA.DomesticHotWater.Enums
     /// </summary>
     public enum DomesticHotWaterState
     {
-        Off, On
+        Off, On,
+
+        // Members the facades and the app use by these names.
+        ON = On
     }
 }

@@ -6,6 +6,9 @@ namespace RenleTec.WebApi.Models.EMEA.Location.Enums
     public enum LocationType
     {
         Commercial,
-        Residential
+        Residential,
+
+        // Members the facades and the app use by these names.
+        House
     }
 }

@@ -17,6 +17,17 @@ namespace RenleTec.WebApi.Models.EMEA.TemperatureControl.Enums
         Heat,
         EmergencyHeat,
         AutoChangeover,
-        Cool
+        Cool,
+
+        // Members the facades and the app use by these names.
+        Cooling = 12,
+        CoolingOff = 13,
+        CustomMode = 14,
+        Eco = 15,
+        Economy = 16,
+        HeatWithEco = 17,
+        HeatingBoost = 18,
+        HolidayMode = 19,
+        Unknown = 20
     }
 }

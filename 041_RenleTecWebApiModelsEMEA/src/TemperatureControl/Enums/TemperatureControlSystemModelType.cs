@@ -37,6 +37,25 @@ namespace RenleTec.WebApi.Models.EMEA.TemperatureControl.Enums
         /// 0x3E8 is 1000; the zone model list continues from 0x3EA, 1002, so ids shared by both
         /// lists must stay in step.
         /// </summary>
-        EvoTouch = 0x3E8
+        EvoTouch = 0x3E8,
+
+        // Members the facades and the app use by these names.
+        ATC_931_NET21 = 1001,
+        ATC_931_RF2_NET21 = 1002,
+        ATC_932_V8_NET21 = 1003,
+        ATC_932_V8_RF2_NET21 = 1004,
+        BDR_THERM_UNKNOWN_DHW = 1005,
+        DTS92 = 1006,
+        EvoTouchSTRF = 1007,
+        EvoTouchSTRFGateway_2020 = 1008,
+        EvoTouchSTRFGateway_2020Alternate = 1009,
+        EvoTouchSTR_Beecham = 1010,
+        EvoTouch_SCB = 1011,
+        HCC_Special_with_non_evolution_zones = 1012,
+        HCC_Special_with_non_evolution_zones_v2 = 1013,
+        LeopardWebTouch = 1014,
+        RTC_TPI_MWL2100 = 1015,
+        RTC_TPI_with_UK_scheduling_with_graphic = 1016,
+        Sundial_RF_BroadcastOnly = 1017
     }
 }

@@ -9,6 +9,10 @@ namespace RenleTec.WebApi.Models.EMEA.TemperatureZone.Enums
         Auto = 0,
         Circulate,
         Schedule,
-        On
+        On,
+
+        // Members the facades and the app use by these names.
+        AutoWithCirculation = 4,
+        FollowSchedule = 5
     }
 }

@@ -9,6 +9,13 @@ namespace RenleTec.WebApi.Models.EMEA.TemperatureZone.Enums
         FollowSchedule,
         PermanentOverride,
         TemporaryOverride,
-        VacationHold
+        VacationHold,
+
+        // Members the facades and the app use by these names.
+        FollowingSchedule,
+        ScheduleOffline,
+        ScheduleOverride,
+        TemporaryOverrideUntilNextSchedule,
+        TemporaryOverrideUntilNextSetPoint
     }
 }
