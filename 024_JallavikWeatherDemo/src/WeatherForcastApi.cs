@@ -1,4 +1,4 @@
-using Jallavik.Weather.Models.Weather;
+using static Jallavik.Weather.Models.Weather;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -27,7 +27,7 @@ namespace Lantalia.App.Core
             }
         }
 
-		public void ShowiOSNetworkActivity (object sender, bool incrementing, bool reset = false)
+		public void ShowiOSNetworkActivity (object sender, bool incrementing = true, bool reset = false)
 		{
 			// On Android nothing is published, so callers can invoke this on every platform.
 			if (!Mvx.CanResolve<IIsAndroidService>())

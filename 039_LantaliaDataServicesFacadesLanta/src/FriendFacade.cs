@@ -14,6 +14,7 @@ using RenleTec.WebApi.Models.EMEA.Location.Responses;
 using RenleTec.WebApi.Models.EMEA.UserAccount.Requests;
 using RenleTec.WebApi.Models.EMEA.UserAccount.Responses;
 using Jallavik.Utilities;
+using HttpStatus = System.Net.HttpStatusCode;
 
 namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
 {

@@ -17,6 +17,7 @@ using ErrorResponse = Honeywell.DataServices.Common.Facades.Models.ErrorResponse
 using ResponseBase = Honeywell.DataServices.Common.Facades.Models.ResponseBase;
 using ResponseData = Honeywell.DataServices.Common.Facades.Models.ResponseData<Lantalia.DataServices.Facades.Models.RequestResponses.Web.GetMoveGatewayInfoResponse>;
 using ResponseStatus = Honeywell.DataServices.Common.Facades.Models.ResponseStatus;
+using RecordCreatedResponse = RenleTec.WebApi.Models.EMEA.Common.Responses.RecordCreatedResponse;
 using Jallavik.Utilities;
 
 namespace Lantalia.DataServices.Facades.Lantalia.AppFacade

@@ -913,7 +913,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                     var temperatureControlSystemDevice = temperatureControlSystemInstallationInfoResponse.Zones[0];
                     // A first zone of type RTC_TPI_MWL2100 marks a hot-water-and-zone system. Any
                     // other zone type gives HeatingRadiatorValves.
-                    if (temperatureControlSystemDevice.ModelType == LantaliaSystemModelType.RTC_TPI_MWL2100)
+                    if ((LantaliaSystemModelType)temperatureControlSystemDevice.ModelType == LantaliaSystemModelType.RTC_TPI_MWL2100)
                     {
                         return Lantalia.DataServices.Facades.Models.Enums.HeatingSystemType.EvohomeHotwaterAndZone;
                     }

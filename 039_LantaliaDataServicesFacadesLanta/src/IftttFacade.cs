@@ -13,6 +13,7 @@ using Honeywell.DataServices.Common.Facades;
 using Honeywell.DataServices.Common.Facades.Models;
 using RenleTec.WebApi.Models.EMEA.Gateway.Responses;
 using RenleTec.WebApi.Models.EMEA.Location.Responses;
+using GatewayModelType = RenleTec.WebApi.Models.EMEA.TemperatureControl.Enums.TemperatureControlSystemModelType;
 
 namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
 {

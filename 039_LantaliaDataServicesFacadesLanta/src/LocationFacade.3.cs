@@ -24,6 +24,7 @@ using RenleTec.WebApi.Models.EMEA.TemperatureControl.Responses;
 using RenleTec.WebApi.Models.EMEA.TemperatureZone.Enums;
 using RenleTec.WebApi.Models.EMEA.TemperatureZone.Requests;
 using RenleTec.WebApi.Models.EMEA.TemperatureZone.Response;
+using RecordCreatedResponse = Lantalia.DataServices.Facades.Models.RequestResponses.Shared.RecordCreatedResponse;
 
 namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
 {
@@ -197,7 +198,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                                        Country = Helpers.ConvertCountryEnumToLantaliaCountryEnum(Jallavik.Utilities.Enum<global::Lantalia.DataServices.Facades.Models.Enums.Country>.Parse(request.CountryId)),
                                        LocationType = Jallavik.Utilities.Enum<LocationType>.Parse(request.LocationType),
                                        TimeZone = Jallavik.Utilities.Enum<RenleTec.WebApi.Models.EMEA.Common.Enums.TimeZone>.Parse(request.TimeZone),
-                                       UseDaylightSaveSwitching = request.UseDaylightSavingSwitching
+                                       UseDaylightSaveSwitching = request.DaylightSavingTimeEnabled
                                    };
 
                 // A 204 status is the only success. Any other status falls through to parsing an

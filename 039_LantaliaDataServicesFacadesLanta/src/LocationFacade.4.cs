@@ -20,6 +20,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
     using RenleTec.WebApi.Models.EMEA.Gateway.Responses;
     using RenleTec.WebApi.Models.EMEA.Location.Responses;
     using RenleTec.WebApi.Models.EMEA.Location.Enums;
+    using Country = Models.Enums.Country;
 
     public partial class LocationFacade : ReAutheticationFacade, ILocationFacade
     {

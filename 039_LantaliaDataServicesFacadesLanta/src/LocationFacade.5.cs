@@ -12,6 +12,7 @@ using Lantalia.DataServices.Facades.Models.RequestResponses.Web;
 using RenleTec.WebApi.Models.EMEA.Common.Enums;
 using RenleTec.WebApi.Models.EMEA.Location.Enums;
 using RenleTec.WebApi.Models.EMEA.Location.Requests;
+using Country = Lantalia.DataServices.Facades.Models.Enums.Country;
 
 namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
 {
@@ -37,7 +38,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 {
                     City = request.City,
                     Country = Helpers.ConvertCountryEnumToLantaliaCountryEnum(Enum<Country>.Parse(request.CountryId)),
-                    UseDaylightSaveSwitching = request.UseDaylightsavingSwitch,
+                    UseDaylightSaveSwitching = request.DaylightSavingTimeEnabled,
                     LocationType = Enum<LocationType>.Parse(request.LocationType),
                     Name = request.Name,
                     StreetAddress = request.StreetAddress,
@@ -138,7 +139,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 {
                     City = request.City,
                     Country = Helpers.ConvertCountryEnumToLantaliaCountryEnum(Enum<Country>.Parse(request.CountryId)),
-                    UseDaylightSaveSwitching = request.UseDaylightSavingSwitching,
+                    UseDaylightSaveSwitching = request.DaylightSavingTimeEnabled,
                     LocationType = Enum<LocationType>.Parse(request.LocationType),
                     Name = request.Name,
                     StreetAddress = request.StreetAddress,

@@ -5,29 +5,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
-using Lantalia.ApiWrapper.Interfaces.Alert;
-using Lantalia.ApiWrapper.Interfaces.Alert.Response;
-using Lantalia.ApiWrapper.Interfaces.Common.Models;
-using Lantalia.ApiWrapper.Interfaces.Csc.Models.Responses;
-using Lantalia.ApiWrapper.Interfaces.Gateway;
-using Lantalia.ApiWrapper.Interfaces.Location;
-using Lantalia.ApiWrapper.Interfaces.TemperatureZone;
-using Lantalia.ApiWrapper.Interfaces.UserAccount;
-using Lantalia.DataServices.Facades.Extensions;
-using Lantalia.DataServices.Facades.Factories;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Web;
-using Lantalia.DataServices.Facades.Models.RequestResponses.Web.Security;
-using Lantalia.DataServices.Facades.Security;
 using Lantalia.DataServices.Utilities;
 using RenleTec.WebApi.Models.EMEA.Common.Enums;
-using RenleTec.WebApi.Models.EMEA.Common.Requests;
 using RenleTec.WebApi.Models.EMEA.Common.Responses;
-using RenleTec.WebApi.Models.EMEA.Csc.Request;
-using RenleTec.WebApi.Models.EMEA.Device.Requests;
 using RenleTec.WebApi.Models.EMEA.Gateway.Responses;
 using RenleTec.WebApi.Models.EMEA.Location.Requests;
 using RenleTec.WebApi.Models.EMEA.Location.Responses;
@@ -154,7 +139,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                             City = locationInstallationInfo.LocationInfo.City,
                             Country = Helpers.ConvertLantaliaCountryEnumToCountryEnum(locationInstallationInfo.LocationInfo.Country).GetEnumDisplay(),
                             TimeOffset = GetTimeOffset(locationInstallationInfo.LocationInfo),
-                            Type = locationInstallationInfo.LocationInfo.LocationType,
+                            Type = (TypeOfBuilding)locationInstallationInfo.LocationInfo.LocationType,
                             IsOwner = isOwner,
                             HeatingSystemType = locationInstallationInfo.Gateways.Any() ? Helpers.GetSystemTypeFromGateway(locationInstallationInfo.Gateways[0]) : HeatingSystemType.NotPaired,
                             SystemModesConfiguration = locationInstallationInfo.Gateways.Any() ? locationInstallationInfo.Gateways[0].TemperatureControlSystems.Any() ?

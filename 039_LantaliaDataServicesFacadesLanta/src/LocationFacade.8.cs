@@ -17,7 +17,6 @@ using RenleTec.WebApi.Models.EMEA.TemperatureZone.Response;
 using RenleTec.WebApi.Models.EMEA.UserAccount.Responses;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.Enums;
-using Lantalia.DataServices.Facades.Models.Extensions;
 using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Web;
 

@@ -8,7 +8,6 @@ using Newtonsoft.Json.Linq;
 using Melralix.Status.Facade.Interfaces;
 using Jallavik.Utilities;
 using Lantalia.ApiWrapper;
-using Lantalia.DataServices.Facades.ExternalConfigurations;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Web;

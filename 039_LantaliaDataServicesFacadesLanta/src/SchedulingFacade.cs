@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Lantalia.ApiWrapper;
 using Lantalia.DataServices.Facades.Models.Models;
+using Lantalia.DataServices.Facades.Models;
 using System.Net.Http;
 using Lantalia.DataServices.Utilities;
 using Lantalia.DataServices.Facades.Interfaces;
@@ -25,6 +26,7 @@ using RestSharp.Shim;
 using Jallavik.Utilities;
 using RenleTec.WebApi.Models.EMEA.Location.Responses;
 using DayOfWeek = System.DayOfWeek;
+using RecordCreatedResponse = RenleTec.WebApi.Models.EMEA.Common.Responses.RecordCreatedResponse;
 
 namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
 {

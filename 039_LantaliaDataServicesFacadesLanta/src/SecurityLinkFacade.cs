@@ -12,7 +12,6 @@ using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Shared;
 using Lantalia.DataServices.Facades.Lantalia.AppFacade;
-using RenleTec.WebApi.Models.EMEA.UserAccount.Data;
 using RenleTec.WebApi.Models.EMEA.UserAccount.Requests;
 using RenleTec.WebApi.Models.EMEA.UserAccount.Responses;
 using ResponseStatus = Honeywell.DataServices.Common.Facades.Models.ResponseStatus;

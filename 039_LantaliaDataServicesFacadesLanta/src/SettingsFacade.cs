@@ -10,7 +10,6 @@ using Lantalia.ApiWrapper;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
-using Lantalia.DataServices.Facades.Models.EntityModels.Register;
 using RenleTec.WebApi.Models.EMEA.Location.Requests;
 using RenleTec.WebApi.Models.EMEA.UserAccount.Requests;
 using RenleTec.WebApi.Models.EMEA.UserAccount.Responses;
@@ -18,8 +17,6 @@ using Lantalia.DataServices.Facades.Models.Models;
 using RenleTec.WebApi.Models.EMEA.Location.Responses;
 using RenleTec.WebApi.Models.EMEA.Gateway.Responses;
 using RenleTec.WebApi.Models.EMEA.TemperatureZone.Response;
-using RenleTec.WebApi.Models.EMEA.Registration.Responses;
-using RenleTec.WebApi.Models.EMEA.Location.Requests.ZoneNameRequest;
 
 using Lantalia.DataServices.Utilities;
 
@@ -370,7 +367,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                             Country = country,
                             PostCode = deserializedLocationResponse.Postcode,
                             GatewayMac = gatewayMac,
-                            LocationType = deserializedLocationResponse.LocationType,
+                            LocationType = (TypeOfBuilding)deserializedLocationResponse.LocationType,
                             CurrentTimeZoneItem = timeZoneItem,
                             TimeZoneItems = deserialzedTimeZoneResponse,
                             UseDaylightSaveSwitching = deserializedLocationResponse.UseDaylightSaveSwitching

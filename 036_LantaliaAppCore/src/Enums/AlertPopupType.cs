@@ -21,6 +21,14 @@ namespace Lantalia.App.Core.Enums
         OKScheduleFailed,
         OKCancelScheduleEdit,
         OKEulaRejected,
-        YesNoCancelVacationModeText
+        YesNoCancelVacationModeText,
+        // Kinds the view models choose between by platform.
+        AndroidOneButton,
+        TouchView,
+        Push,
+        Toast,
+        Retry,
+        Warning,
+        Error
     }
 }

@@ -8,7 +8,7 @@ namespace Lantalia.App.Core.Messages
     /// </summary>
     public class AnalyticsTrackEventMessage : MvxMessage
     {
-        public AnalyticsTrackEventMessage(object sender, string category, string action, string label, int number)
+        public AnalyticsTrackEventMessage(object sender, string category, string action, string label = null, int number = 0)
             : base(sender)
         {
             Category = category;

@@ -8,7 +8,7 @@ namespace Lantalia.App.Core.Messages
 		/// <summary>
 		/// The menu position is passed as given; this class applies no range check.
 		/// </summary>
-		public QuickActionsMenuItemSelectedMessage (object sender, QuickActionType systemModeType, int menuPosition) 
+		public QuickActionsMenuItemSelectedMessage (object sender, QuickActionType systemModeType, int menuPosition = 0) 
 			: base (sender)
 		{
 			SystemModeType = systemModeType;

@@ -36,6 +36,21 @@ namespace Lantalia.App.Core.Services
         QuickActionType SystemModeStatus { get; set; }
         FanMode FanModeStatus { get; set; }
 
+        bool HasTempControlSystem { get; set; }
+        bool HasZones { get; set; }
+        bool HasSecuritySystem { get; set; }
+        string SecuritySystemId { get; set; }
+
+        /// <summary>
+        /// The security account's vendor data for all locations, and the smart connection rules and
+        /// partial arm choice of the current one.
+        /// </summary>
+        List<VendorDataLocation> AllLocationsVendorData { get; set; }
+        List<Dictionary<string, string>> SmartConnections { get; set; }
+        bool HasSeenSmartConnectionScreen { get; set; }
+        bool HasPartialArmMode { get; set; }
+        bool HasPartialArmModeBeenSet { get; set; }
+
         /// <summary>
         /// These flags have no setters. Callers only read them, and implementations work them out
         /// from other state.

@@ -58,6 +58,24 @@ namespace Lantalia.App.Core.Services
 
         public FanMode FanModeStatus { get; set; }
 
+        public bool HasTempControlSystem { get; set; }
+
+        public bool HasZones { get; set; }
+
+        public bool HasSecuritySystem { get; set; }
+
+        public string SecuritySystemId { get; set; }
+
+        public List<VendorDataLocation> AllLocationsVendorData { get; set; }
+
+        public List<Dictionary<string, string>> SmartConnections { get; set; }
+
+        public bool HasSeenSmartConnectionScreen { get; set; }
+
+        public bool HasPartialArmMode { get; set; }
+
+        public bool HasPartialArmModeBeenSet { get; set; }
+
         public void Save()
         {
         }

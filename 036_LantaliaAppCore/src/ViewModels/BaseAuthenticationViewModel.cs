@@ -120,7 +120,7 @@ namespace Lantalia.App.Core.ViewModels
 			Mvx.Trace("||||||||||||||||| REFRESH TOKEN AND ACCCESS TOKEN REVOKED - LocalStore Content : " + LocalDataStore.GetStoredCredentialsOAuth());
 		}
 
-		protected virtual void UpdateOAuthTokensIfRequired<T>(DataServices.Facades.Models.Models.ResponseData<T> responseData)
+		protected virtual void UpdateOAuthTokensIfRequired<T>(ResponseData<T> responseData)
 		{
 			UpdateOAuthTokensIfValid(responseData.IsReauthenticated, responseData.ReauthenticatedRefreshToken, responseData.ReauthenticatedAccessToken);
 		}

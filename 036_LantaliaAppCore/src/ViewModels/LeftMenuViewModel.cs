@@ -124,6 +124,10 @@ namespace Lantalia.App.Core.ViewModels
             _locationSettings.LocationName = _defaultLocation.Name;
             _locationSettings.HasGateways = _defaultLocation.HasGateways;
             _locationSettings.LocationType = _defaultLocation.Type;
+            _locationSettings.HasTempControlSystem = _defaultLocation.HasTempControlSystem;
+            _locationSettings.HasZones = _defaultLocation.HasZones;
+            _locationSettings.HasSecuritySystem = _defaultLocation.HasSecuritySystem;
+            _locationSettings.SecuritySystemId = _defaultLocation.SecuritySystemId;
         }
 
         private void OnUpdateLeft(ViewUpdateMessages.UpdateLeftMenuCurrentItemMessage obj)

@@ -115,9 +115,9 @@ namespace Lantalia.App.Core.ViewModels
 	        var refreshTokenResult = await _authorisationFacade.RefreshAccessToken(refreshToken);
             // The indicator is hidden only when the await completes; if RefreshAccessToken throws,
             // this line is not reached.
-            NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, show: false);
+            NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, incrementing: false);
 
-	        if (refreshTokenResult.Status == DataServices.Facades.Models.ResponseStatus.Success)
+	        if (refreshTokenResult.Status == ResponseStatus.Success)
 	        {
 	            MvxMessenger.Publish(new AnalyticsTrackEventMessage(this, "AutoLogin", "Re-AuthenticationSuccess"));
 	            //refresh accesstoken and refreshtoken
@@ -130,7 +130,7 @@ namespace Lantalia.App.Core.ViewModels
 
                 Close(this);
 	        }
-	        else if (refreshTokenResult.Status == DataServices.Facades.Models.ResponseStatus.Failure)
+	        else if (refreshTokenResult.Status == ResponseStatus.Failure)
 	        {
                 // Only the first error entry is tracked and used for routing; a Failure with an
                 // empty ErrorResponse would throw here.
@@ -138,20 +138,20 @@ namespace Lantalia.App.Core.ViewModels
 
 	            switch (refreshTokenResult.ErrorResponse[0].Code)
 	            {
-	                case DataServices.Facades.Models.Enums.ErrorCode.TermsAndConditionsNotAccepted:
+	                case ErrorCode.TermsAndConditionsNotAccepted:
 	                    ShowEulaViewIfNotShowing();
 	                    //closing autologin is done when user accepts eula response
 	                    break;
-	                case DataServices.Facades.Models.Enums.ErrorCode.SystemUnavailable:
+	                case ErrorCode.SystemUnavailable:
                         Close(this);
 	                    ShowViewModel<MaintenanceModeViewModel>();
 	                    break;
-                    case DataServices.Facades.Models.Enums.ErrorCode.TokenExpired:
+                    case ErrorCode.TokenExpired:
                         MvxMessenger.Publish(new AnalyticsTrackEventMessage(this, "Login", "LoginTimeOut"));
                         MvxMessenger.Publish(new TimedOutMessage(this));
                         //closing autologin is done when user dismisses time out screen
 	                    break;
-	                case DataServices.Facades.Models.Enums.ErrorCode.AccountLockedDueToTooManyAttempts:
+	                case ErrorCode.AccountLockedDueToTooManyAttempts:
                         MvxMessenger.Publish(new LoginTooManyAttemptsMessage(this));
 	                    // On Android the root stays open after a lockout; elsewhere it closes.
 	                    if (!Mvx.CanResolve<IIsAndroidService>())
@@ -159,11 +159,11 @@ namespace Lantalia.App.Core.ViewModels
 	                        Close(this);
 	                    }
 	                    break;
-                    case DataServices.Facades.Models.Enums.ErrorCode.InvalidUserCredentials:
-                    case DataServices.Facades.Models.Enums.ErrorCode.PasswordAgeExceedsMaximum:
-                    case DataServices.Facades.Models.Enums.ErrorCode.APF_LA_PasswordAgeExceedsMaximum:
-                    case DataServices.Facades.Models.Enums.ErrorCode.GW_LA_PasswordAgeExceedsMaximum:
-                    case DataServices.Facades.Models.Enums.ErrorCode.GW_PasswordAgeExceedsMaximum:
+                    case ErrorCode.InvalidUserCredentials:
+                    case ErrorCode.PasswordAgeExceedsMaximum:
+                    case ErrorCode.APF_LA_PasswordAgeExceedsMaximum:
+                    case ErrorCode.GW_LA_PasswordAgeExceedsMaximum:
+                    case ErrorCode.GW_PasswordAgeExceedsMaximum:
                         if (!Mvx.CanResolve<IIsAndroidService>())
                         {
                             Close(this);

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Lantalia.App.Core.Resources.LocalStrings;
 using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Enums;
+using SetTemperatureViewModelPresenterType = global::Enums.SetTemperatureViewModelPresenterType;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Microsoft.AppCenter.Crashes;
 using Honeywell.DataServices.Common.Facades.Models;

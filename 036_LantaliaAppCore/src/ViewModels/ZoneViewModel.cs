@@ -17,6 +17,7 @@ using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
 using global::Enums;
+using SetTemperatureViewModelPresenterType = global::Enums.SetTemperatureViewModelPresenterType;
 
 namespace Lantalia.App.Core.ViewModels
 {

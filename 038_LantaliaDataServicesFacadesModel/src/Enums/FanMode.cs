@@ -12,11 +12,11 @@ namespace Lantalia.DataServices.Facades.Models.Enums
 
         // Members the facades and the app use by these names.
         AutoWithCirculation = 4,
-        Circulation = 5,
-        CirculationLow = 6,
-        FanAuto = 7,
-        FollowSchedule = 8,
-        Off = 9,
-        StopAndTempHold = 10
+        CirculationLow = 5,
+        Off = 6,
+        StopAndTempHold = 7,
+
+        // The facades name three of the modes in other words as well.
+        FanAuto = Auto, Circulation = Circulate, FollowSchedule = Schedule
     }
 }

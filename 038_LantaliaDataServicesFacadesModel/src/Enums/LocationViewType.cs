@@ -8,18 +8,10 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         Single = 0,
         Multi = 1,
 
-        // Members the facades and the app use by these names.
-        ListView = 2,
-        MZ = 3,
-        MultiZone = 4,
-        Multiple = 5,
-        MultizoneView = 6,
-        QuickActionSingleZone = 7,
-        SZ = 8,
-        SingleZone = 9,
-        SingleZoneView = 10,
-        Thermostat = 11,
-        ThermostatView = 12,
-        ZoneListView = 13
+        // The facades and the app name the two views in other words as well.
+        SingleZone = Single, SZ = Single, SingleZoneView = Single, QuickActionSingleZone = Single,
+        Thermostat = Single, ThermostatView = Single,
+        MultiZone = Multi, MZ = Multi, Multiple = Multi, MultizoneView = Multi, ListView = Multi,
+        ZoneListView = Multi
     }
 }

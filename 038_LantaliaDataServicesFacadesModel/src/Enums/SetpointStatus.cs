@@ -11,16 +11,14 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         VacationHold = 3, // this mean setpoint hold till the device got unregister
 
         // Members the facades and the app use by these names.
-        FollowSchedule = 4,
-        HoldTime = 5,
-        Manual = 6,
-        MessagePending = 7,
-        NoOverride = 8,
-        NotInHoldSetpoint = 9,
-        Off = 10,
-        PermanentOverride = 11,
-        TemporaryOverride = 12,
-        TemporaryOverrideNextSetPoint = 13,
-        VacationSchedule = 14
+        Manual = 4,
+        MessagePending = 5,
+        Off = 6,
+        TemporaryOverrideNextSetPoint = 7,
+
+        // The facades and the app name the four states in other words as well.
+        FollowSchedule = Scheduled, NotInHoldSetpoint = Scheduled, NoOverride = Scheduled,
+        TemporaryOverride = Temporary, HoldTime = Temporary, PermanentOverride = Hold,
+        VacationSchedule = VacationHold
     }
 }

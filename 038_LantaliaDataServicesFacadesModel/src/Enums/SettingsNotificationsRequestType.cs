@@ -10,24 +10,14 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         ThermostatFault,
         SendFailed,
 
-        // Members the facades and the app use by these names.
-        COMM_TASK_FAILURE = 4,
-        CommTaskFailure = 5,
-        CommTaskFailures = 6,
-        EVO_HOME_COMM_LOST = 7,
-        EvoHome = 8,
-        EvoHomeCommunicationLost = 9,
-        EvoHomeCommunicationLostDelay = 10,
-        FailedToSendSystemChangeDelay = 11,
-        GATEWAY_COMM_LOST = 12,
-        Gateway = 13,
-        GatewayCommunicationLost = 14,
-        GatewayConnectionLostDelay = 15,
-        GatewayLost = 16,
-        LANTALIA_THERMOSTATS_ALERT = 17,
-        SystemLost = 18,
-        ThermostatAlert = 19,
-        ThermostatAlerts = 20,
-        ThermostatFaultDelay = 21
+        // The app, the facades and the views name the four alerts in other words as well.
+        GatewayCommunicationLost = GatewayCommLoss, GatewayConnectionLostDelay = GatewayCommLoss,
+        GatewayLost = GatewayCommLoss, Gateway = GatewayCommLoss, GATEWAY_COMM_LOST = GatewayCommLoss,
+        EvoHomeCommunicationLost = EvoHomeCommLoss, EvoHomeCommunicationLostDelay = EvoHomeCommLoss,
+        SystemLost = EvoHomeCommLoss, EvoHome = EvoHomeCommLoss, EVO_HOME_COMM_LOST = EvoHomeCommLoss,
+        ThermostatFaultDelay = ThermostatFault, ThermostatAlerts = ThermostatFault,
+        ThermostatAlert = ThermostatFault, LANTALIA_THERMOSTATS_ALERT = ThermostatFault,
+        FailedToSendSystemChangeDelay = SendFailed, CommTaskFailures = SendFailed,
+        CommTaskFailure = SendFailed, COMM_TASK_FAILURE = SendFailed
     }
 }

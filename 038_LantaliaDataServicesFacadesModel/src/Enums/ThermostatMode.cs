@@ -9,11 +9,10 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         DHWOn = 1,
 
         // Members the facades and the app use by these names.
-        DomesticHotWaterOn = 2,
-        Heat = 3,
-        HotWaterOff = 4,
-        HotWaterOn = 5,
-        Off = 6,
-        On = 7
+        Heat = 2,
+
+        // The facades and the app name the hot water states in other words as well.
+        On = DHWOn, HotWaterOn = DHWOn, DomesticHotWaterOn = DHWOn,
+        Off = DHWOff, HotWaterOff = DHWOff
     }
 }

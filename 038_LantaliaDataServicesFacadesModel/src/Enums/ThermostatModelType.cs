@@ -9,15 +9,15 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         HotWater = 1,
 
         // Members the facades and the app use by these names.
-        DHW = 2,
-        DomesticHotWater = 3,
-        Generic = 4,
-        HeatOnly = 5,
-        HeatingDHW = 6,
-        HeatingHotWater = 7,
-        Normal = 8,
-        Unknown = 9,
-        Wcf = 10,
-        Zone = 11
+        Generic = 2,
+        HeatOnly = 3,
+        HeatingHotWater = 4,
+        Normal = 5,
+        Unknown = 6,
+        Wcf = 7,
+        Zone = 8,
+
+        // The facades and the app name the hot water types in other words as well.
+        DHW = HotWater, DomesticHotWater = HotWater, HeatingDHW = HeatingHotWater
     }
 }

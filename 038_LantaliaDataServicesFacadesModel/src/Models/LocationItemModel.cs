@@ -59,5 +59,8 @@ namespace Lantalia.DataServices.Facades.Models.Models
         /// </summary>
         public int AlertCount { get; set; }
         public bool HasCommLostSystemOrGatewayAlert { get; set; }
+        public bool HasSecuritySystem { get; set; }
+        public string SecuritySystemId { get; set; }
+        public bool UseDaylightSavingSwitch { get; set; }
     }
 }

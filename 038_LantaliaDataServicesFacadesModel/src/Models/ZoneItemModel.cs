@@ -118,6 +118,11 @@ namespace Lantalia.DataServices.Facades.Models.Models
         public DateTime? NextHeatSetPointTime { get; set; }
 
         /// <summary>
+        /// NextHeatSetPointTime as "HH:mm", empty when there is none.
+        /// </summary>
+        public string NextHeatSetPointTimeFormatted { get; set; }
+
+        /// <summary>
         /// Get or Set the domestic hot water status.
         /// Indicate if DHW is on or off.
         /// </summary>

@@ -69,16 +69,10 @@ namespace Android.App
         internal void PerformDestroy() => OnDestroy();
     }
 
-    /// <summary>Drives the application's and activities' lifecycles, in Android's place.</summary>
+    /// <summary>Creates the application in Android's place (activities start through a context).</summary>
     public class Instrumentation : Java.Lang.Object
     {
         public void CallApplicationOnCreate(Application app) => app.OnCreate();
-        public void CallActivityOnCreate(Activity activity, Bundle icicle) => activity.PerformCreate(icicle);
-        public void CallActivityOnStart(Activity activity) => activity.PerformStart();
-        public void CallActivityOnResume(Activity activity) => activity.PerformResume();
-        public void CallActivityOnPause(Activity activity) => activity.PerformPause();
-        public void CallActivityOnStop(Activity activity) => activity.PerformStop();
-        public void CallActivityOnDestroy(Activity activity) => activity.PerformDestroy();
     }
 }
 

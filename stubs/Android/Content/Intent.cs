@@ -8,6 +8,8 @@ namespace Android.Content
     public class Intent : Java.Lang.Object
     {
         public const string ActionMain = "android.intent.action.MAIN";
+        public const string ActionSend = "android.intent.action.SEND";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
 
         readonly HashSet<string> categories = new HashSet<string>();

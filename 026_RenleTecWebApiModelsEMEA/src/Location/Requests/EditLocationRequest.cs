@@ -4,6 +4,8 @@ using RenleTec.WebApi.Models.EMEA.Location.Enums;
 
 namespace RenleTec.WebApi.Models.EMEA.Location.Requests
 {
+	using LocationType = RenleTec.WebApi.Models.EMEA.Location.Enums.LocationType;
+
 	/// <summary>
 	/// Partial location edit; every value is nullable so unsent fields can be told apart.
 	/// </summary>

@@ -21,6 +21,12 @@ namespace Lantalia.App.Core.Services.Config
        public string AccessTokenInMemory { get; set; }
 
         public string UserId { get; set; }
+
+        public string CurrentLocationSecurityAccessTokenInMemory { get; set; }
+
+        public string CurrentLocationSecurityUserId { get; set; }
+
+        public string CurrentLocationSecurityPanelSerial { get; set; }
         #endregion
 
         #region IPersistentSettings Members

@@ -10,5 +10,14 @@ namespace Lantalia.App.Core.Services.Config
         string AccessTokenInMemory { get; set; }
 
         string UserId { get; set; }
+
+        /// <summary>
+        /// The security session of the current location: its access token, user and panel.
+        /// </summary>
+        string CurrentLocationSecurityAccessTokenInMemory { get; set; }
+
+        string CurrentLocationSecurityUserId { get; set; }
+
+        string CurrentLocationSecurityPanelSerial { get; set; }
     }
 }

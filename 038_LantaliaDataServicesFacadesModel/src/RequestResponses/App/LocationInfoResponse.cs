@@ -21,6 +21,7 @@ namespace Lantalia.DataServices.Facades.Models.RequestResponses.App
         public TypeOfBuilding LocationType { get; set; }
         public TimeZoneItemModel CurrentTimeZoneItem { get; set; }
         public List<TimeZoneItemModel> TimeZoneItems { get; set; }
+        public bool UseDaylightSaveSwitching { get; set; }
 
     }
 }

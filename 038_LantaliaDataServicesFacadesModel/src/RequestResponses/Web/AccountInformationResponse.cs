@@ -11,5 +11,6 @@ namespace Lantalia.DataServices.Facades.Models.RequestResponses.Web
     {
         public GetUserInfoResponse UserInfo { get; set; }
         public IEnumerable<Models.Friend> Friends { get; set; }
+        public IEnumerable<Models.Contractor> Contractors { get; set; }
     }
 }

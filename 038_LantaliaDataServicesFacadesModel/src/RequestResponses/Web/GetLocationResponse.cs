@@ -11,5 +11,6 @@ namespace Lantalia.DataServices.Facades.Models.RequestResponses.Web
         public IEnumerable<string> NotificationEmails { get; set; }
         public LocationItemModel Location { get; set; }
         public IEnumerable<Gateway> Gateways { get; set; }
+        public SecuritySystem SecuritySystem { get; set; }
     }
 }

@@ -1,5 +1,3 @@
-using System;
-
 namespace RenleTec.WebApi.Models.EMEA.BoilerDiagnostics.Requests
 {
     /// <summary>
@@ -12,6 +10,6 @@ namespace RenleTec.WebApi.Models.EMEA.BoilerDiagnostics.Requests
         public string Family { get; set; }
         public string Model { get; set; }
         public string SerialNumber { get; set; }
-        public DateTime? InstallDate { get; set; }
+        public string InstallDate { get; set; }
     }
 }

@@ -3,6 +3,8 @@ using RenleTec.WebApi.Models.EMEA.Location.Enums;
 
 namespace RenleTec.WebApi.Models.EMEA.Location.Requests
 {
+    using LocationType = RenleTec.WebApi.Models.EMEA.Location.Enums.LocationType;
+
     /// <summary>
     /// Full details for a new location, with the geographic position included.
     /// </summary>

@@ -5,6 +5,8 @@ using RenleTec.WebApi.Models.EMEA.UserAccount.Responses;
 
 namespace RenleTec.WebApi.Models.EMEA.Location.Responses
 {
+    using LocationType = RenleTec.WebApi.Models.EMEA.Location.Enums.LocationType;
+
     /// <summary>
     /// A location as the customer sees it, with its owner and time zone.
     /// </summary>

@@ -38,6 +38,7 @@ namespace RenleTec.WebApi.Models.EMEA.TemperatureControl.Enums
         /// lists must stay in step.
         /// </summary>
         EvoTouch = 0x3E8,
+        RoundModulation = 0x3EB,
 
         // Members the facades and the app use by these names.
         ATC_931_NET21 = 1001,

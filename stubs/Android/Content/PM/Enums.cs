@@ -1,6 +1,17 @@
-// Stands in for the manifest enums of Android.Content.PM used on activity attributes.
+// Stands in for the manifest enums (Android.Content.PM, Android.Views.SoftInput) used on
+// activity attributes.
+using System;
+
 namespace Android.Content.PM
 {
+    [Flags]
+    public enum ConfigChanges
+    {
+        KeyboardHidden = 32,
+        Orientation = 128,
+        ScreenSize = 1024
+    }
+
     public enum LaunchMode
     {
         Standard = 0,
@@ -14,5 +25,16 @@ namespace Android.Content.PM
         Unspecified = -1,
         Landscape = 0,
         Portrait = 1
+    }
+}
+
+namespace Android.Views
+{
+    [Flags]
+    public enum SoftInput
+    {
+        StateHidden = 2,
+        AdjustResize = 16,
+        AdjustPan = 32
     }
 }

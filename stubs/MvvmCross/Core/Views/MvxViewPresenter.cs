@@ -1,4 +1,4 @@
-// Stand-in for MvvmCross.Core.Views (MvvmCross 5): the view presenter a platform implements and the view
+// Stand-in for MvvmCross.Core.Views (MvvmCross 5): views, the view presenter a platform implements and the view
 // dispatcher that hands view model requests and presentation hints to it.
 using System;
 using MvvmCross.Core.ViewModels;
@@ -7,6 +7,14 @@ using MvvmCross.Platform.Platform;
 
 namespace MvvmCross.Core.Views
 {
+    /// <summary>
+    /// A view showing a view model.
+    /// </summary>
+    public interface IMvxView : IMvxDataConsumer
+    {
+        IMvxViewModel ViewModel { get; set; }
+    }
+
     public interface IMvxViewPresenter
     {
         void Show(MvxViewModelRequest request);

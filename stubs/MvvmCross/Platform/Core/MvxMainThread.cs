@@ -1,4 +1,5 @@
-// Stand-in for MvvmCross.Platform.Core (MvvmCross 5): the main thread dispatcher and value event args.
+// Stand-in for MvvmCross.Platform.Core (MvvmCross 5): the main thread dispatcher, the data consumer of
+// views and value event args.
 using System;
 
 namespace MvvmCross.Platform.Core
@@ -6,6 +7,11 @@ namespace MvvmCross.Platform.Core
     public interface IMvxMainThreadDispatcher
     {
         bool RequestMainThreadAction(Action action, bool maskExceptions = true);
+    }
+
+    public interface IMvxDataConsumer
+    {
+        object DataContext { get; set; }
     }
 
     public class MvxValueEventArgs<T> : EventArgs
