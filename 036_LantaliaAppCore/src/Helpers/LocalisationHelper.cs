@@ -61,7 +61,7 @@ namespace Lantalia.App.Core.Helpers
         /// </summary>
         /// <returns>The quick mode localised name.</returns>
         /// <param name="value">Quick action type.</param>
-        public static string GetQuickModeLocalisedName(QuickActionType value)
+        public static string GetQuickModeLocalisedName(this QuickActionType value)
         {
             // Quick action types not listed here get an empty name rather than an error, so a new
             // type shows blank until a case is added.

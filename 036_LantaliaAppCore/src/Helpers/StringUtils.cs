@@ -20,7 +20,7 @@ namespace Lantalia.App.Core.Helpers
         /// Throws on null. "living ROOM" becomes "Living Room"; only spaces start a new word, so
         /// "half-day" becomes "Half-day".
         /// </summary>
-        public static string ToTitleCase(string s)
+        public static string ToTitleCase(this string s)
         {
             return new string(CharsToTitleCase(s.ToLower()).ToArray());
         }
@@ -47,14 +47,14 @@ namespace Lantalia.App.Core.Helpers
             }
         }
 
-        public static string ToTempString(double temp)
+        public static string ToTempString(this double temp)
         {
             // One decimal place with the UI culture's separator, e.g. 21.45 gives "21.5°" or
             // "21,5°".
             return temp.ToString("0.0°", CultureInfo.CurrentUICulture.NumberFormat);
         }
 
-        public static string ToTempString(double? temp)
+        public static string ToTempString(this double? temp)
         {
             // A missing temperature shows as "0.0°" rather than empty.
             return temp.HasValue ? ToTempString((double) temp) : ToTempString((double) 0);

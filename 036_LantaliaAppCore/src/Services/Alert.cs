@@ -12,7 +12,7 @@ namespace Lantalia.App.Core.Services
         /// Resolved on every call rather than cached, so alerts use whatever IAlert is registered
         /// at that time.
         /// </summary>
-        private static IAlert AlertService => Mvx.Resolve<IAlert>();
+        private static Jallavik.Plugin.Alert.Abstractions.IAlert AlertService => Mvx.Resolve<Jallavik.Plugin.Alert.Abstractions.IAlert>();
 
         public static void ShowOk(string title, string message, Action action = null )
         {

@@ -13,10 +13,10 @@ namespace Lantalia.App.Core.Services
     public class SharePictureService : ISharePictureService
     {
         private readonly IShare _share;
-        private readonly IAlert _alert;
+        private readonly Jallavik.Plugin.Alert.Abstractions.IAlert _alert;
         private readonly IRecordingsCacheService _recordingsCacheService;
 
-        public SharePictureService(IShare share, IAlert alert, IRecordingsCacheService recordingsCacheService)
+        public SharePictureService(IShare share, Jallavik.Plugin.Alert.Abstractions.IAlert alert, IRecordingsCacheService recordingsCacheService)
         {
             _share = share;
             _alert = alert;

@@ -67,7 +67,7 @@ namespace Lantalia.App.Core.ViewModels
             {
                 LocationId = LocationId,
                 LocationName = LocationName,
-                LocationType = LocationType,
+                LocationType = (TypeOfBuilding)LocationType,
                 HasGateway = false
             });
         }

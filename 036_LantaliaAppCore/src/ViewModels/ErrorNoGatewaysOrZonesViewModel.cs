@@ -81,7 +81,7 @@ namespace Lantalia.App.Core.ViewModels
             MvxTrace.Trace("ClickShowSettings");
             // HasGateway is always false, as this screen is shown only for locations without
             // gateways.
-            ShowViewModel<SettingsViewModel>(new SettingsViewModel.Parameters { LocationId = LocationId, LocationName = LocationName, LocationType = LocationType, HasGateway = false });
+            ShowViewModel<SettingsViewModel>(new SettingsViewModel.Parameters { LocationId = LocationId, LocationName = LocationName, LocationType = (TypeOfBuilding)LocationType, HasGateway = false });
         }
 
         public string Caption

@@ -93,7 +93,7 @@ namespace Lantalia.App.Core.ViewModels
 			{
 				LocationId = LocationId,
 				LocationName = LocationName,
-				LocationType = LocationType,
+				LocationType = (TypeOfBuilding)LocationType,
 				HasGateway = false,
 			});
 		}

@@ -282,7 +282,7 @@ namespace Lantalia.App.Core.ViewModels
                 locationSettingsService.LocationName = Caption;
                 locationSettingsService.HasGateways = HasGateways;
                 locationSettingsService.HeatingSystemType = HeatingSystemType;
-                locationSettingsService.LocationType = LocationType;
+                locationSettingsService.LocationType = (TypeOfBuilding)LocationType;
 
 
                 // A full home view needs both gateways and a temperature control system; otherwise
@@ -298,7 +298,7 @@ namespace Lantalia.App.Core.ViewModels
                         {
                             LocationId = _locationId,
                             LocationName = _caption,
-                            LocationType = _locationType
+                            LocationType = (TypeOfBuilding)_locationType
                         });
                     }
                     else
@@ -308,7 +308,7 @@ namespace Lantalia.App.Core.ViewModels
                         {
                             LocationId = _locationId,
                             LocationName = _caption,
-                            LocationType = _locationType
+                            LocationType = (TypeOfBuilding)_locationType
                         });
                     }
                 }
@@ -371,7 +371,7 @@ namespace Lantalia.App.Core.ViewModels
             {
                 Caption = locationItemModel.Name,
                 LocationId = locationItemModel.Id,
-                LocationType = locationItemModel.Type,
+                LocationType = (TypeOfLocation)locationItemModel.Type,
                 LocationCity = locationItemModel.City,
                 LocationCountry = locationItemModel.Country.ToString(),
                 LocationTimeOffset = locationItemModel.TimeOffset,

@@ -17,7 +17,6 @@ using static Lantalia.App.Core.Resources.TrackingParams;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.ViewModels.Security;
 using Lantalia.DataServices.Facades.Interfaces;
-using Versus.Utilities;
 
 namespace Lantalia.App.Core.ViewModels
 {

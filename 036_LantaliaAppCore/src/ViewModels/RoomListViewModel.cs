@@ -95,8 +95,8 @@ namespace Lantalia.App.Core.ViewModels
             else
             {
                 Mvx.Resolve<IAlert>().ShowAlert(
-                                    Local("ZoneScheduleNoDataError"),
-                                    Local("ZoneScheduleNoDataErrorMessage"),
+                                    "ZoneScheduleNoDataError".Local(),
+                                    "ZoneScheduleNoDataErrorMessage".Local(),
                                     AlertPopupType.OKSettingFailed
                                     );
             }

@@ -1,5 +1,6 @@
 // Stand-in for MvvmCross.Platform.Mvx (MvvmCross 5): the static front of the IoC container and trace.
 using System;
+using System.Collections.Generic;
 using MvvmCross.Platform.IoC;
 using MvvmCross.Platform.Platform;
 
@@ -36,6 +37,9 @@ namespace MvvmCross.Platform
 
         public static void ConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface
             => Ioc.RegisterSingleton(typeof(TInterface), Ioc.IocConstruct(typeof(TType)));
+
+        public static void RegisterAsLazySingleton(IEnumerable<ServiceTypeAndImplementationTypePair> pairs)
+            => pairs.RegisterAsLazySingleton();
 
         public static T IocConstruct<T>() where T : class => (T)Ioc.IocConstruct(typeof(T));
         public static object IocConstruct(Type type) => Ioc.IocConstruct(type);

@@ -43,6 +43,9 @@ namespace MvvmCross.Platform.IoC
         public static IEnumerable<Type> EndingWith(this IEnumerable<Type> types, string endingWith)
             => types.Where(t => t.Name.EndsWith(endingWith));
 
+        public static IEnumerable<Type> StartingWith(this IEnumerable<Type> types, string startingWith)
+            => types.Where(t => t.Name.StartsWith(startingWith));
+
         public static IEnumerable<ServiceTypeAndImplementationTypePair> AsInterfaces(this IEnumerable<Type> types)
             => types.Select(t => new ServiceTypeAndImplementationTypePair(t.GetInterfaces().ToList(), t));
 
