@@ -7,7 +7,6 @@ using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using Jallavik.Localisation;
 using Lantalia.App.Core.ViewModels;
-using Lantalia.App.Droid.Controls.DynamicBindableViews;
 using Lantalia.App.Droid.CustomElements;
 
 namespace Lantalia.App.Droid

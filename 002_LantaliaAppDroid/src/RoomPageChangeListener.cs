@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Android.Support.V4.View;
+using AndroidX.ViewPager.Widget;
 using Java.Lang;
 using Lantalia.App.Core.ViewModels;
 

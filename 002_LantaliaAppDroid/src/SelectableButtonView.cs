@@ -5,7 +5,6 @@ using Android.OS;
 using MvvmCross.Binding.Droid.BindingContext;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.ViewModels;
-using Lantalia.App.Core.ViewModels.User;
 using Jallavik.Localisation;
 
 namespace Lantalia.App.Droid

@@ -222,6 +222,7 @@ namespace Lantalia.App.Droid
             Mvx.ConstructAndRegisterSingleton<ILocationSettings, LocationSettingsService>();
             LoggerHelper.Trace($"Registered ILocationSettings - {Mvx.Resolve<ILocationSettings>().GetType()}");
             Mvx.RegisterSingleton<ICoreConfigSettingsService>(new CoreConfigSettingsService());
+            Mvx.LazyConstructAndRegisterSingleton<ISettingsService, AndroidSettingsService>();
             var cfgService = Mvx.Resolve<ICoreConfigSettingsService>();
             // Clears any in-memory token and user id so every launch starts signed out of the
             // in-memory session.

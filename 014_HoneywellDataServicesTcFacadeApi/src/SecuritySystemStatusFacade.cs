@@ -9,7 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Obdalia.Api.Models.Panel.Response;
 using Obdalia.Api.Models.PanelInstall.Request;
-using Lantalia.ApiWrapper;
+using Obdalia.ApiWrapper;
 using Lantalia.DataServices.Facades.Interfaces;
 using SecurityAlarmStatus = Honeywell.DataServices.Tc.Facade.Models.SecurityStatus.Response.SecurityAlarmStatus;
 

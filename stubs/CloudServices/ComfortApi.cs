@@ -99,7 +99,7 @@ namespace CloudServices
             // Zones and hot water that follow their schedule take the switchpoint in force now.
             void FollowSchedules()
             {
-                foreach (var zone in Systems("status").SelectMany(s => Objects(s["Zones"])).Where(z => Is(z["HeatSetpointStatus"]?["SetpointMode"], 0, "FollowSchedule")))
+                foreach (var zone in Systems("status").SelectMany(s => Objects(s["Zones"])).Where(z => Follows(z["HeatSetpointStatus"]?["SetpointMode"])))
                     SetZoneTarget(zone, Scheduled(Text(zone["ZoneId"]), "Temperature"), zone["HeatSetpointStatus"]["SetpointMode"], null);
                 foreach (var dhw in Systems("status").Select(s => s["DHW"]).Where(d => d != null && Is(d["StateStatus"]?["Mode"], 0, "FollowSchedule")))
                     dhw["StateStatus"]["State"] = Scheduled(Text(dhw["DhwId"]), "DhwState");
@@ -110,7 +110,7 @@ namespace CloudServices
                 var zone = Zone("status", Route(context, "zoneId"));
                 if (zone == null) return Error(404, "ZoneNotFound", "No such zone.");
                 var mode = body["SetpointMode"] ?? JsonValue.Create(0);
-                var value = Is(mode, 0, "FollowSchedule") ? Scheduled(Route(context, "zoneId"), "Temperature") : body["HeatSetpointValue"];
+                var value = Follows(mode) ? Scheduled(Route(context, "zoneId"), "Temperature") : body["HeatSetpointValue"];
                 SetZoneTarget(zone, value, mode, body["TimeUntil"]);
                 return CommTask();
             }
@@ -308,6 +308,9 @@ namespace CloudServices
         /// </summary>
         private static bool Is(JsonNode value, int number, string name) =>
             value != null && (value.GetValueKind() == System.Text.Json.JsonValueKind.Number ? value.GetValue<int>() == number : string.Equals(Text(value), name, StringComparison.OrdinalIgnoreCase));
+
+        // A zone follows its schedule in mode FollowSchedule (0) or FollowingSchedule (4), the one the app sends and reads.
+        private static bool Follows(JsonNode mode) => Is(mode, 0, "FollowSchedule") || Is(mode, 4, "FollowingSchedule");
 
         private static int DayIndex(JsonNode day) =>
             day == null ? -1 : day.GetValueKind() == System.Text.Json.JsonValueKind.Number ? day.GetValue<int>() : Array.IndexOf(Days, Text(day));

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Http;
@@ -30,7 +31,7 @@ namespace CloudServices
 
         public State(string seedJson)
         {
-            var seed = JsonNode.Parse(seedJson, Options).AsObject();
+            var seed = JsonNode.Parse(seedJson, Options, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip }).AsObject();
             Comfort = seed["comfort"].AsObject();
             Security = seed["security"].AsObject();
             Status = seed["status"].AsObject();
@@ -50,7 +51,9 @@ namespace CloudServices
         public static async Task<JsonNode> Body(HttpContext context)
         {
             var text = await new StreamReader(context.Request.Body).ReadToEndAsync();
-            return string.IsNullOrWhiteSpace(text) ? new JsonObject(Options) : JsonNode.Parse(text, Options);
+            // A form body (the security logout sends one) carries nothing the handlers read.
+            var isJson = text.TrimStart().StartsWith("{") || text.TrimStart().StartsWith("[");
+            return isJson ? JsonNode.Parse(text, Options) : new JsonObject(Options);
         }
 
         public static string Query(HttpContext context, string name) => context.Request.Query[name].ToString();

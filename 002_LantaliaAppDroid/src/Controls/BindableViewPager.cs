@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Input;
 using Android.Content;
-using Android.Support.V4.View;
+using AndroidX.ViewPager.Widget;
 using Android.Util;
 using Android.Views;
 using MvvmCross.Platform.Droid.Platform;

@@ -12,9 +12,6 @@ namespace Lantalia.App.Droid.Controls
 {
     using MvvmCross.Platform;
     using Lantalia.App.Core.ViewModels;
-    using Lantalia.App.Droid.Utils;
-    using Lantalia.Core;
-    using Utilities;
 
     /// <summary>
     /// Pager adapter for room pages that also sets fonts and hooks up the page buttons each time a

@@ -1,7 +1,5 @@
 namespace Lantalia.App.Droid.CustomElements
 {
-    using MonoDroid.Dialog;
-
     /// <summary>
     /// Settings entry with an empty value that uses the given row layout.
     /// </summary>

@@ -1,7 +1,5 @@
 namespace Lantalia.App.Droid.CustomElements
 {
-    using MonoDroid.Dialog;
-
     /// <summary>
     /// Settings entry that uses the fixed summary row layout.
     /// </summary>

@@ -1,6 +1,6 @@
 using Android.OS;
 using Android.Views;
-using Android.Support.V4.App;
+using AndroidX.Fragment.App;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Droid.Support.V4;
 using MvvmCross.Droid.Support.V4;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.ViewModels.NaSchedule;
 using Lantalia.App.Core.ViewModels.Schedule;
@@ -14,7 +14,6 @@ using MvvmCross.Platform;
 using MvvmCross.Platform.Exceptions;
 using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.ViewModels.Security;
-using Lantalia.App.Droid.Utilities;
 using Honeywell.AppAnalyticsService;
 using Lantalia.App.Core.ViewModels.Settings.App;
 

@@ -2,7 +2,6 @@ using MvvmCross.Platform;
 using Lantalia.App.Core.Config;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.Services.Config;
-using Lantalia.App.Core.ViewModels.Container;
 
 namespace Lantalia.App.Droid.Services
 {

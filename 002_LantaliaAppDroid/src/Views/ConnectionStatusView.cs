@@ -4,8 +4,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
-using Lantalia.App.Core.ViewModels.Notes;
-using Jallavik.MvvmCross.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using Lantalia.App.Core.Helpers;
 using Std = System;

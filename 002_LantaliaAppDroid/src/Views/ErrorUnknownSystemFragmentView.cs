@@ -13,8 +13,6 @@ using MvvmCross.Plugins.Messenger;
 using System.Timers;
 using Lantalia.App.Core.Messages;
 using System;
-using Android.Support.V4.App;
-using Android.Support.V4.View;
 using Lantalia.App.Core.ViewModels;
 using MvvmCross.Platform;
 using System.Linq;

@@ -14,7 +14,7 @@ using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Resources.LocalStrings;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.ViewModels;
@@ -22,7 +22,6 @@ using Lantalia.App.Core.ViewModels.Settings.App;
 using Lantalia.App.Droid.Controls;
 using Lantalia.App.Droid.Presenters;
 using Lantalia.App.Droid.Services;
-using Utilities;
 
 namespace Lantalia.App.Droid.Views
 {

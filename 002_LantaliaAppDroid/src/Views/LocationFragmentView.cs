@@ -14,7 +14,6 @@ using Microsoft.AppCenter.Analytics;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;
 using MvvmCross.Plugins.Messenger;
-using MvvmCross.Binding.Bindings.SourceSteps;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Resources.LocalStrings;
 using AndroidX.SwipeRefreshLayout.Widget;

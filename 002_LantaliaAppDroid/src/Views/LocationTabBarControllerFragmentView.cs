@@ -8,8 +8,6 @@ using System.Runtime.CompilerServices;
 using Android.Runtime;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.ViewModels.Schedule;
-using Lantalia.App.Droid.Views.LocationNotes;
-using Lantalia.App.Droid.Views.SmartConnections;
 using Lantalia.DataServices.Facades.Models.Enums;
 
 using Object = Java.Lang.Object;

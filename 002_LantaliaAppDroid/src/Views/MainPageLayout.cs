@@ -8,7 +8,7 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Droid.Views;
 
 namespace Lantalia.App.Droid.Views

@@ -7,7 +7,7 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.ViewModels;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Droid.Helpers;
 using Lantalia.App.Droid.Services;
 

@@ -15,7 +15,7 @@ using MvvmCross.Plugins.Messenger;
 using CrossUI.Droid.Dialog.Elements;
 using MvvmCross.Platform;
 using Lantalia.App.Core.Messages;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Droid.Services;
 
 namespace Lantalia.App.Droid.Views

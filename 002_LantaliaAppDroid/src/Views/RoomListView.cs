@@ -3,7 +3,7 @@ using System.Linq;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
-using Android.Support.V4.View;
+using AndroidX.ViewPager.Widget;
 using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Messages;

@@ -3,16 +3,12 @@ using Android.Content.PM;
 using Android.OS;
 using MvvmCross.Droid.Views;
 using MvvmCross.Plugins.Messenger;
-using Lantalia.App.Core.Constants;
 using Lantalia.App.Core.Helpers;
-using Lantalia.App.Core.Models.Portal;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.ViewModels.Schedule;
 using Lantalia.App.Droid.Controls;
-using Lantalia.App.Droid.Helper;
 using Lantalia.App.Droid.Services;
-using Lantalia.App.Droid.Views.Controls;
 using Lantalia.DataServices.Facades.Models.Enums;
 
 namespace Lantalia.App.Droid.Views

@@ -14,6 +14,7 @@ using Lantalia.App.Core.Services;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.ViewModels.Schedule;
 using Lantalia.App.Droid.Services;
+using Lantalia.App.Droid.Presenters;
 using Lantalia.DataServices.Facades.Models.Enums;
 using MvvmCross.Platform;
 using MvvmCross.Binding.Droid.BindingContext;

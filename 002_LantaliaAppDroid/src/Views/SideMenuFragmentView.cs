@@ -11,7 +11,7 @@ using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Droid.Support.V4;
 using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Helpers;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Droid.Services;
 using static MvvmCross.Binding.Droid.BindingContext.MvxBindingContextOwnerExtensions;

@@ -21,7 +21,6 @@ using MvvmCross.Binding.Droid.Target;
 using MvvmCross.Droid.Support.V4;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Droid.Controls;
-using Lantalia.App.Droid.Core;
 using Lantalia.App.Droid.Services;
 using Lantalia.DataServices.Facades.Models;
 using Fragment = AndroidX.Fragment.App.Fragment;

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using MvvmCross.Core.ViewModels;
-using LocalDataStore.Interfaces;
+using Jallavik.LocalDataStore;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Core.Services.Config;
 using Lantalia.DataServices.Facades.Models.Enums;
@@ -40,6 +40,28 @@ namespace Lantalia.App.Core.ViewModels
             BackgroundAuthenticationService = baseIoCContainer.BackgroundAuthenticationService;
             CoreConfigSettings = baseIoCContainer.CoreConfigSettingsService;
             LocalDataStore = baseIoCContainer.LocalDataStore;
+        }
+
+        /// <summary>
+        /// Tells the user why the security system refused the login or the session refresh.
+        /// </summary>
+        protected async Task HandleSecurityLoginError(ErrorCode errorCode)
+        {
+            string message;
+            switch (errorCode)
+            {
+                case ErrorCode.InvalidUserCredentials:
+                    message = Resources.LocalStrings.LocalStrings.LoginIncorrectCredentialsErrorMessage;
+                    break;
+                case ErrorCode.AccountLockedDueToTooManyAttempts:
+                    message = Resources.LocalStrings.LocalStrings.SecurityTooManyAttemptsErrorMessage;
+                    break;
+                default:
+                    message = Resources.LocalStrings.LocalStrings.GenericServerErrorMessage;
+                    break;
+            }
+
+            await AlertService.ShowAsync(Resources.LocalStrings.LocalStrings.LoginErrorMessageTitle, message, Resources.LocalStrings.LocalStrings.GenericOK);
         }
 
         /// <summary>

@@ -57,6 +57,8 @@ namespace Lantalia.App.Core.ViewModels
 
         protected ILocationSettings LocationSettings => BaseIoCContainer.LocationSettings;
 
+        protected Jallavik.LocalDataStore.ILocalDataStore LocalDataStore => BaseIoCContainer.LocalDataStore;
+
         protected Jallavik.Plugins.Hud.IHud Hud => BaseIoCContainer.Hud;
 
         protected Honeywell.AppAnalyticsService.IAppAnalyticsService AppAnalyticsService => BaseIoCContainer.AppAnalyticsService;
@@ -164,6 +166,11 @@ namespace Lantalia.App.Core.ViewModels
                 ConnectionStatusViewModel.willShow = true;
                 ShowViewModel<ConnectionStatusViewModel>();
             }
+        }
+
+        protected void ShowErrorGlobalNoInternetConnectionViewModel()
+        {
+            ShowViewModel<ErrorGlobalNoInternetConnectionViewModel>();
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace Lantalia.App.Core.ViewModels
     /// This view model drives the weather panel. It starts with placeholder values, and after
     /// PostInit it fills in today's forecast and the five-day outlook as each request completes.
     /// </summary>
-    public class CurrentForecastViewModel : MvxViewModel
+    public class CurrentForecastViewModel : BaseViewModel
     {
         private IWeatherForcastApi _weatherService = null;
         private readonly LanguageTextSource _textSource = new LanguageTextSource( "localstrings" );

@@ -397,6 +397,23 @@ namespace Lantalia.App.Core.ViewModels
             AppAnalyticsService.TrackEvent(eventName, eventParameters);
         }
 
+        /// <summary>
+        /// Records which error or info screen a tab shows instead of its normal content.
+        /// </summary>
+        void TrackErrorScreenDisplayedEvent(string errorScreen)
+        {
+            var eventParameters = GetBottomTabsViewEventParameters();
+            eventParameters[Error.Keys.DisplayedErrorScreen] = errorScreen;
+            AppAnalyticsService.TrackEvent(Error.Keys.DisplayedErrorScreen, eventParameters);
+        }
+
+        void TrackInfoScreenDisplayedEvent(string infoScreen)
+        {
+            var eventParameters = GetBottomTabsViewEventParameters();
+            eventParameters[Info.Keys.DisplayedInfoScreen] = infoScreen;
+            AppAnalyticsService.TrackEvent(Info.Keys.DisplayedInfoScreen, eventParameters);
+        }
+
         protected override void OnVisibilityChanged()
         {
             base.OnVisibilityChanged();

@@ -460,7 +460,7 @@ namespace Lantalia.App.Core.ViewModels
                 // A new command is created on every read of the property.
                 return new MvxCommand(() =>
                 {
-                    ShowViewModel<SettingsSelectLocationCountryViewModel>(new SettingsSelectLocationCountryViewModel.Parameters(Country));
+                    ShowViewModel<SettingsSelectLocationCountryViewModel>(new SettingsSelectLocationCountryViewModel.Parameters { CurrentCountryId = Country });
                     Mvx.Trace("LocationCountryCommand Fired", new object[0]);
                 });
             }
@@ -472,7 +472,7 @@ namespace Lantalia.App.Core.ViewModels
             {
                 return new MvxCommand(() =>
                 {
-                    ShowViewModel<SettingsSelectLocationTypeViewModel>(new SettingsSelectLocationTypeViewModel.Parameters(LocationType));
+                    ShowViewModel<SettingsSelectLocationTypeViewModel>(new SettingsSelectLocationTypeViewModel.Parameters { CurrentType = LocationType });
                 });
             }
         }

@@ -183,7 +183,7 @@ namespace Lantalia.App.Core.ViewModels
         {
             // During a retry after an unauthorised error, the hud and network indicator are left
             // unchanged.
-            if (!retryAPICall)
+            if (!RetryAPICall)
             {
                 Hud.Show(LocalStrings.LocalStrings.GenericLoadingMessage);
                 NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, true);
@@ -192,7 +192,7 @@ namespace Lantalia.App.Core.ViewModels
 
         private void PostLoadingApiCall(bool success)
         {
-            if (!retryAPICall)
+            if (!RetryAPICall)
             {
                 if (success)
                     Hud.Dismiss(null);
@@ -204,7 +204,7 @@ namespace Lantalia.App.Core.ViewModels
 
         private void PreSavingApiCall()
         {
-            if (!retryAPICall)
+            if (!RetryAPICall)
             {
                 Hud.Show(LocalStrings.LocalStrings.GenericSavingMessage);
                 NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, true);
@@ -213,7 +213,7 @@ namespace Lantalia.App.Core.ViewModels
 
         private void PostSavingApiCall(bool success)
         {
-            if (!retryAPICall)
+            if (!RetryAPICall)
             {
                 if (success)
                     Hud.Dismiss(LocalStrings.LocalStrings.GenericSuccess);

@@ -131,7 +131,7 @@ namespace Lantalia.App.Core.ViewModels
 
         protected async Task GetCurrentSettings()
         {
-            PreApiCall (isNeedToStopGeolocation: false);
+            PreApiCall ();
 
             var response = await SettingsFacade.GetSystemNotificationSettings(new SystemNotificationRequest{LocationId = LocationId, UserId = CoreConfigSettings.UserId, AccessToken = CoreConfigSettings.AccessTokenInMemory, RefreshToken = LocalDataStore.GetCurrentRefreshToken()});
 
@@ -215,7 +215,7 @@ namespace Lantalia.App.Core.ViewModels
 
 		protected virtual async Task UpdateSettings()
 		{
-			PreApiCall (isNeedToStopGeolocation: false);
+			PreApiCall ();
 
 			// Sends the Settings field, which this class never assigns.
 			var response = await SettingsFacade.UpdateSystemNotificationSettings(new SystemNotificationRequest{LocationId = LocationId, UserId = CoreConfigSettings.UserId, Settings = Settings, AccessToken = CoreConfigSettings.AccessTokenInMemory, RefreshToken = LocalDataStore.GetCurrentRefreshToken()}, Type);

@@ -37,6 +37,9 @@ namespace Lantalia.App.Core.ViewModels
             public string LocationName { get; set; }
             public TypeOfBuilding LocationType { get; set; }
             public bool HasGateway { get; set; }
+            public string LocationCountry { get; set; }
+            public bool HasTempControlSystem { get; set; }
+            public bool HasSecuritySystem { get; set; }
         }
 
         // variables

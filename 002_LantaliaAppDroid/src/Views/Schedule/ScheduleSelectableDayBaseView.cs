@@ -10,7 +10,6 @@ using MvvmCross.Platform;
 using System;
 using Lantalia.App.Core.ViewModels.Schedule;
 using Lantalia.App.Droid.Services;
-using Lantalia.App.Droid.Utils;
 
 namespace Lantalia.App.Droid.Views.Schedule
 {

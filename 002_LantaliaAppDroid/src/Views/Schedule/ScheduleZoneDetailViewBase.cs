@@ -19,7 +19,6 @@ using Lantalia.App.Droid.Presenters;
 using Lantalia.App.Droid.Services;
 using Android.Util;
 using MvvmCross.Droid.Platform;
-using MvvmCross.Views;
 
 namespace Lantalia.App.Droid.Views.Schedule
 {
@@ -152,6 +151,10 @@ namespace Lantalia.App.Droid.Views.Schedule
             ViewModel.BaseCleanupMessages();
 
             base.OnDestroy();
+        }
+
+        protected virtual void SetupViewAndPager()
+        {
         }
 
         /// <summary>

@@ -18,8 +18,7 @@ using Lantalia.App.Core.ViewModels.Security;
 using Lantalia.App.Droid.Services;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
-using Lantalia.App.Core.ViewModels.Security.Cameras;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 
 namespace Lantalia.App.Droid.Views.Security
 {

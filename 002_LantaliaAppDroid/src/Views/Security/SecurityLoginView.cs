@@ -12,7 +12,7 @@ using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.ViewModels.Security;
 using Lantalia.App.Droid.Helpers;
 using Lantalia.App.Droid.Services;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 
 namespace Lantalia.App.Droid.Views.Security
 {

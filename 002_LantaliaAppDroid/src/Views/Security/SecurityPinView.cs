@@ -6,7 +6,7 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using MvvmCross.Droid.Support.V4;
 using MvvmCross.Plugins.Messenger;
-using Lantalia.App.Core.Messages.ViewUpdateMessages;
+using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Resources.LocalStrings;
 using Lantalia.App.Core.ViewModels.Security;
 

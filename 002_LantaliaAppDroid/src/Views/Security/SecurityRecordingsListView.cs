@@ -7,6 +7,7 @@ using Android.Widget;
 using Lantalia.App.Core.ViewModels.Security;
 using Lantalia.App.Droid.Controls;
 using Lantalia.App.Droid.Services;
+using Lantalia.App.Droid.Presenters;
 using MvvmCross.Platform;
 using MvvmCross.Binding.BindingContext;
 using System;

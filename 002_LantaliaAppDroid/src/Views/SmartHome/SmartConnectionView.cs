@@ -5,7 +5,6 @@ using MvvmCross.Platform;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.ViewModels.SmartHome;
 using Lantalia.App.Droid.Services;
-using Lantalia.App.Droid.Views.Shared;
 using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Plugins.Messenger;

@@ -141,14 +141,14 @@ namespace Lantalia.App.Core.ViewModels.Schedule
             {
                 case ErrorCode.ExpiredAccessToken:
                 case ErrorCode.AccountLocked:
-                    await HandleTokenExpiredError(methodCall);
+                    await ReautheticatedInBackground(methodCall);
                     break;
                 case ErrorCode.NoAccessToken:
                 case ErrorCode.OutDatedAccessToken:
                 case ErrorCode.InvalidAccessToken:
                 case ErrorCode.FailedToGetAccessToken:
                 case ErrorCode.InvalidGrantType:
-                    await HandleUnAuthorisedError(delayShowLogin);
+                    HandleUnAuthorisedError(delayShowLogin);
                     break;
                 case ErrorCode.ServerError:
                 case ErrorCode.UnexpectedServerError:

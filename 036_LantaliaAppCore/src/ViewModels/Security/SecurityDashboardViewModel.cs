@@ -1569,7 +1569,7 @@ namespace Lantalia.App.Core.ViewModels.Security
                 cam.Item.IsEnabled = isThisCamera;
             }
 
-            MvxMessenger.Publish(new CameraCapturingChangedMessage(this, cameraViewModel.Id, cameraViewModel.Name, capturing: true, captureSuccessful: true));
+            MvxMessenger.Publish(new CameraCapturingChangedMessage(this, cameraViewModel.Id, cameraViewModel.Name, isCapturing: true, success: true));
 
             _keepAwakePlugin.SetKeepAwake();
 
@@ -1636,7 +1636,7 @@ namespace Lantalia.App.Core.ViewModels.Security
 
             // Sent on every outcome so listeners leave the capturing state, carrying whether the
             // capture succeeded.
-            MvxMessenger.Publish(new CameraCapturingChangedMessage(this, cameraViewModel.Id, cameraViewModel.Name, capturing: false, captureSuccessful: result.Status == ResponseStatus.Success));
+            MvxMessenger.Publish(new CameraCapturingChangedMessage(this, cameraViewModel.Id, cameraViewModel.Name, isCapturing: false, success: result.Status == ResponseStatus.Success));
 
             _keepAwakePlugin.ResetKeepAwake();
 

@@ -6,6 +6,7 @@ using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
 using Newtonsoft.Json;
 using Lantalia.App.Core.Enums;
+using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Interfaces;
