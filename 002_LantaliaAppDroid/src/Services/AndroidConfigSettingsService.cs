@@ -36,6 +36,24 @@ namespace Lantalia.App.Droid.Services
             set { State.UserId = value; }
         }
 
+        public string CurrentLocationSecurityAccessTokenInMemory
+        {
+            get { return State.CurrentLocationSecurityAccessTokenInMemory; }
+            set { State.CurrentLocationSecurityAccessTokenInMemory = value; }
+        }
+
+        public string CurrentLocationSecurityUserId
+        {
+            get { return State.CurrentLocationSecurityUserId; }
+            set { State.CurrentLocationSecurityUserId = value; }
+        }
+
+        public string CurrentLocationSecurityPanelSerial
+        {
+            get { return State.CurrentLocationSecurityPanelSerial; }
+            set { State.CurrentLocationSecurityPanelSerial = value; }
+        }
+
         public void Save()
         {
         }

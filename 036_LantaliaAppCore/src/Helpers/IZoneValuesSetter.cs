@@ -1,5 +1,4 @@
 using Honeywell.AppAnalyticsService;
-using Obdalia.Api.Models.UITypes;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.DataServices.Facades.Models.Models;
 

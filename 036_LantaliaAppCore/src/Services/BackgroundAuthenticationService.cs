@@ -10,6 +10,8 @@ using Lantalia.App.Core.Services.Config;
 using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.App.Core;
+using Honeywell.DataServices.Tc.Facade.Models.Authorisation.Request;
+using Honeywell.DataServices.Tc.Facade.Models.Authorisation.Response;
 
 #endregion
 
@@ -74,6 +76,77 @@ namespace Lantalia.App.Core.Services
             _mvxMessenger.Publish(new AnalyticsTrackEventMessage(this, "BackgroundLogin",
                         "Re-AuthenticationFailed", "", 0));
             return false;
+        }
+
+        public async Task<ResponseData<AuthenticationResponse>> BackgroundCreateSecuritySession(string username, string password, string languageId, string park)
+        {
+            var response = await RequestSecuritySession(username, password, languageId, park, null);
+
+            if (response.Status == ResponseStatus.Success)
+            {
+                var session = response.Content;
+                Mvx.Resolve<Jallavik.LocalDataStore.ILocalDataStore>().StoreUserSecurityCredentials(
+                    Mvx.Resolve<ILocationSettings>().CurrentLocationID, session.UserID.ToString(), username, string.Empty,
+                    password, languageId, park, session.Panel?.Code, session.SessionToken);
+            }
+
+            return response;
+        }
+
+        public async Task<ResponseData<AuthenticationResponse>> BackgroundRefreshSecuritySession(string username, string password, string languageId, string park, string accessToken)
+        {
+            var response = await RequestSecuritySession(username, password, languageId, park, accessToken);
+
+            if (response.Status == ResponseStatus.Success)
+            {
+                Mvx.Resolve<Jallavik.LocalDataStore.ILocalDataStore>().UpdateUserSecurityDetails(
+                    Mvx.Resolve<ILocationSettings>().CurrentLocationID, response.Content.SessionToken);
+            }
+
+            return response;
+        }
+
+        public Task SecurityLogout()
+        {
+            SecuritySessionManagerService.Instance.InvalidateSession(Mvx.Resolve<ILocationSettings>().CurrentLocationID);
+
+            _coreConfigSettings = Mvx.Resolve<ICoreConfigSettingsService>();
+            _coreConfigSettings.CurrentLocationSecurityAccessTokenInMemory = null;
+            _coreConfigSettings.CurrentLocationSecurityUserId = null;
+            _coreConfigSettings.CurrentLocationSecurityPanelSerial = null;
+
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// On success the session becomes the current location's: its token, user and panel are kept
+        /// in memory and by the session manager.
+        /// </summary>
+        private async Task<ResponseData<AuthenticationResponse>> RequestSecuritySession(string username, string password, string languageId, string park, string accessToken)
+        {
+            NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, true);
+            var response = await Mvx.Resolve<ISecurityAuthorisationFacade>().GetRefreshAndAccessTokensFromCredentials(new AuthorisationRequest
+            {
+                UserName = username,
+                Password = password,
+                LanguageId = languageId,
+                Park = park,
+                AccessToken = accessToken
+            });
+            NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, false);
+
+            if (response.Status == ResponseStatus.Success)
+            {
+                var session = response.Content;
+                _coreConfigSettings = Mvx.Resolve<ICoreConfigSettingsService>();
+                _coreConfigSettings.CurrentLocationSecurityAccessTokenInMemory = session.SessionToken;
+                _coreConfigSettings.CurrentLocationSecurityUserId = session.UserID.ToString();
+                _coreConfigSettings.CurrentLocationSecurityPanelSerial = session.Panel?.Code;
+                SecuritySessionManagerService.Instance.AddLocationSecurityToken(
+                    Mvx.Resolve<ILocationSettings>().CurrentLocationID, session.SessionToken);
+            }
+
+            return response;
         }
     }
 }

@@ -2,7 +2,6 @@ using MvvmCross.Plugins.Messenger;
 using MvvmCross.Core.ViewModels;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Messages;
-using Lantalia.DataServices.Facades.Repository;
 using Lantalia.DataServices.Facades.Models;
 
 namespace Lantalia.App.Core.ViewModels

@@ -95,7 +95,7 @@ namespace Lantalia.App.Core.ViewModels
         private void ResetDefaultServices()
         {
             // Reset the facade assembly
-            Mvx.RegisterAsLazySingleton(typeof(LocationFacade).GetTypeInfo().Assembly.
+            Mvx.RegisterAsLazySingleton(typeof(Lantalia.DataServices.Facades.Lantalia.AppFacade.LocationFacade).GetTypeInfo().Assembly.
                 CreatableTypes().
                 EndingWith("Facade").
                 AsInterfaces());

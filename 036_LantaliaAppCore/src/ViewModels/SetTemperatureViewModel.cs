@@ -13,7 +13,6 @@ using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
-using Lantalia.DataServices.Facades.LantaliaAppFacades.Interfaces;
 
 namespace Lantalia.App.Core.ViewModels
 {

@@ -8,7 +8,7 @@ namespace Jallavik.Plugin.Alert.Abstractions
 	/// </summary>
 	public class AlertButton
 	{
-		public AlertButton(string title, Action action)
+		public AlertButton(string title, Action action = null)
 		{
 			Title = title;
 			Action = action ?? (() => { });

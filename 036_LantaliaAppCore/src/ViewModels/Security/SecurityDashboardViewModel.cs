@@ -30,7 +30,6 @@ using Honeywell.DataServices.Tc.Facade.Models.SecurityStatus.Response;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
 using ErrorCode = Honeywell.DataServices.Common.Facades.Models.ErrorCode;
 using Lantalia.DataServices.Facades.Models.Models;
-using Lantalia.DataServices.Facades.Utility;
 using SecurityAlarmStatus = Honeywell.DataServices.Tc.Facade.Models.SecurityStatus.Response.SecurityAlarmStatus;
 
 namespace Lantalia.App.Core.ViewModels.Security

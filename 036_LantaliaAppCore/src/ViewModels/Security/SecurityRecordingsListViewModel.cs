@@ -17,7 +17,6 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Plugins.Messenger;
 using MvvmCross.Platform;
 using Jallavik.Plugins.Hud;
-using Lantalia.ApiWrapper.Responses.EMEA;
 using static Lantalia.App.Core.Resources.TrackingParams.Shared;
 
 namespace Lantalia.App.Core.ViewModels.Security

@@ -77,7 +77,7 @@ namespace MvvmCross.Platform.Plugins
                 var type = assembly.GetType(fullName);
                 if (type != null && typeof(IMvxPlugin).IsAssignableFrom(type))
                     return type;
-                foreach (var reference in assembly.GetReferencedAssemblies().Where(r => !seen.Contains(r.FullName)))
+                foreach (var reference in assembly.GetReferencedAssemblies().Where(r => !seen.Contains(r.FullName) && !IsFramework(r.Name)))
                 {
                     try
                     {
@@ -91,6 +91,9 @@ namespace MvvmCross.Platform.Plugins
             }
             return null;
         }
+
+        private static bool IsFramework(string name)
+            => name.StartsWith("System") || name.StartsWith("Microsoft") || name == "netstandard" || name == "mscorlib";
     }
 
     public interface IMvxBootstrapAction
