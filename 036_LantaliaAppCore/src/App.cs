@@ -62,6 +62,31 @@ namespace Lantalia.App.Core
         }
 
         /// <summary>
+        /// The platform's app configuration, registered before anything reads it.
+        /// </summary>
+        public static void RegisterConfig(Lantalia.App.Config.IAppConfiguration appConfiguration)
+        {
+            Mvx.RegisterSingleton(appConfiguration);
+        }
+
+        /// <summary>
+        /// The platform hands in its configuration files; the configuration is read from them.
+        /// </summary>
+        public static void RegisterConfig(Lantalia.App.Config.IAppConfigurationFile appConfigurationFile)
+        {
+            RegisterConfig(new Lantalia.App.Config.AppConfiguration(appConfigurationFile, new Lantalia.App.Config.ConfigDeserializer(), new Lantalia.App.Config.Crypto(),
+                Lantalia.App.Config.AppConstants.Configuration.Password, Lantalia.App.Config.AppConstants.Configuration.SharedFileName, Lantalia.App.Config.AppConstants.Configuration.PlatformFileName));
+        }
+
+        /// <summary>
+        /// The logger; the platform registers its ILoggerServiceConfig first.
+        /// </summary>
+        public static void RegisterLoggerService()
+        {
+            Mvx.LazyConstructAndRegisterSingleton<Jallavik.Plugin.Logger.Abstractions.ILoggerService, Jallavik.Plugin.Logger.LoggerService>();
+        }
+
+        /// <summary>
         /// Overrides the method to determine and create the default ViewModel Locator.
         /// </summary>
         /// <returns></returns>
@@ -199,6 +224,11 @@ namespace Lantalia.App.Core
 
             // Registered eagerly as a ready instance, unlike the lazy singletons above.
             Mvx.RegisterSingleton(new TemperatureColorService());
+            Mvx.LazyConstructAndRegisterSingleton<IBaseIoCContainer, BaseIoCContainer>();
+            Mvx.LazyConstructAndRegisterSingleton<Helpers.ISettings, Helpers.Settings>();
+            Mvx.RegisterSingleton<IMvxLanguageBinder>(new LanguageTextSource());
+            Mvx.RegisterSingleton<Melralix.Status.Facade.Interfaces.IMelralixStatusFacade>(() => new Melralix.Status.Facade.MelralixStatusFacade(new Melralix.Status.Api.Wrapper.MelralixStatusApiClient(new System.Net.Http.HttpClient())));
+            Mvx.LazyConstructAndRegisterSingleton<Helpers.IDateUtils, DateTimeWrapper>();
 
             MvxTrace.Trace("### App.Initialize end");
         }

@@ -125,15 +125,15 @@ namespace Lantalia.App.Core
 		/// </summary>
 		protected async void SetDefaultSetUntilTime(ILocationSettings locationSettings)
 		{
-            var assignedSchedules = await _scheduleCacheService.GetSchedules();
+            var assignedSchedules = await _scheduleCacheService.GetScheduleByZoneId(DeviceId);
 
 			// Day of week and time of day below are compared in the location's time, not the
 			// device's.
-			var locationTime = DateTime.UtcNow.AddMinutes((double)locationSettings.Location.PositionStack.Location.UtcOffsetMinutes);
+			var locationTime = DateTime.UtcNow.AddMinutes((double)locationSettings.TimeOffsetMinutes);
 			// Switch points from every schedule are flattened and sorted by day, then time, so
 			// FirstOrDefault yields the earliest match.
 			var switchPoints =
-				assignedSchedules.Data.SelectMany(s => s.DailySchedules.SelectMany(d => d.SwitchPoints.Select(p => new { d.DayOfWeek, p.TimeOfDay })))
+				assignedSchedules.Content.SelectMany(s => s.DailySchedules.SelectMany(d => d.SwitchPoints.Select(p => new { d.DayOfWeek, p.TimeOfDay })))
 					.OrderBy(d => d.DayOfWeek)
 					.ThenBy(d => d.TimeOfDay);
 			// First choice is the next switch point later today; failing that, the earliest one

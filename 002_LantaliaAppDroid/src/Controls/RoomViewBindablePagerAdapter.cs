@@ -5,6 +5,7 @@ using Android.Widget;
 using MvvmCross.Platform.Droid.Platform;
 using MvvmCross.Platform.Exceptions;
 using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Binding.Droid.Views;
 using Lantalia.App.Droid.Services;
 using Lantalia.App.Droid.Views;
 

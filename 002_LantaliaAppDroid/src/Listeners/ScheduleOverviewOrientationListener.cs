@@ -31,7 +31,7 @@ namespace Lantalia.App.Droid.Listeners
 			   screenOrientation == Android.Content.PM.ScreenOrientation.ReverseLandscape))
 			{
 				app.IsPortrait = false;
-				messenger.Publish<ShowHideModal>(new ShowHideModal(this, withAlpha : true));
+				messenger.Publish<ShowHideModal>(new ShowHideModal(this, showView : true));
 			}
 			else if (!app.IsPortrait && (screenOrientation == Android.Content.PM.ScreenOrientation.Portrait ||
 			   screenOrientation == Android.Content.PM.ScreenOrientation.ReversePortrait))

@@ -11,7 +11,7 @@ namespace Lantalia.App.Droid.Persistence
         /// A null bundle means a fresh start, so nothing is restored; otherwise the state comes
         /// from the shared settings helper and not from the bundle.
         /// </summary>
-        public static void Restore(this RoomListViewModel viewModel, Bundle inState)
+        public static void Restore(this RoomListViewModel viewModel, Bundle inState = null)
         {
             if (inState == null)
                 return;
@@ -26,7 +26,7 @@ namespace Lantalia.App.Droid.Persistence
         /// The bundle is ignored. The state is written into the shared settings object and then
         /// persisted.
         /// </summary>
-        public static void Save(this RoomListViewModel viewModel, Bundle outState)
+        public static void Save(this RoomListViewModel viewModel, Bundle outState = null)
         {
             MvxTrace.Trace("LocationViewModelStore.Save");
 

@@ -2,6 +2,7 @@ using System;
 using System.Timers;
 using Android.App;
 using Android.Content;
+using Android.Content.Res;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;

@@ -55,7 +55,7 @@ namespace Lantalia.App.Droid.Views
                 }
                 else if (ViewModel is ScheduleAddEditSwitchPointViewModel)
                 {
-                    savedSetUntilTime = ((ScheduleAddEditSwitchPointViewModel)ViewModel).PopupSetUntilTime;
+                    savedSetUntilTime = ((ScheduleAddEditSwitchPointViewModel)ViewModel).SetUntilTime;
                 }
 
                 DateTime dateTimeNow = DateTime.UtcNow;
@@ -107,7 +107,7 @@ namespace Lantalia.App.Droid.Views
                     }
                     else if (ViewModel is ScheduleAddEditSwitchPointViewModel)
                     {
-                        ((ScheduleAddEditSwitchPointViewModel)ViewModel).PopupSetUntilTime = savedSetUntilTime;
+                        ((ScheduleAddEditSwitchPointViewModel)ViewModel).SetUntilTime = savedSetUntilTime;
                     }
                 };
             }

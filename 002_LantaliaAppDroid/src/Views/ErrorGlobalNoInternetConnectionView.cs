@@ -36,6 +36,15 @@ namespace Lantalia.App.Droid.Views
         }
 
         /// <summary>
+        /// The connection is back: the blocker closes (on the UI thread, as the timer calls in
+        /// from the thread pool).
+        /// </summary>
+        private void RemoveWarningView(NetworkConnectionIsUpMessage message)
+        {
+            RunOnUiThread(Finish);
+        }
+
+        /// <summary>
         /// Back sends the whole task to the background instead of finishing, so the user cannot
         /// drop from this blocker into screens that need a connection.
         /// </summary>

@@ -9,7 +9,6 @@ using Android.Widget;
 using AndroidX.DrawerLayout.Widget;
 using AndroidX.Fragment.App;
 using Honeywell.AppAnalyticsService;
-using MvvmCross.Droid.Support.V7.AppCompat;
 using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Helpers;

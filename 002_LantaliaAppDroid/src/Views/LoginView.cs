@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Runtime;
-using Android.Text.Method;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
@@ -24,6 +23,7 @@ using Lantalia.App.Core.Resources.LocalStrings;
 using MvvmCross.Plugins.Messenger;
 using NetworkConnection.Droid;
 using NetworkConnection.Interfaces;
+using IAlert = Jallavik.Plugin.Alert.Abstractions.IAlert;
 
 namespace Lantalia.App.Droid.Views
 {

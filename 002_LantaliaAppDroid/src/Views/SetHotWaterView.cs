@@ -105,9 +105,8 @@ namespace Lantalia.App.Droid.Views
 
         protected override void OnDestroy()
         {
-            // Closes the view model when the activity is destroyed, without the tracking that
-            // CloseView may add.
-            ViewModel.CloseViewWithoutTracking();
+            // Closes the view model when the activity is destroyed.
+            ViewModel.CloseView();
             base.OnDestroy();
         }
 

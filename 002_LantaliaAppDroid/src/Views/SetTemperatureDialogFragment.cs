@@ -272,7 +272,7 @@ namespace Lantalia.App.Droid.Views
             // Runs when scrolling finishes. It commits the value and reports scrolling stopped,
             // which can trigger a deferred save.
             GC.Collect();
-            TaskEx.Delay(300);
+            System.Threading.Tasks.Task.Delay(300);
             _mvxMessenger.Publish(new UpdateScrollStatus(this, false));
         }
 
@@ -293,7 +293,7 @@ namespace Lantalia.App.Droid.Views
             ShowSaveButton();
 
             GC.Collect();
-            TaskEx.Delay(300);
+            System.Threading.Tasks.Task.Delay(300);
             _mvxMessenger.Publish(new UpdateScrollStatus(this, false));
         }
 

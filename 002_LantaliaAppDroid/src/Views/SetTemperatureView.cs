@@ -204,7 +204,7 @@ namespace Lantalia.App.Droid.Views
 		{
 		    // Set before the view model closes, so late temperature callbacks are dropped.
 		    _dismissed = true;
-		    ViewModel.CloseViewWithoutTracking();
+		    ViewModel.CloseView();
 			base.OnDestroy();
 		}
 

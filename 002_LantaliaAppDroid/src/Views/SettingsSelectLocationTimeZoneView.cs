@@ -86,7 +86,7 @@ namespace Lantalia.App.Droid.Views
             {
                 // FindIndex gives -1 when the current zone is not in the list, and that value is
                 // passed on to SetSelection as it is.
-                var location = ViewModel.LocationTimeZoneList.FindIndex(c => c == ViewModel.CurrentTimeZone);
+                var location = ViewModel.LocationTimeZoneList.FindIndex(c => c.Value == ViewModel.CurrentTimeZone);
                 listView.SetSelection(location);
             }
         }

@@ -90,7 +90,7 @@ namespace Lantalia.App.Droid.Views
 
         private void click_saveButton(object sender, EventArgs e)
         {
-            ViewModel.DoSave();
+            ViewModel.SaveClicked.Execute();
             // The dialog closes one second after saving. AutoReset false makes the timer fire
             // once.
             var timer = new System.Timers.Timer { Interval = 1000, AutoReset = false };
@@ -106,7 +106,7 @@ namespace Lantalia.App.Droid.Views
             {
                 Activity.RunOnUiThread(() =>
                 {
-                    ViewModel.CloseViewWithoutTracking();
+                    ViewModel.CloseView.Execute();
                 });
             }
         }

@@ -15,6 +15,7 @@ using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Services.Config;
 using Lantalia.App.Core.Messages;
 using MvvmCross.Droid.Support.V4;
+using MvvmCross.Binding.BindingContext;
 
 
 namespace Lantalia.App.Droid.Views
@@ -68,7 +69,7 @@ namespace Lantalia.App.Droid.Views
 					// Registered before the animation starts so OnEnlargeAnimationEnd reaches this
 					// fragment and navigation follows the animation.
 					parent.AnimationListener = this;
-					parent.RunSetTempTransitionAnimation1();
+					parent.RunSetTempTransitionAnimation1(true);
 				}
 			};
 

@@ -1,5 +1,4 @@
 using Android.App;
-using Android.App.Usage;
 using Android.Content;
 using Android.Content.PM;
 using Android.Content.Res;

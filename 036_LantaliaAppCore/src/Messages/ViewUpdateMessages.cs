@@ -153,5 +153,16 @@ namespace Lantalia.App.Core.Messages
 
 			public bool FakeRefresh { get; set; }
 		}
+
+		public class SidePanelToggledMessage : MvxMessage
+		{
+			public SidePanelToggledMessage(object sender, bool opened)
+				: base(sender)
+			{
+				Opened = opened;
+			}
+
+			public bool Opened { get; set; }
+		}
 	}
 }

@@ -184,5 +184,27 @@ namespace Lantalia.App.Core.ViewModels
                 ShowViewModel<EulaAcceptRejectViewModel>();
             }
         }
+
+        protected void ShowMaintenanceModeViewModel()
+        {
+            ShowViewModel<MaintenanceModeViewModel>();
+        }
+
+        /// <summary>
+        /// Shows the status service's notice (in the app's language where it has one) when it
+        /// reports anything but normal operation; returns whether it did, so callers skip their own
+        /// error dialog.
+        /// </summary>
+        protected async System.Threading.Tasks.Task<bool> HandleMelralixStatus(Melralix.Status.Facade.Models.MelralixStatus melralixStatus)
+        {
+            if (melralixStatus?.Message == null || melralixStatus.Message.Count == 0
+                || melralixStatus.Status == Melralix.Status.Facade.Models.Status.Operational || melralixStatus.Status == Melralix.Status.Facade.Models.Status.Success)
+                return false;
+
+            if (!melralixStatus.Message.TryGetValue(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, out var notice))
+                notice = System.Linq.Enumerable.First(melralixStatus.Message.Values);
+            await Mvx.Resolve<Jallavik.Plugin.Alert.Abstractions.IAlert>().ShowAsync(notice.Title, notice.Message, Resources.LocalStrings.LocalStrings.GenericOK);
+            return true;
+        }
     }
 }

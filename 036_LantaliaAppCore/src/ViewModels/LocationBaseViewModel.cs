@@ -1016,6 +1016,28 @@ namespace Lantalia.App.Core.ViewModels
             return new Dictionary<string, string>();
         }
 
+        /// <summary>
+        /// The keys of a zone's room information dictionary.
+        /// </summary>
+        public enum RoomInfoKeys { RoomState, RoomStateText }
+
+        private bool _isLocationLoaderDisplayed;
+        public bool IsLocationLoaderDisplayed
+        {
+            get { return _isLocationLoaderDisplayed; }
+            set { _isLocationLoaderDisplayed = value; RaisePropertyChanged(() => IsLocationLoaderDisplayed); }
+        }
+
+        /// <summary>
+        /// The comfort mode tiles of this location; a tile press comes back through QuickActionClicked.
+        /// </summary>
+        public List<ComfortSystemModeModel> QuickActions { get; set; } = new List<ComfortSystemModeModel>();
+
+        public void QuickActionClicked(QuickActionType quickActionType)
+        {
+            QuickActionSelected(new QuickActionsMenuItemSelectedMessage(this, quickActionType));
+        }
+
         protected void TrackLocationViewEvent(string eventName, Dictionary<string, string> extraParameters = null)
         {
             var parameters = GetLocationViewEventParameters() ?? new Dictionary<string, string>();

@@ -152,8 +152,15 @@ namespace Lantalia.App.Core.ViewModels
         {
             IsHudDisplayed = true;
 
-            // The cancel result is not checked; the state is refreshed either way.
-            await Mvx.Resolve<IQuickActionsFacade>().CancelVacationMode(LocationId);
+            // The cancel (the system back to its schedule) is not checked; the state is refreshed either way.
+            await Mvx.Resolve<IQuickActionsFacade>().PutQuickActionByLocationId(new QuickActionRequestPutBySystemId
+            {
+                SystemId = _locationSettings.SystemDeviceId,
+                AccessToken = CoreConfigSettings.AccessTokenInMemory,
+                RefreshToken = LocalDataStore.GetCurrentRefreshToken(),
+                QuickAction = QuickActionType.ReturnToSchedule,
+                Permanent = true
+            });
 
             await UpdateLocationState();
             
@@ -1290,6 +1297,22 @@ namespace Lantalia.App.Core.ViewModels
         /// </summary>
         public MyCommand SetRoomTemperature => new MyCommand(() =>
                                                     {
+                                                        if (!SetRoomTemperatureBlocked())
+                                                        {
+                                                            NavigateToSetRoomTemperature();
+                                                        }
+                                                    });
+
+        /// <summary>
+        /// True, with its alert shown, when a check of SetRoomTemperature stops the change.
+        /// </summary>
+        public Task<bool> WarnIfSetRoomTemperatureUnavailable()
+        {
+            return Task.FromResult(SetRoomTemperatureBlocked());
+        }
+
+        private bool SetRoomTemperatureBlocked()
+        {
                                                         // The alert service is resolved again on every run
                                                         // and replaces the field used by the other alert
                                                         // methods.
@@ -1297,18 +1320,18 @@ namespace Lantalia.App.Core.ViewModels
 
                                                         if (ShouldDisplayCommsOrSensorAlert())
                                                         {
-                                                            return;
+                                                            return true;
                                                         }
 
                                                         if (!CollHeatingStatus && IsCollCell)
                                                         {
                                                             _alert.ShowAlert("RoomViewCollHeatingOffTitle", "RoomViewCollHeatingOffMessage", AlertPopupType.OK);
-                                                            return;
+                                                            return true;
                                                         }
 
                                                         if (VacationModeActive())
                                                         {
-                                                            return;
+                                                            return true;
                                                         }
 
                                                         // && binds tighter than ||, so HeatingOff is blocked
@@ -1337,16 +1360,21 @@ namespace Lantalia.App.Core.ViewModels
                                                                     break;
                                                             }
                                                             _alert.ShowAlert(titleText, message, AlertPopupType.OK);
-                                                            return;
+                                                            return true;
                                                         }
 
                                                         //Still here? Then go on
                                                         if (!IsAlive)
                                                         {
                                                             _alert.ShowAlert("RoomViewCollNoDeviceTitle", "RoomViewCollNoDeviceMessage", AlertPopupType.OK);
-                                                            return;
+                                                            return true;
                                                         }
 
+                                                        return false;
+        }
+
+        public void NavigateToSetRoomTemperature()
+        {
                                                         if (IsHotWaterCell)
                                                         {
                                                             var parameters = new SetHotWaterViewModel.Parameters
@@ -1402,7 +1430,7 @@ namespace Lantalia.App.Core.ViewModels
                                                             MvxMessenger.Publish(new AnalyticsTrackEventMessage(this, "Zone", "On click", "ZoneOverrideClick", 0));
                                                             ShowViewModel<SetTemperatureViewModel>(parameters);
                                                         }
-                                                    });
+        }
 
 
         public MyCommand ShowAlertsView
@@ -1427,7 +1455,7 @@ namespace Lantalia.App.Core.ViewModels
             return false;
         }
 
-        public async void ShowScheduleDetailView()
+        public async Task ShowScheduleDetailView()
         {
             MvxTrace.Trace("ShowScheduleDetail");
 

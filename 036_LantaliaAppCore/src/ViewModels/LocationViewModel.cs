@@ -200,6 +200,11 @@ namespace Lantalia.App.Core.ViewModels
 		bool _isLoadFromSave;
 		#endregion
 		
+		public System.Threading.Tasks.Task ShowGenericServerErrorMessage ()
+		{
+			return AlertService.ShowAsync (Resources.LocalStrings.LocalStrings.GenericServerErrorMessageTitle, Resources.LocalStrings.LocalStrings.GenericServerErrorMessage, Resources.LocalStrings.LocalStrings.GenericOK);
+		}
+
 		private void ShowHideScheduleOverview (ShowHideModal obj)
 		{
 			if (obj.ShowView) {

@@ -137,6 +137,23 @@ namespace Lantalia.App.Core.ViewModels
         {
         }
 
+        public bool IsDemoClicked => _isDemoClicked;
+
+        /// <summary>
+        /// Back on the login screen after the demo was chosen: the live services return, as when
+        /// the screen is made in demo mode, and the form takes input again.
+        /// </summary>
+        public void ResetLogin()
+        {
+            if (DemoDetector.IsDemoActive())
+            {
+                ResetDefaultServices();
+                App.ClearCredentialsAppData();
+            }
+            _isDemoClicked = false;
+            IsLoggingIn = false;
+        }
+
         public override void Start()
         {
             // These are reset on every start so a view reused after an earlier demo tap or login

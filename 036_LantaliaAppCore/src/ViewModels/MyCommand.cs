@@ -22,6 +22,11 @@ namespace Lantalia.App.Core.ViewModels
             _action();
         }
 
+        public void Execute()
+        {
+            Execute(null);
+        }
+
         public bool CanExecute(object o)
         {
             return true;

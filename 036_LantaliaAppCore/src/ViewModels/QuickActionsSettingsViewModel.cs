@@ -452,6 +452,7 @@ namespace Lantalia.App.Core.ViewModels
                 }
                 IsPermanentlySet = false;
             }
+            InitialSetUntilDate = SetUntilDate;
 
             TimeUnits = new List<TimeUnit>();
             DurationValues = new List<int>();
@@ -825,6 +826,56 @@ namespace Lantalia.App.Core.ViewModels
         public void CloseView()
         {
             Close(this);
+        }
+
+        /// <summary>
+        /// The set-until date the screen opened with.
+        /// </summary>
+        public DateTime? InitialSetUntilDate { get; private set; }
+
+        /// <summary>
+        /// The choices of the inline set-until picker, as ShowDatePicker lists them: 1 to 24 hours
+        /// for Boost, else the 100 days from tomorrow.
+        /// </summary>
+        public List<string> GetUntilData()
+        {
+            var items = new List<string>();
+            if (QuickActionType == QuickActionType.Boost)
+            {
+                for (int i = 0; i < 24; i++)
+                    items.Add(LanguageExtensions.Local(((i > 0) ? "TimeHours" : "TimeHour"), (i + 1)).ToLower());
+                return items;
+            }
+
+            Mvx.Resolve<ILanguageService>().SetValidCultureToCurrentThread();
+            var currentDate = DateTime.UtcNow.AddMinutes(_locationSettings.TimeOffsetMinutes) + TimeSpan.FromDays(1);
+            for (int i = 0; i < 100; i++)
+                items.Add((currentDate + TimeSpan.FromDays(i)).ToString(DateFormat));
+            return items;
+        }
+
+        /// <summary>
+        /// The picker entry of a set-until date (hours from now for Boost, else the day); the first
+        /// entry when there is none or it is outside the list.
+        /// </summary>
+        public int GetUntilDataIndex(DateTime? date)
+        {
+            if (date == null)
+                return 0;
+            if (QuickActionType == QuickActionType.Boost)
+            {
+                var hours = (int)Math.Round((date.Value - DateTime.UtcNow.AddMinutes(_locationSettings.TimeOffsetMinutes)).TotalHours);
+                return Math.Max(0, Math.Min(23, hours - 1));
+            }
+            return Math.Max(0, GetUntilData().IndexOf(date.Value.ToString(DateFormat)));
+        }
+
+        /// <summary>
+        /// A choice of the inline picker, taken as a choice of the string picker.
+        /// </summary>
+        public void UpdateSetUntil(string value)
+        {
+            StringChosen(new StringPickerSelectionMadeMessage(this, value, -1, QuickActionType == QuickActionType.Boost ? StringPickerType.NumberOfHours : StringPickerType.Date));
         }
 
         /// <summary>

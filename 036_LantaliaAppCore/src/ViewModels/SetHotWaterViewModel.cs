@@ -27,6 +27,7 @@ namespace Lantalia.App.Core.ViewModels
             public DateTime? SetUntilTime { get; set; }
             public string SetUntilLabelText { get; set; }
             public SetTemperatureViewModelPresenterType PresenterType { get; set; }
+            public bool OverrideActive { get; set; }
         }
 
         private readonly ILocationSettings _locationSettings;

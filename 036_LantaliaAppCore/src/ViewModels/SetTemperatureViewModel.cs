@@ -133,6 +133,7 @@ namespace Lantalia.App.Core.ViewModels
             {
                 _targetHeatTemperature = value;
                 RaisePropertyChanged(() => TargetHeatTemperature);
+                RaisePropertyChanged(() => TargetTemperatureText);
                 // The colour depends on both heat and cool targets, so both setters recompute it.
                 // Without that, changing either value alone could leave the colour stale.
                 TemperatureBackgroundColor = TemperatureColorService.GetTemperatureColorFromTemperature(TargetHeatTemperature, TargetCoolTemperature);
@@ -169,6 +170,28 @@ namespace Lantalia.App.Core.ViewModels
             }
         }
 
+        /// <summary>
+        /// The target as text: heat, cool, or both as "heat - cool".
+        /// </summary>
+        public string TargetTemperatureText => TargetHeatTemperature.HasValue && TargetCoolTemperature.HasValue
+            ? Helpers.StringUtils.ToTempString(TargetHeatTemperature) + " - " + Helpers.StringUtils.ToTempString(TargetCoolTemperature)
+            : Helpers.StringUtils.ToTempString(TargetHeatTemperature ?? TargetCoolTemperature);
+
+        /// <summary>
+        /// Puts back the targets the screen opened with.
+        /// </summary>
+        public MyCommand ResetTemperature => new MyCommand(() =>
+        {
+            TargetHeatTemperature = OriginalHeatTemperature;
+            TargetCoolTemperature = OriginalCoolTemperature;
+        });
+
+        public void ShowHelpGuide(bool show)
+        {
+            if (show)
+                ShowViewModel<HelpGuides.HelpGuideTempOverrideViewModel>();
+        }
+
         public double? TargetCoolTemperature
         {
             get { return _targetCoolTemperature; }
@@ -176,6 +199,7 @@ namespace Lantalia.App.Core.ViewModels
             {
                 _targetCoolTemperature = value;
                 RaisePropertyChanged(() => TargetCoolTemperature);
+                RaisePropertyChanged(() => TargetTemperatureText);
                 TemperatureBackgroundColor = TemperatureColorService.GetTemperatureColorFromTemperature(TargetHeatTemperature, TargetCoolTemperature);
             }
         }
@@ -273,51 +297,50 @@ namespace Lantalia.App.Core.ViewModels
         }
 
         /// <summary>
-        /// Sends the temporary override for the current presenter type. Any PresenterType without a
-        /// case here sends nothing.
+        /// Sends the temporary override for the current system mode, as the view shows its wheels:
+        /// cool, heat and cool, else heat.
         /// </summary>
         private async Task SetZoneTempApi()
         {
-            switch (PresenterType)
+            switch (SystemMode)
             {
-                case SetTemperatureViewModelPresenterType.Set:
+                default:
                     // A heat target of exactly 0.0 sends Off instead of TemporaryOverride. A null
                     // target is not equal to 0.0, so it is sent as TemporaryOverride.
-                    SetTempWithMethod(CoreConfigSettings.LantaliaAppFacade.SetTempHeat, new SetTempRequest
+                    SetTempWithMethod(_zoneFacade.SetHeatZoneTemp, new SetTempRequest
                     {
                         AccessToken = CoreConfigSettings.AccessTokenInMemory,
                         RefreshToken = LocalDataStore.GetCurrentRefreshToken(),
                         ZoneId = DeviceId,
-                        HeatingSetpoint = TargetHeatTemperature,
-                        SetUntilTime = Convert.ToDateTime(SetUntilTime),
+                        TargetHeatTemperature = (decimal?)TargetHeatTemperature,
+                        NextTime = Convert.ToDateTime(SetUntilTime),
                         Status = (TargetHeatTemperature != 0.0) ? SetpointStatus.TemporaryOverride : SetpointStatus.Off,
                         ThermostatType = ThermostatModelType.Unknown
                     });
                     break;
-                case SetTemperatureViewModelPresenterType.Cool:
-                    SetTempWithMethod(CoreConfigSettings.LantaliaAppFacade.SetTempCool, new SetTempRequest
+                case QuickActionType.CoolTemperatureSetPoint:
+                    SetTempWithMethod(_zoneFacade.SetCoolZoneTemp, new SetTempRequest
                     {
                         AccessToken = CoreConfigSettings.AccessTokenInMemory,
                         RefreshToken = LocalDataStore.GetCurrentRefreshToken(),
                         ZoneId = DeviceId,
-                        CoolingSetpoint = TargetCoolTemperature,
-                        SetUntilTime = Convert.ToDateTime(SetUntilTime),
+                        TargetCoolTemperature = (decimal?)TargetCoolTemperature,
+                        NextTime = Convert.ToDateTime(SetUntilTime),
                         Status = (TargetCoolTemperature != 0.0) ? SetpointStatus.TemporaryOverride : SetpointStatus.Off,
                         ThermostatType = ThermostatModelType.Unknown
                     });
                     break;
-                // The deadband is sent only with combined heat and cool. Status is Off only when
+                // The deadband is kept by the view between the two wheels. Status is Off only when
                 // both targets are exactly 0.0; if either is non-zero, it is TemporaryOverride.
-                case SetTemperatureViewModelPresenterType.HeatCool:
-                    SetTempWithMethod(CoreConfigSettings.LantaliaAppFacade.SetTempHeatCool, new SetTempRequest
+                case QuickActionType.HeatCoolTemperatureSetPoint:
+                    SetTempWithMethod(_zoneFacade.SetHeatAndCoolZoneTemp, new SetTempRequest
                     {
                         AccessToken = CoreConfigSettings.AccessTokenInMemory,
                         RefreshToken = LocalDataStore.GetCurrentRefreshToken(),
                         ZoneId = DeviceId,
-                        HeatingSetpoint = TargetHeatTemperature,
-                        CoolingSetpoint = TargetCoolTemperature,
-                        SetpointDeadband = SetpointDeadband,
-                        SetUntilTime = Convert.ToDateTime(SetUntilTime),
+                        TargetHeatTemperature = (decimal?)TargetHeatTemperature,
+                        TargetCoolTemperature = (decimal?)TargetCoolTemperature,
+                        NextTime = Convert.ToDateTime(SetUntilTime),
                         Status = (TargetCoolTemperature != 0.0 || TargetHeatTemperature != 0.0) ? SetpointStatus.TemporaryOverride : SetpointStatus.Off,
                         ThermostatType = ThermostatModelType.Unknown
                     });
@@ -331,6 +354,12 @@ namespace Lantalia.App.Core.ViewModels
         /// </summary>
         private async void SetTempWithMethod(Func<Lantalia.DataServices.Facades.Models.SetTempRequest, Task<ResponseBase>> setHeatOrCoolTempMethod, SetTempRequest setTempRequest)
         {
+            // A permanent hold (PermanentClicked) is sent with no until time.
+            if (HoldTemperaturePermanently && setTempRequest.Status == SetpointStatus.TemporaryOverride)
+            {
+                setTempRequest.Status = SetpointStatus.PermanentOverride;
+                setTempRequest.NextTime = null;
+            }
             var reponse = await setHeatOrCoolTempMethod(setTempRequest);
 
             if (reponse.Status == ResponseStatus.Ok)
@@ -347,23 +376,23 @@ namespace Lantalia.App.Core.ViewModels
         }
 
         /// <summary>
-        /// Cancelling uses the same facade method as setting, chosen by PresenterType. Only the
+        /// Cancelling uses the same facade method as setting, chosen by SystemMode. Only the
         /// status changes the meaning of the request.
         /// </summary>
         private async Task CancelZoneTempApi()
         {
-            switch (PresenterType)
+            switch (SystemMode)
             {
-                case SetTemperatureViewModelPresenterType.Set:
-                    await CancelZoneTempWithMethod(CoreConfigSettings.LantaliaAppFacade.SetTempHeat);
+                default:
+                    await CancelZoneTempWithMethod(_zoneFacade.SetHeatZoneTemp);
                     break;
 
-                case SetTemperatureViewModelPresenterType.Cool:
-                    await CancelZoneTempWithMethod(CoreConfigSettings.LantaliaAppFacade.SetTempCool);
+                case QuickActionType.CoolTemperatureSetPoint:
+                    await CancelZoneTempWithMethod(_zoneFacade.SetCoolZoneTemp);
                     break;
 
-                case SetTemperatureViewModelPresenterType.HeatCool:
-                    await CancelZoneTempWithMethod(CoreConfigSettings.LantaliaAppFacade.SetTempHeatCool);
+                case QuickActionType.HeatCoolTemperatureSetPoint:
+                    await CancelZoneTempWithMethod(_zoneFacade.SetHeatAndCoolZoneTemp);
                     break;
             }
         }

@@ -63,7 +63,7 @@ namespace Lantalia.App.Core.ViewModels
                 if (emails.Count == 0)
                 {
                     MvxMessenger.Publish(new AnalyticsTrackEventMessage(this, "API Request", "Error:", "No Email Contacts"));
-					await FailedAPICall(ErrorCode.User_Details_Not_Found, showMessage: true);
+					await FailedAPICall(ErrorCode.User_Details_Not_Found, ResponseStatus.Fail);
                 }
                 else
                 {

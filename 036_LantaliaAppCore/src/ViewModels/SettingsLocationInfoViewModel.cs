@@ -42,6 +42,8 @@ namespace Lantalia.App.Core.ViewModels
             _settingsFacade = settingsFacade;
         }
 
+        public bool IsLocationOwner => LocationSettings.IsLocationOwner;
+
         private readonly MvxSubscriptionToken _getToken;
         private readonly MvxSubscriptionToken _crudToken;
 

@@ -282,9 +282,8 @@ namespace Lantalia.App.Core.ViewModels
             // Only the first error code is examined. An empty ErrorResponse list would throw here.
             if (result.ErrorResponse[0].Code == ErrorCode.Unauthorised)
             {
-                // Hands unauthorised errors to reauthentication with retry enabled, and no alert
-                // is shown.
-                HandleUnAuthorisedError(retryAPICall: true);
+                // Hands unauthorised errors to the sign-in handling, and no alert is shown.
+                HandleUnAuthorisedError();
                 return;
             }
             else

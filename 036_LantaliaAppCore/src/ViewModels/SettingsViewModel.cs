@@ -207,6 +207,14 @@ namespace Lantalia.App.Core.ViewModels
         }
 
         /// <summary>
+        /// Opens the security settings, which go on to the smart connections.
+        /// </summary>
+        public void SmartConnectionNavigation(string locationId)
+        {
+            ShowViewModel<SettingsSecurityViewModel>(new SettingsSecurityViewModel.Parameters { locationId = locationId, ShowSmartConnections = true });
+        }
+
+        /// <summary>
         /// Without a gateway no alert settings are requested. The same -20 unavailable state is
         /// applied as for an internal error.
         /// </summary>

@@ -198,6 +198,15 @@ namespace Lantalia.App.Core.ViewModels
         }
 
         /// <summary>
+        /// A status-service notice, when there is one, takes the place of the error code's handling.
+        /// </summary>
+        protected async Task FailedAPICall(ErrorResponse error, Melralix.Status.Facade.Models.MelralixStatus melralixStatus, ResponseStatus status)
+        {
+            if (!await HandleMelralixStatus(melralixStatus))
+                await FailedAPICall(error.Code, status);
+        }
+
+        /// <summary>
         /// This view model closes before MaintenanceModeViewModel is shown, so the settings screen
         /// is gone by the time maintenance mode appears.
         /// </summary>

@@ -108,7 +108,7 @@ namespace Lantalia.App.Core.ViewModels
                 OverrideActive = OverrideActive,
                 HoldTemperaturePermanently = HoldTemperaturePermanently,
                 ScheduleStatusText = ScheduleStatusText,
-                ActiveUntil = ActiveUntil,
+                ActiveUtil = ActiveUntil,
                 MaxHeatPoint = MaxHeatPoint,
                 MinHeatPoint = MinHeatPoint,
                 MinCoolPoint = MinCoolPoint,
@@ -140,7 +140,7 @@ namespace Lantalia.App.Core.ViewModels
             OverrideActive = roomState.OverrideActive;
             HoldTemperaturePermanently = roomState.HoldTemperaturePermanently;
             ScheduleStatusText = roomState.ScheduleStatusText;
-            ActiveUntil = roomState.ActiveUntil;
+            ActiveUntil = roomState.ActiveUtil;
             MaxHeatPoint = roomState.MaxHeatPoint;
             MinHeatPoint = roomState.MinHeatPoint;
             MaxCoolPoint = roomState.MaxCoolPoint;

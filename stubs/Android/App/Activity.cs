@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Android.Content;
+using Android.Content.PM;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
@@ -31,6 +32,9 @@ namespace Android.App
 
         public bool IsFinishing { get; private set; }
 
+        /// <summary>True between OnResume and OnPause.</summary>
+        public bool Resumed { get; private set; }
+
         /// <summary>True for the activity at the bottom of the back stack.</summary>
         public bool IsTaskRoot => ActivityStack.IsRoot(this);
 
@@ -46,7 +50,87 @@ namespace Android.App
 
         public virtual void OnBackPressed() => Finish();
 
-        public T FindViewById<T>(int id) where T : View => views.Find<T>(this, id);
+        /// <summary>A view of the content view under that id, else the one kept for the id (made on first lookup).</summary>
+        public T FindViewById<T>(int id) where T : View => ContentView?.FindViewById(id) as T ?? views.Find<T>(this, id);
+
+        public View FindViewById(int id) => ContentView?.FindViewById(id) ?? views.Find<View>(this, id);
+
+        /// <summary>The view under that id if there is one; none is made.</summary>
+        internal View FindExisting(int id) => ContentView?.FindExisting(id) ?? views.Get(id);
+
+        public Window Window { get; } = new Window();
+
+        public LayoutInflater LayoutInflater => LayoutInflater.From(this);
+
+        public string Title { get; set; }
+
+        /// <summary>The layout set (no layout file is read), or the view set.</summary>
+        public int ContentLayoutId { get; private set; }
+
+        public View ContentView { get; private set; }
+
+        public View CurrentFocus => null;
+
+        public virtual void SetContentView(int layoutResID)
+        {
+            ContentLayoutId = layoutResID;
+            ContentView = null;
+        }
+
+        public virtual void SetContentView(View view) => ContentView = view;
+
+        public void AddContentView(View view, ViewGroup.LayoutParams @params)
+        {
+            view.LayoutParameters = @params;
+            if (ContentView is ViewGroup group)
+                group.AddView(view);
+            else
+                ContentView ??= view;
+        }
+
+        public void OverridePendingTransition(int enterAnim, int exitAnim)
+        {
+        }
+
+        /// <summary>Android's part: the task goes behind the other apps; its activities stay as they are.</summary>
+        public bool MoveTaskToBack(bool nonRoot) => nonRoot || IsTaskRoot;
+
+        public void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
+
+        /// <summary>Android's part: no permission dialog is shown here; a permission is granted as asked.</summary>
+        public void RequestPermissions(string[] permissions, int requestCode)
+        {
+            var results = new Permission[permissions.Length];
+            OnRequestPermissionsResult(requestCode, permissions, results);
+        }
+
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
+        {
+        }
+
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)
+        {
+            if (keyCode != Keycode.Back)
+                return false;
+            OnBackPressed();
+            return true;
+        }
+
+        public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
+        {
+        }
+
+        protected virtual void OnSaveInstanceState(Bundle outState)
+        {
+        }
+
+        protected virtual void OnRestoreInstanceState(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+        }
 
         protected virtual void OnCreate(Bundle savedInstanceState)
             => Application?.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
@@ -63,8 +147,17 @@ namespace Android.App
 
         internal void PerformCreate(Bundle savedInstanceState) => OnCreate(savedInstanceState);
         internal void PerformStart() => OnStart();
-        internal void PerformResume() => OnResume();
-        internal void PerformPause() => OnPause();
+        internal void PerformResume()
+        {
+            Resumed = true;
+            OnResume();
+        }
+
+        internal void PerformPause()
+        {
+            Resumed = false;
+            OnPause();
+        }
         internal void PerformStop() => OnStop();
         internal void PerformDestroy() => OnDestroy();
     }
@@ -124,7 +217,13 @@ namespace Android.App
                             break;
                         next = pending.Dequeue();
                     }
-                    Run(next);
+                    try
+                    {
+                        Run(next);
+                    }
+                    catch (Exception e) when (AndroidEnvironment.Raise(e))
+                    {
+                    }
                 }
             }
             finally

@@ -41,6 +41,10 @@ namespace Android.App
         {
         }
 
+        public virtual void OnTrimMemory(TrimMemory level)
+        {
+        }
+
         public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback)
         {
             lock (callbacks)

@@ -1,37 +1,91 @@
-// Stands in for Android.Content.Intent of Mono.Android: an activity to start (by its managed
-// type), an action, categories and extras, all kept as given.
+// Stands in for Android.Content.Intent of Mono.Android: an activity or service to start (by its
+// managed type), an action, data, flags, categories and extras, all kept as given. Intents for
+// other apps (a share chooser, a media scan) are kept in Sent, as no other app runs here.
 using System;
 using System.Collections.Generic;
+using Android.OS;
 
 namespace Android.Content
 {
-    public class Intent : Java.Lang.Object
+    [Flags]
+    public enum ActivityFlags
+    {
+        GrantReadUriPermission = 1,
+        SingleTop = 0x20000000,
+        NewTask = 0x10000000,
+        ClearTop = 0x4000000
+    }
+
+    public class Intent : Java.Lang.Object, IParcelable
     {
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionSend = "android.intent.action.SEND";
+        public const string ActionChooser = "android.intent.action.CHOOSER";
+        public const string ActionMediaScannerScanFile = "android.intent.action.MEDIA_SCANNER_SCAN_FILE";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
+        public const string ExtraStream = "android.intent.extra.STREAM";
+        public const string ExtraIntent = "android.intent.extra.INTENT";
+        public const string ExtraTitle = "android.intent.extra.TITLE";
 
         readonly HashSet<string> categories = new HashSet<string>();
-        readonly Dictionary<string, string> extras = new Dictionary<string, string>();
+        Bundle extras;
 
         public Intent()
         {
         }
+
+        public Intent(string action) => Action = action;
 
         public Intent(Context packageContext, Type type)
         {
             ComponentType = type;
         }
 
-        /// <summary>The activity class this intent starts.</summary>
+        /// <summary>The intents sent to other apps, latest last.</summary>
+        public static List<Intent> Sent { get; } = new List<Intent>();
+
+        internal static void Send(Intent intent)
+        {
+            lock (Sent)
+                Sent.Add(intent);
+        }
+
+        /// <summary>The activity or service class this intent starts.</summary>
         public Type ComponentType { get; }
 
         public string Action { get; set; }
 
+        public Android.Net.Uri Data { get; private set; }
+
+        public string Type { get; private set; }
+
+        public ActivityFlags Flags { get; private set; }
+
+        public Bundle Extras => extras;
+
         public Intent SetAction(string action)
         {
             Action = action;
+            return this;
+        }
+
+        public Intent SetData(Android.Net.Uri data)
+        {
+            Data = data;
+            return this;
+        }
+
+        public Intent SetDataAndType(Android.Net.Uri data, string type)
+        {
+            Data = data;
+            Type = type;
+            return this;
+        }
+
+        public Intent AddFlags(ActivityFlags flags)
+        {
+            Flags |= flags;
             return this;
         }
 
@@ -45,10 +99,26 @@ namespace Android.Content
 
         public Intent PutExtra(string name, string value)
         {
-            extras[name] = value;
+            (extras ??= new Bundle()).PutString(name, value);
             return this;
         }
 
-        public string GetStringExtra(string name) => extras.TryGetValue(name, out var value) ? value : null;
+        public Intent PutExtra(string name, IParcelable value)
+        {
+            (extras ??= new Bundle()).PutParcelable(name, value);
+            return this;
+        }
+
+        public string GetStringExtra(string name) => extras?.GetString(name);
+
+        public Java.Lang.Object GetParcelableExtra(string name) => extras?.Get(name);
+
+        public static Intent CreateChooser(Intent target, string title)
+        {
+            var chooser = new Intent(ActionChooser);
+            chooser.PutExtra(ExtraIntent, target);
+            chooser.PutExtra(ExtraTitle, title);
+            return chooser;
+        }
     }
 }

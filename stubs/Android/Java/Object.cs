@@ -20,6 +20,12 @@ namespace Java.Lang
 
         public IntPtr Handle { get; private set; }
 
+        public Class Class => new Class(GetType());
+
+        public static explicit operator int(Object value) => value is Integer i ? i.Value : throw new InvalidCastException();
+
+        public static explicit operator float(Object value) => value is Float f ? f.Value : throw new InvalidCastException();
+
         protected virtual IntPtr ThresholdClass => IntPtr.Zero;
 
         protected virtual Type ThresholdType => GetType();
@@ -43,6 +49,11 @@ namespace Java.Lang
         public void Dispose()
         {
             Dispose(true);
+        }
+
+        /// <summary>Called when the Java peer is collected: never, as no Java VM runs here.</summary>
+        protected virtual void JavaFinalize()
+        {
         }
 
         protected virtual void Dispose(bool disposing)

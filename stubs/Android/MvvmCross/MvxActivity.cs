@@ -1,5 +1,6 @@
 // Stands in for MvvmCross 5's Android views (MvvmCross.Droid.Views): MvxActivity holds its view
-// model (loaded from the request its intent carries when none is set), the splash screen
+// model in its binding context (loaded from the request its intent carries when none is set, or
+// the default request for the view model type its ViewModel property names), the splash screen
 // activity runs the setup and the app start, and the Android view presenter shows a view model
 // by starting the activity whose class is named after it.
 using System;
@@ -9,6 +10,8 @@ using System.Reflection;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
 using MvvmCross.Droid.Platform;
@@ -18,9 +21,30 @@ using MvvmCross.Platform.Exceptions;
 
 namespace MvvmCross.Droid.Views
 {
-    public class MvxActivity : Activity
+    public interface IMvxAndroidView : IMvxView, IMvxBindingContextOwner
     {
-        public object DataContext { get; set; }
+    }
+
+    public interface IMvxAndroidView<TViewModel> : IMvxAndroidView where TViewModel : class, IMvxViewModel
+    {
+        new TViewModel ViewModel { get; set; }
+    }
+
+    /// <summary>A component activity, as the views use its back-press dispatcher.</summary>
+    public class MvxActivity : AndroidX.Activity.ComponentActivity, IMvxAndroidView
+    {
+        protected MvxActivity()
+        {
+            BindingContext = new MvxAndroidBindingContext(this, null);
+        }
+
+        public IMvxBindingContext BindingContext { get; set; }
+
+        public object DataContext
+        {
+            get => BindingContext.DataContext;
+            set => BindingContext.DataContext = value;
+        }
 
         public IMvxViewModel ViewModel
         {
@@ -39,11 +63,17 @@ namespace MvvmCross.Droid.Views
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            if (ViewModel != null)
-                return;
-            var request = MvxAndroidViewPresenter.GetRequest(Intent);
-            if (request != null)
-                ViewModel = Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
+            if (ViewModel == null)
+                ViewModel = MvxAndroidViewPresenter.LoadViewModel(this);
+        }
+    }
+
+    public class MvxActivity<TViewModel> : MvxActivity, IMvxAndroidView<TViewModel> where TViewModel : class, IMvxViewModel
+    {
+        public new TViewModel ViewModel
+        {
+            get => (TViewModel)base.ViewModel;
+            set => base.ViewModel = value;
         }
     }
 
@@ -66,11 +96,22 @@ namespace MvvmCross.Droid.Views
     {
         const string LaunchDataKey = "MvxLaunchData";
         static readonly Dictionary<string, MvxViewModelRequest> requests = new Dictionary<string, MvxViewModelRequest>();
-        readonly IEnumerable<Assembly> viewAssemblies;
+        IEnumerable<Assembly> viewAssemblies;
+
+        /// <summary>The setup hands in its view assemblies after creating the presenter.</summary>
+        public MvxAndroidViewPresenter()
+        {
+        }
 
         public MvxAndroidViewPresenter(IEnumerable<Assembly> androidViewAssemblies)
         {
             viewAssemblies = androidViewAssemblies.ToList();
+        }
+
+        internal IEnumerable<Assembly> ViewAssemblies
+        {
+            get => viewAssemblies;
+            set => viewAssemblies = value.ToList();
         }
 
         protected Activity Activity => Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
@@ -86,8 +127,8 @@ namespace MvvmCross.Droid.Views
 
         public override void Close(IMvxViewModel viewModel)
         {
-            if (Activity is MvxActivity activity && activity.ViewModel == viewModel)
-                activity.Finish();
+            if (Activity is IMvxAndroidView view && view.ViewModel == viewModel)
+                Activity.Finish();
         }
 
         /// <summary>The request the presenter put on the intent, taken once.</summary>
@@ -96,6 +137,24 @@ namespace MvvmCross.Droid.Views
             var key = intent?.GetStringExtra(LaunchDataKey);
             lock (requests)
                 return key != null && requests.Remove(key, out var request) ? request : null;
+        }
+
+        /// <summary>
+        /// A request for the concrete view model type that the view's ViewModel property names,
+        /// or null.
+        /// </summary>
+        internal static MvxViewModelRequest DefaultRequest(Type viewType)
+        {
+            var type = viewType.GetProperties().Where(p => p.Name == "ViewModel").Select(p => p.PropertyType)
+                .FirstOrDefault(t => typeof(IMvxViewModel).IsAssignableFrom(t) && !t.IsInterface && !t.IsAbstract);
+            return type == null ? null : new MvxViewModelRequest(type, null, null, MvxRequestedBy.Unknown);
+        }
+
+        /// <summary>The view model of an activity's intent request, or of its default request.</summary>
+        internal static IMvxViewModel LoadViewModel(Activity activity)
+        {
+            var request = GetRequest(activity.Intent) ?? DefaultRequest(activity.GetType());
+            return request == null ? null : Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
         }
 
         /// <summary>"LoginViewModel" is shown by the activity class "LoginView".</summary>

@@ -1,7 +1,8 @@
 // Stands in for MvvmCross 5's Android setup (MvvmCross.Droid.Platform): MvxAndroidSetup adds
-// Android's parts to the platform-neutral MvxSetup (the application context, the "Droid" plug-in
-// adaptations, the current top activity, the Android view presenter), and MvxAndroidSetupSingleton
-// builds the app's own setup class with the application context and runs it once.
+// Android's parts to the platform-neutral MvxSetup (the application context, also as
+// IMvxAndroidGlobals, the "Droid" plug-in adaptations, the current top activity, the Android view
+// presenter), and MvxAndroidSetupSingleton builds the app's own setup class with the application
+// context and runs it once.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,13 +14,14 @@ using MvvmCross.Core.Platform;
 using MvvmCross.Core.Views;
 using MvvmCross.Droid.Views;
 using MvvmCross.Platform;
+using MvvmCross.Platform.Droid;
 using MvvmCross.Platform.Droid.Platform;
 using MvvmCross.Platform.Exceptions;
 using MvvmCross.Platform.Plugins;
 
 namespace MvvmCross.Droid.Platform
 {
-    public abstract class MvxAndroidSetup : MvxSetup
+    public abstract class MvxAndroidSetup : MvxSetup, IMvxAndroidGlobals
     {
         protected MvxAndroidSetup(Context applicationContext)
         {
@@ -36,6 +38,7 @@ namespace MvvmCross.Droid.Platform
         protected override void InitializeIoC()
         {
             base.InitializeIoC();
+            Mvx.RegisterSingleton<IMvxAndroidGlobals>(this);
             var topActivity = new MvxLifecycleCurrentTopActivity();
             (ApplicationContext as Application)?.RegisterActivityLifecycleCallbacks(topActivity);
             Mvx.RegisterSingleton<IMvxAndroidCurrentTopActivity>(topActivity);
@@ -46,7 +49,10 @@ namespace MvvmCross.Droid.Platform
         protected override void InitializeViewDispatcher()
         {
             base.InitializeViewDispatcher();
-            Mvx.RegisterSingleton((IMvxAndroidViewPresenter)Mvx.Resolve<IMvxViewPresenter>());
+            var presenter = Mvx.Resolve<IMvxViewPresenter>();
+            if (presenter is MvxAndroidViewPresenter androidPresenter && androidPresenter.ViewAssemblies == null)
+                androidPresenter.ViewAssemblies = AndroidViewAssemblies;
+            Mvx.RegisterSingleton((IMvxAndroidViewPresenter)presenter);
         }
 
         class MvxLifecycleCurrentTopActivity : Java.Lang.Object, IMvxAndroidCurrentTopActivity, Application.IActivityLifecycleCallbacks
@@ -120,5 +126,13 @@ namespace MvvmCross.Platform.Droid.Platform
     public interface IMvxAndroidCurrentTopActivity
     {
         Activity Activity { get; }
+    }
+}
+
+namespace MvvmCross.Platform.Droid
+{
+    public interface IMvxAndroidGlobals
+    {
+        Context ApplicationContext { get; }
     }
 }

@@ -29,10 +29,16 @@ namespace Android.Net
         internal NetworkInfo(State state) => this.state = state;
 
         public State GetState() => state;
+
+        public string TypeName => "WIFI";
+
+        public string ExtraInfo => null;
     }
 
     public class ConnectivityManager : Java.Lang.Object
     {
+        public const string ExtraNetworkInfo = "networkInfo";
+
         public NetworkInfo GetNetworkInfo(ConnectivityType networkType)
         {
             if (networkType != ConnectivityType.Wifi)
@@ -43,13 +49,15 @@ namespace Android.Net
         }
     }
 
-    public class Uri : Java.Lang.Object
+    public class Uri : Java.Lang.Object, Android.OS.IParcelable
     {
         readonly string text;
 
         Uri(string text) => this.text = text;
 
         public static Uri Parse(string uriString) => new Uri(uriString);
+
+        public static Uri FromFile(Java.IO.File file) => new Uri(new System.Uri(file.AbsolutePath).AbsoluteUri);
 
         public override string ToString() => text;
     }

@@ -41,6 +41,12 @@ namespace Android.Runtime
         public bool DoNotGenerateAcw { get; set; }
     }
 
+    /// <summary>Marks a parameter whose int values the binding generator turned into an enum.</summary>
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property, AllowMultiple = false)]
+    public sealed class GeneratedEnumAttribute : Attribute
+    {
+    }
+
     public struct JValue
     {
         public JValue(IJavaObject value) { Handle = value?.Handle ?? IntPtr.Zero; Value = value; }

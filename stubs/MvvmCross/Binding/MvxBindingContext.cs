@@ -208,6 +208,12 @@ namespace MvvmCross.Binding.BindingContext
         public static MvxInlineBindingTarget<TViewModel> CreateInlineBindingTarget<TViewModel>(this IMvxBindingContextOwner owner)
             => new MvxInlineBindingTarget<TViewModel>(owner);
 
+        /// <summary>
+        /// Inline bindings made by one owner (a fragment) on another owner's context (its activity).
+        /// </summary>
+        public static MvxInlineBindingTarget<TViewModel> CreateInlineBindingTarget<TViewModel>(this IMvxBindingContextOwner caller, IMvxBindingContextOwner owner)
+            => new MvxInlineBindingTarget<TViewModel>(owner);
+
         public static void DelayBind(this IMvxBindingContextOwner owner, Action action) => owner.BindingContext.DelayBind(action);
 
         public static void ClearAllBindings(this IMvxBindingContextOwner owner) => owner.BindingContext.ClearAllBindings();

@@ -15,7 +15,6 @@ using AndroidX.ViewPager.Widget;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Platform;
-using MvvmCross.Plugins.Color.Droid;
 using Lantalia.App.Core;
 using Lantalia.App.Core.Helpers;
 using Lantalia.App.Core.HelpGuides;

@@ -18,6 +18,8 @@ using MvvmCross.Core.ViewModels;
 using Lantalia.App.Droid.Presenters;
 using Lantalia.App.Droid.Services;
 using Android.Util;
+using Android.Content.Res;
+using Com.Viewpagerindicator;
 using MvvmCross.Droid.Platform;
 
 namespace Lantalia.App.Droid.Views.Schedule

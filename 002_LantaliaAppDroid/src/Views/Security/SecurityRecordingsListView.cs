@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Com.Telerik.Widget.Calendar;
 using Com.Telerik.Widget.Calendar.Events;
+using Com.Viewpagerindicator;
 using System.Globalization;
 using Android.Content.PM;
 using Android.App;
@@ -163,7 +164,7 @@ namespace Lantalia.App.Droid.Views.Security
 
         public override void OnBackPressed()
         {
-            ViewModel.CloseView();
+            ViewModel.Close.Execute(null);
             base.OnBackPressed();
         }
 
@@ -248,7 +249,7 @@ namespace Lantalia.App.Droid.Views.Security
         {
             // The view model is also closed here, so it is closed whether the screen leaves by the
             // back button or by being destroyed.
-            ViewModel.CloseView();
+            ViewModel.Close.Execute(null);
             base.OnDestroy();
         }
 

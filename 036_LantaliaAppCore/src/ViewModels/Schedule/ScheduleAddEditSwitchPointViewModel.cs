@@ -126,6 +126,59 @@ namespace Lantalia.App.Core.ViewModels.Schedule
                     }
                 }
             }
+
+            _initialHeatTemperature = SwitchPointHeatTemperature;
+            _initialCoolTemperature = SwitchPointCoolTemperature;
+            CurrentDHWStatus = HotWaterStatus;
+        }
+
+        private double? _initialHeatTemperature;
+        private double? _initialCoolTemperature;
+
+        /// <summary>
+        /// The hot water status the switch point had when the screen opened.
+        /// </summary>
+        public DhwStatus CurrentDHWStatus { get; private set; }
+
+        /// <summary>
+        /// The setpoint as text: heat, cool, or both as "heat - cool".
+        /// </summary>
+        public string TargetTemperatureText => SwitchPointHeatTemperature.HasValue && SwitchPointCoolTemperature.HasValue
+            ? Helpers.StringUtils.ToTempString(SwitchPointHeatTemperature) + " - " + Helpers.StringUtils.ToTempString(SwitchPointCoolTemperature)
+            : Helpers.StringUtils.ToTempString(SwitchPointHeatTemperature ?? SwitchPointCoolTemperature);
+
+        /// <summary>
+        /// Puts back the setpoints the screen opened with.
+        /// </summary>
+        public MyCommand ResetTemperature => new MyCommand(() =>
+        {
+            SwitchPointHeatTemperature = _initialHeatTemperature;
+            SwitchPointCoolTemperature = _initialCoolTemperature;
+        });
+
+        public void ShowHelpGuide(bool show)
+        {
+            if (show)
+                ShowViewModel<HelpGuides.HelpGuideTempOverrideViewModel>();
+        }
+
+        /// <summary>
+        /// Closes the screen; the schedule table reloads only when asked, not when the view just
+        /// goes away.
+        /// </summary>
+        public void CloseView(bool reloadScheduleTable)
+        {
+            if (reloadScheduleTable)
+            {
+                UnsubscribeAndCloseView();
+                return;
+            }
+            if (_setStringChosenToken != null)
+            {
+                MvxMessenger.Unsubscribe<StringPickerSelectionMadeMessage>(_setStringChosenToken);
+                _setStringChosenToken = null;
+            }
+            Close(this);
         }
 
         /// <summary>
@@ -235,6 +288,7 @@ namespace Lantalia.App.Core.ViewModels.Schedule
             {
                 _switchPointHeatTemperature = value;
                 RaisePropertyChanged(() => SwitchPointHeatTemperature);
+                RaisePropertyChanged(() => TargetTemperatureText);
                 // The colour is worked out from both setpoints; it reads the cool value that is
                 // current at this moment, which is still the old one while Init sets heat first.
                 TemperatureBackgroundColor = TemperatureColorService.GetTemperatureColorFromTemperature(SwitchPointHeatTemperature, SwitchPointCoolTemperature);
@@ -252,6 +306,7 @@ namespace Lantalia.App.Core.ViewModels.Schedule
             {
                 _switchPointCoolTemperature = value;
                 RaisePropertyChanged(() => SwitchPointCoolTemperature);
+                RaisePropertyChanged(() => TargetTemperatureText);
                 TemperatureBackgroundColor = TemperatureColorService.GetTemperatureColorFromTemperature(SwitchPointHeatTemperature, SwitchPointCoolTemperature);
             }
         }

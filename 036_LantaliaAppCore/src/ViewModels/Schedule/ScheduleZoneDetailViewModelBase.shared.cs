@@ -25,7 +25,7 @@ namespace Lantalia.App.Core.ViewModels.Schedule
         private MvxSubscriptionToken _closeCurrentViewToken;
         protected readonly IAlert _alert;
         private MvxSubscriptionToken _reloadScheduleToken;
-        public readonly int CyclicRecursionCount = 2;
+        public const int CyclicRecursionCount = 2;
         protected ISchedulingFacade _schedulingFacade;
         protected bool IsProcessRunning = false;
         public string[] DayNames = new string[]
@@ -84,6 +84,23 @@ namespace Lantalia.App.Core.ViewModels.Schedule
         private bool _isScheduleUpdated;
         protected virtual void CleanupMessages()
         {
+        }
+
+        /// <summary>
+        /// The view is going: its message subscriptions are released.
+        /// </summary>
+        public void BaseCleanupMessages()
+        {
+            CleanupMessages();
+        }
+
+        /// <summary>
+        /// The view now stands (its pager made); the schedule, which may have loaded before it,
+        /// is handed to it again.
+        /// </summary>
+        public void OnViewLoaded()
+        {
+            RaisePropertyChanged(() => ScheduleData);
         }
 
         /// <summary>

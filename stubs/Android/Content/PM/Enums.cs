@@ -24,7 +24,9 @@ namespace Android.Content.PM
     {
         Unspecified = -1,
         Landscape = 0,
-        Portrait = 1
+        Portrait = 1,
+        ReverseLandscape = 8,
+        ReversePortrait = 9
     }
 }
 
@@ -34,6 +36,7 @@ namespace Android.Views
     public enum SoftInput
     {
         StateHidden = 2,
+        StateAlwaysVisible = 5,
         AdjustResize = 16,
         AdjustPan = 32
     }

@@ -136,7 +136,9 @@ namespace MvvmCross.Platform.IoC
                     }
                 }
             }
-            throw new MvxException("Failed to construct {0}: no public constructor whose parameters can all be resolved", type.FullName);
+            var missing = type.GetConstructors(BindingFlags.Instance | BindingFlags.Public).SelectMany(c => c.GetParameters())
+                .Where(p => !CanResolve(p.ParameterType) && !p.IsOptional).Select(p => p.ParameterType.Name).Distinct();
+            throw new MvxException("Failed to construct {0}: cannot resolve {1}", type.FullName, string.Join(", ", missing));
         }
     }
 }

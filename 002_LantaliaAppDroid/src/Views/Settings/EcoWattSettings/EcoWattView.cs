@@ -19,9 +19,9 @@ namespace Lantalia.App.Droid.Views.Settings.EcoWattSettings
         public void OnBackPress()
         {
             // Closes through the view model first, so the navigation layer sees the screen leave
-            // before the base handling runs.
+            // before the activity finishes.
             ViewModel.CloseView();
-            base.OnBackPress();
+            Finish();
         }
 
         protected override void OnCreate(Bundle bundle)

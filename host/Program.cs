@@ -1,0 +1,397 @@
+// The console host of the app's start. It does Android's part and no more: it creates the
+// application (LantaliaApplication) and calls its OnCreate, starts the launcher activity
+// SplashScreen through the Android stand-in (which builds Setup and runs the app start), and then
+// acts on the current screen as a touch screen would, from typed lines:
+//   show                        the current screen's view model and its values
+//   set <Property> <value>      sets a property of it
+//   tap <Command> [argument]    executes a command of it, or presses a button of a showing dialog
+//   back                        the back button
+//   quit                        ends
+// The current screen is the view model that MvvmCross's loader loaded last and that a live
+// activity or fragment still holds. Dialogs and toasts the app shows are printed.
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Input;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using AndroidX.Fragment.App;
+using Lantalia.App.Droid;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Core.Views;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
+
+namespace Lantalia.Host
+{
+    public static class Program
+    {
+        public static void Main() => Session.Start(Console.Out).Run(Console.In);
+    }
+
+    public sealed class Session : Java.Lang.Object, Application.IActivityLifecycleCallbacks
+    {
+        readonly TextWriter output;
+        readonly UiThread ui = new UiThread();
+        readonly List<Activity> activities = new List<Activity>();
+        readonly List<IMvxViewModel> loaded = new List<IMvxViewModel>();
+        readonly HashSet<Dialog> reported = new HashSet<Dialog>();
+        int toastsReported;
+        IMvxViewModel lastScreen;
+
+        Session(TextWriter output) => this.output = output;
+
+        /// <summary>Android's part of a launch: the application, then the launcher activity.</summary>
+        public static Session Start(TextWriter output)
+        {
+            var session = new Session(output);
+            session.Do(() =>
+            {
+                var app = new LantaliaApplication(JNIEnv.StartCreateInstance(typeof(LantaliaApplication), "()V"), JniHandleOwnership.TransferLocalRef);
+                app.RegisterActivityLifecycleCallbacks(session);
+                new Instrumentation().CallApplicationOnCreate(app);
+                app.StartActivity(new Intent(app, typeof(SplashScreen)).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher));
+            });
+            return session;
+        }
+
+        /// <summary>The view model of the current screen, or null.</summary>
+        public IMvxViewModel Screen
+        {
+            get
+            {
+                var live = new HashSet<object>(ReferenceEqualityComparer.Instance);
+                foreach (var activity in activities.Where(a => !a.IsFinishing))
+                {
+                    live.Add((activity as IMvxView)?.ViewModel);
+                    if (activity is FragmentActivity fragmentActivity)
+                        AddFragments(fragmentActivity.SupportFragmentManager, live);
+                }
+                return loaded.LastOrDefault(live.Contains) ?? (ActivityStack.Top as IMvxView)?.ViewModel;
+            }
+        }
+
+        static void AddFragments(FragmentManager manager, HashSet<object> live)
+        {
+            foreach (var fragment in manager.Fragments.Where(f => f.IsAdded))
+            {
+                live.Add((fragment as IMvxView)?.ViewModel);
+                AddFragments(fragment.ChildFragmentManager, live);
+            }
+        }
+
+        static IEnumerable<Dialog> Dialogs => Dialog.Showing.ToList();
+
+        /// <summary>Reads commands until quit or the end of the input.</summary>
+        public void Run(TextReader input)
+        {
+            string line;
+            while ((line = input.ReadLine()) != null && Execute(line))
+            {
+            }
+        }
+
+        /// <summary>Acts on one typed line; false for quit.</summary>
+        public bool Execute(string line)
+        {
+            var words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                return true;
+            var rest = words.Length > 1 ? words[1].Trim() : null;
+            switch (words[0])
+            {
+                case "quit":
+                    return false;
+                case "show":
+                    Do(Show);
+                    break;
+                case "set" when rest != null:
+                    var parts = rest.Split(' ', 2);
+                    Do(() => Set(parts[0], parts.Length > 1 ? parts[1] : string.Empty));
+                    break;
+                case "tap" when rest != null:
+                    Do(() => Tap(rest));
+                    break;
+                case "back":
+                    Do(Back);
+                    break;
+                default:
+                    output.WriteLine("error: commands are show, set <Property> <value>, tap <Command> [argument], back, quit");
+                    break;
+            }
+            return true;
+        }
+
+        void Show()
+        {
+            var screen = Screen;
+            if (screen == null)
+            {
+                output.WriteLine("no screen");
+                return;
+            }
+            output.WriteLine($"screen {screen.GetType().Name}");
+            var commands = new List<string>();
+            foreach (var property in Properties(screen))
+            {
+                if (typeof(ICommand).IsAssignableFrom(property.PropertyType))
+                    commands.Add(property.Name);
+                else
+                    output.WriteLine($"  {property.Name} = {Format(Read(screen, property), true)}");
+            }
+            output.WriteLine($"  commands: {string.Join(", ", commands)}");
+            foreach (var dialog in Dialogs)
+                output.WriteLine(Describe(dialog));
+        }
+
+        void Set(string name, string text)
+        {
+            var screen = Screen;
+            var property = Find(screen, name, p => p.SetMethod?.IsPublic == true && !typeof(ICommand).IsAssignableFrom(p.PropertyType));
+            property?.SetValue(screen, Convert(text, property.PropertyType));
+        }
+
+        void Tap(string text)
+        {
+            var button = Dialogs.Reverse().OfType<AlertDialog>()
+                .SelectMany(d => new[] { AlertDialog.ButtonPositive, AlertDialog.ButtonNegative, AlertDialog.ButtonNeutral }.Select(d.GetButton))
+                .FirstOrDefault(b => b != null && string.Equals(b.Text, text, StringComparison.OrdinalIgnoreCase));
+            if (button != null)
+            {
+                button.PerformClick();
+                return;
+            }
+            var words = text.Split(' ', 2);
+            var screen = Screen;
+            var property = Find(screen, words[0], p => typeof(ICommand).IsAssignableFrom(p.PropertyType));
+            if (property == null)
+                return;
+            var command = (ICommand)Read(screen, property);
+            var type = command?.GetType();
+            while (type != null && !(type.IsGenericType && type.GetGenericArguments().Length == 1 && type.Name.Contains("Command")))
+                type = type.BaseType;
+            var argument = words.Length < 2 ? null : type == null ? words[1] : Convert(words[1], type.GetGenericArguments()[0]);
+            if (command == null || !command.CanExecute(argument))
+                output.WriteLine($"error: {words[0]} can't be tapped now");
+            else
+                command.Execute(argument);
+        }
+
+        void Back()
+        {
+            var dialog = Dialogs.LastOrDefault();
+            if (dialog != null)
+                dialog.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, Keycode.Back));
+            else if (ActivityStack.Top is Activity top)
+                top.OnBackPressed();
+            else
+                output.WriteLine("error: the app is closed");
+        }
+
+        PropertyInfo Find(object screen, string name, Func<PropertyInfo, bool> fits)
+        {
+            var property = screen == null ? null : Properties(screen).Where(fits)
+                .OrderBy(p => p.Name == name ? 0 : 1).FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
+            if (property == null)
+                output.WriteLine($"error: {screen?.GetType().Name ?? "no screen"} has no {name}");
+            return property;
+        }
+
+        /// <summary>The view model's own public properties (not MvvmCross's plumbing).</summary>
+        static IEnumerable<PropertyInfo> Properties(object screen) => screen.GetType()
+            .GetProperties(BindingFlags.Public | BindingFlags.Instance)
+            .Where(p => p.GetIndexParameters().Length == 0 && p.GetMethod?.IsPublic == true && p.DeclaringType.Assembly != typeof(MvxViewModel).Assembly)
+            .GroupBy(p => p.Name).Select(g => g.First())
+            .OrderBy(p => p.Name);
+
+        static object Read(object target, PropertyInfo property)
+        {
+            try
+            {
+                return property.GetValue(target);
+            }
+            catch (TargetInvocationException e)
+            {
+                return new Failure(e.InnerException?.Message);
+            }
+        }
+
+        /// <summary>A value as text; a collection as its items and an object as its simple values, one level deep.</summary>
+        static string Format(object value, bool top)
+        {
+            switch (value)
+            {
+                case null: return "null";
+                case string text: return $"\"{text}\"";
+                case Failure failure: return $"<error: {failure.Message}>";
+            }
+            var type = value.GetType();
+            if (Simple(type))
+                return System.Convert.ToString(value);
+            if (value is IEnumerable items)
+                return top ? $"[{string.Join(", ", items.Cast<object>().Select(i => Format(i, false)))}]" : type.Name;
+            if (type.GetMethod("ToString", Type.EmptyTypes).DeclaringType != typeof(object))
+                return value.ToString();
+            return "{" + string.Join(", ", Properties(value).Where(p => Simple(p.PropertyType)).Select(p => $"{p.Name}={Format(Read(value, p), false)}")) + "}";
+        }
+
+        static bool Simple(Type type)
+        {
+            type = Nullable.GetUnderlyingType(type) ?? type;
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || typeof(IFormattable).IsAssignableFrom(type);
+        }
+
+        /// <summary>Typed text as a value of the type, read as MvvmCross reads navigation values.</summary>
+        static object Convert(string text, Type type)
+        {
+            var underlying = Nullable.GetUnderlyingType(type) ?? type;
+            if (text == "null" && (!type.IsValueType || underlying != type))
+                return null;
+            var parser = Mvx.TryResolve<IMvxStringToTypeParser>(out var registered) ? registered : new MvxStringToTypeParser();
+            if (parser.TypeSupported(type))
+                return parser.ReadValue(type, text, null);
+            return underlying.IsEnum ? Enum.Parse(underlying, text, true) : System.Convert.ChangeType(text, underlying);
+        }
+
+        static string Describe(Dialog dialog)
+        {
+            var alert = dialog as AlertDialog;
+            var buttons = alert == null ? new string[0] : new[] { AlertDialog.ButtonPositive, AlertDialog.ButtonNegative, AlertDialog.ButtonNeutral }
+                .Select(alert.GetButton).Where(b => b != null).Select(b => $"[{b.Text}]").ToArray();
+            return $"dialog: {dialog.Title} {alert?.Message} {string.Join(" ", buttons)}".TrimEnd();
+        }
+
+        /// <summary>Runs a step, printing what it throws instead of ending the session.</summary>
+        void Invoke(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception e)
+            {
+                while (e is TargetInvocationException && e.InnerException != null)
+                    e = e.InnerException;
+                output.WriteLine($"error: {e.GetType().Name}: {e.Message}");
+            }
+        }
+
+        /// <summary>
+        /// Runs a step on the host's UI thread and lets the app settle (its posted work and async
+        /// commands end), then prints a screen change and the dialogs and toasts that appeared.
+        /// </summary>
+        void Do(Action action)
+        {
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(ui);
+            try
+            {
+                Invoke(action);
+                ui.Settle(Invoke);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+            foreach (var dialog in Dialogs.Where(reported.Add))
+                output.WriteLine(Describe(dialog));
+            lock (Toast.Shown)
+            {
+                foreach (var toast in Toast.Shown.Skip(toastsReported))
+                    output.WriteLine($"toast: {toast.Text}");
+                toastsReported = Toast.Shown.Count;
+            }
+            var screen = Screen;
+            if (screen != lastScreen && screen != null)
+                output.WriteLine($"screen: {screen.GetType().Name}");
+            lastScreen = screen;
+        }
+
+        public void OnActivityCreated(Activity activity, Bundle savedInstanceState)
+        {
+            activities.Add(activity);
+            // The setup has run by now (the splash screen creates it first): from here on, every
+            // view model a view loads goes through the tracking loader.
+            if (Mvx.TryResolve<IMvxViewModelLoader>(out var loader) && !(loader is TrackingLoader))
+                Mvx.RegisterSingleton<IMvxViewModelLoader>(new TrackingLoader(loader, loaded));
+        }
+
+        public void OnActivityDestroyed(Activity activity) => activities.Remove(activity);
+        public void OnActivityStarted(Activity activity) { }
+        public void OnActivityResumed(Activity activity) { }
+        public void OnActivityPaused(Activity activity) { }
+        public void OnActivityStopped(Activity activity) { }
+        public void OnActivitySaveInstanceState(Activity activity, Bundle outState) { }
+
+        sealed class Failure
+        {
+            public Failure(string message) => Message = message;
+            public string Message { get; }
+        }
+
+        /// <summary>MvvmCross's loader, noting each view model it loads, in order.</summary>
+        sealed class TrackingLoader : IMvxViewModelLoader
+        {
+            readonly IMvxViewModelLoader inner;
+            readonly List<IMvxViewModel> loaded;
+
+            public TrackingLoader(IMvxViewModelLoader inner, List<IMvxViewModel> loaded)
+            {
+                this.inner = inner;
+                this.loaded = loaded;
+            }
+
+            public IMvxViewModel LoadViewModel(MvxViewModelRequest request, IMvxBundle savedState)
+            {
+                var viewModel = inner.LoadViewModel(request, savedState);
+                lock (loaded)
+                    loaded.Add(viewModel);
+                return viewModel;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The app's UI thread: work posted to it (await continuations) runs when the host settles,
+    /// as on Android's main loop.
+    /// </summary>
+    sealed class UiThread : SynchronizationContext
+    {
+        readonly BlockingCollection<(SendOrPostCallback, object)> queue = new BlockingCollection<(SendOrPostCallback, object)>();
+        int operations;
+
+        public override void Post(SendOrPostCallback d, object state) => queue.Add((d, state));
+
+        public override void Send(SendOrPostCallback d, object state) => d(state);
+
+        public override void OperationStarted() => Interlocked.Increment(ref operations);
+
+        public override void OperationCompleted() => Interlocked.Decrement(ref operations);
+
+        /// <summary>Runs posted work until none is left, no async command runs and nothing comes for a moment (30 s at most).</summary>
+        public void Settle(Action<Action> run)
+        {
+            var end = DateTime.UtcNow.AddSeconds(30);
+            var quietSince = DateTime.UtcNow;
+            while (DateTime.UtcNow < end)
+            {
+                if (queue.TryTake(out var work, 20))
+                {
+                    run(() => work.Item1(work.Item2));
+                    quietSince = DateTime.UtcNow;
+                }
+                else if (Volatile.Read(ref operations) == 0 && DateTime.UtcNow - quietSince > TimeSpan.FromMilliseconds(200))
+                    return;
+            }
+        }
+    }
+}
