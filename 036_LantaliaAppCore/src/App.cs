@@ -145,6 +145,10 @@ namespace Lantalia.App.Core
 
             facadesTypes.AsInterfaces().RegisterAsLazySingleton();
 
+            typeof(Honeywell.DataServices.Tc.FacadeApi.SecurityAuthorisationFacade).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Facade").AsInterfaces().RegisterAsLazySingleton();
+            typeof(Obdalia.ApiWrapper.TcApiHelper).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Api").AsInterfaces().RegisterAsLazySingleton();
+            typeof(Obdalia.ApiWrapper.TcApiHelper).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Helper").AsTypes().RegisterAsLazySingleton();
+
             var restSharpShimAssembly = typeof(RestSharpSingletonBase).GetTypeInfo().Assembly;
 
             var restSharpShimInterfacesTypes = restSharpShimAssembly.CreatableTypes().EndingWith("Factory");

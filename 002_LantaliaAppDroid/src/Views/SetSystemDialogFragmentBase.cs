@@ -280,7 +280,7 @@ namespace Lantalia.App.Droid.Views
 
             switch (obj.RequestState)
             {
-                case SetTemperatureMessage.SetTemperatureState.Saving:
+                case SetTemperatureMessage.SetTemperatureState.Processing:
                     // Repeated Saving messages reuse the open dialog instead of stacking new ones.
                     if (_progressDialog == null)
                     {
@@ -292,13 +292,13 @@ namespace Lantalia.App.Droid.Views
                     }
                     break;
                 case SetTemperatureMessage.SetTemperatureState.NoChangeSaved:
-                case SetTemperatureMessage.SetTemperatureState.Saved:
+                case SetTemperatureMessage.SetTemperatureState.Success:
                     CloseProgressDialog();
                     // Saved and NoChangeSaved both close the modal. Error only removes the
                     // spinner, so the user can try again.
                     Mvx.Resolve<IMvxMessenger>().Publish(new CloseModal(this, true));
                     break;
-                case SetTemperatureMessage.SetTemperatureState.Error:
+                case SetTemperatureMessage.SetTemperatureState.Failed:
                     CloseProgressDialog();
                     break;
                 default:

@@ -29,6 +29,10 @@ namespace Lantalia.App.Core.Enums
         Toast,
         Retry,
         Warning,
-        Error
+        Error,
+        // The front end's names: its one-button dialog on the main activity, and its text edit
+        // dialog with save and cancel.
+        AlertDialogMainActivity = AndroidOneButton,
+        TextEdit = OKCancelSaveText
     }
 }

@@ -8,6 +8,9 @@ namespace Lantalia.App.Core.Enums
         NumberOfHours,
         Date,
         ZoneSettings,
-        FanSettings
+        FanSettings,
+        // How the picker is opened, by a button or by the text.
+        ButtonInvoker,
+        TextInvoker
     }
 }

@@ -8,6 +8,10 @@ namespace Lantalia.App.Core.Enums
         Unknown,
         Disarmed,
         Armed,
-        PartiallyArmed
+        PartiallyArmed,
+        NotReady,
+        // The front end's names.
+        NotArmed = Disarmed,
+        Partial = PartiallyArmed
     }
 }

@@ -53,6 +53,13 @@ namespace Lantalia.App.Core.Enums
         RedHeatGreenCool = RedHeat + GreenCool,
         RedHeatYellowCool = RedHeat + YellowCool,
         RedHeatOrangeCool = RedHeat + OrangeCool,
-        RedHeatRedCool = RedHeat + RedCool
+        RedHeatRedCool = RedHeat + RedCool,
+
+        // The front end's names for the same five bands, coldest to warmest: a primary colour is
+        // the heat colour, a secondary one the cool colour; Grey is Navy (no colour band).
+        Blue = BlueHeat, DarkBlue = GreenHeat, Purple = YellowHeat, MediumPurple = OrangeHeat, Orange = RedHeat,
+        BlueSecondary = BlueCool, DarkBlueSecondary = GreenCool, PurpleSecondary = YellowCool,
+        MediumPurpleSecondary = OrangeCool, OrangeSecondary = RedCool,
+        Grey = Navy
     }
 }

@@ -7,6 +7,8 @@ namespace Lantalia.App.Core.Enums
         /// </summary>
         Weather,
         ActiveAlerts,
-        Settings
+        Settings,
+        Security,
+        Comfort
     }
 }

@@ -47,6 +47,7 @@ namespace Lantalia.App.Core.Enums
         NightPartlyCloudyWTStorms = 41,
         NightMostlyCloudyWTStorms = 42,
         NightMostlyCloudyWFlurries = 43,
-        NightMostlyCloudyWSnow = 44
+        NightMostlyCloudyWSnow = 44,
+        Unknown = Invalid
     }
 }

@@ -56,7 +56,8 @@ namespace Lantalia.App.Core.Messages
 			Processing,
 			Success,
 			Failed,
-			TimeOut
+			TimeOut,
+			NoChangeSaved
 		}
 
 		private SetTemperatureState _requestState;

@@ -25,6 +25,8 @@ namespace Lantalia.App.Core.Services
     {
         EnabledOnlyLocally,
         Enabled,
-        Disabled
+        Disabled,
+        // The front end's name: collect, but hold uploads until the user chooses.
+        NotSet = EnabledOnlyLocally
     }
 }

@@ -6,6 +6,9 @@ namespace Lantalia.App.Core.ViewModels
 	/// </summary>
 	public enum DhwStatus
 	{
-		DhwOff, DhwOn
+		DhwOff, DhwOn,
+		// The front end's names: its hot water wheel sends On as a temporary override and Off as
+		// following the schedule.
+		On = DhwOn, Off = DhwOff, TemporaryOverride = DhwOn, FollowSchedule = DhwOff
 	}
 }

@@ -100,6 +100,11 @@ namespace Lantalia.App.Core.ViewModels
                 EndingWith("Facade").
                 AsInterfaces());
 
+            Mvx.RegisterAsLazySingleton(typeof(Honeywell.DataServices.Tc.FacadeApi.SecurityAuthorisationFacade).GetTypeInfo().Assembly.
+                CreatableTypes().
+                EndingWith("Facade").
+                AsInterfaces());
+
             // Reset the API instances with the live weather api assembly
             Mvx.RegisterAsLazySingleton(typeof(Jallavik.Weather.OpenWeatherMap.WeatherForcastApi).GetTypeInfo().Assembly.
                 CreatableTypes().
@@ -496,6 +501,11 @@ namespace Lantalia.App.Core.ViewModels
                         Where(t => t.Name.EndsWith("Facade")).
                         AsInterfaces());
                     
+                    Mvx.RegisterAsLazySingleton(typeof(Honeywell.DataServices.Tc.FacadeDemo.SecurityAuthorisationFacade).GetTypeInfo().Assembly.
+                        CreatableTypes().
+                        EndingWith("Facade").
+                        AsInterfaces());
+
                     // Re-resolve so DoLogin below calls the demo facade and not the instance
                     // captured earlier.
                     _authorisationFacade = Mvx.Resolve<IAuthorisationFacade>();

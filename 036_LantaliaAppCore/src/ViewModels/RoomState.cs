@@ -21,6 +21,22 @@ namespace Lantalia.App.Core.ViewModels
 		Off,
 		Unprogrammable,
 		AwaitingSchedule,
-		AutoChangeover
+		AutoChangeover,
+		// States only the front end's converters name.
+		WarningDisconnected,
+		TurningOff,
+		AwayNoHolidays,
+		AwayWithHolidays,
+		Cooling,
+		FrostProtect,
+		AllOffNightTouch,
+		AllOffHotelDoor,
+		AllOffHotelDoorDay,
+		AllOffHotelDoorNight,
+		// The front end's names for existing states.
+		Programs = Auto,
+		Temporary = TempOveride,
+		Manual = PermOverride,
+		Heating = Heat
 	}
 }

@@ -53,6 +53,8 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         cm921R16 = 46,
         cm92CUK01 = 47,
         lyricT6R = 48,
+        RoomTemperatureSwitchPoints = 49,
+        HotWaterSwitchPoints = 50,
         Evohome = EvoHome,
         evohome = EvoHome,
         round = Round

@@ -90,6 +90,7 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         ViewOTA = 80,
         WholeHouse = 81,
         YourSettings = 82,
+        Addition = 83,
         Mode_NoQuickAction = Auto,
         AutoChangeOver = AutoChangeover,
         Frostprotect = FrostProtect,
