@@ -2,9 +2,11 @@
 // application (LantaliaApplication) and calls its OnCreate, starts the launcher activity
 // SplashScreen through the Android stand-in (which builds Setup and runs the app start), and then
 // acts on the current screen as a touch screen would, from typed lines:
-//   show                        the current screen's view model and its values
+//   show [Path]                 the current screen's view model and its values (or those of the
+//                               object at a dotted path of properties and list indexes from it)
 //   set <Property> <value>      sets a property of it
-//   tap <Command> [argument]    executes a command of it, or presses a button of a showing dialog
+//   tap <Command> [argument]    executes a command of it (or a public method a view binds a click
+//                               to; Path.Command for an item's), or presses a dialog's button
 //   back                        the back button
 //   quit                        ends
 // The current screen is the view model that MvvmCross's loader loaded last and that a live
@@ -64,6 +66,12 @@ namespace Lantalia.Host
             return session;
         }
 
+        /// <summary>The view models the views loaded, in order.</summary>
+        public IReadOnlyList<IMvxViewModel> Loaded
+        {
+            get { lock (loaded) return loaded.ToList(); }
+        }
+
         /// <summary>The view model of the current screen, or null.</summary>
         public IMvxViewModel Screen
         {
@@ -76,7 +84,7 @@ namespace Lantalia.Host
                     if (activity is FragmentActivity fragmentActivity)
                         AddFragments(fragmentActivity.SupportFragmentManager, live);
                 }
-                return loaded.LastOrDefault(live.Contains) ?? (ActivityStack.Top as IMvxView)?.ViewModel;
+                return Loaded.LastOrDefault(live.Contains) ?? (ActivityStack.Top as IMvxView)?.ViewModel;
             }
         }
 
@@ -89,7 +97,10 @@ namespace Lantalia.Host
             }
         }
 
-        static IEnumerable<Dialog> Dialogs => Dialog.Showing.ToList();
+        static IEnumerable<Dialog> Dialogs
+        {
+            get { lock (Dialog.Showing) return Dialog.Showing.ToList(); }
+        }
 
         /// <summary>Reads commands until quit or the end of the input.</summary>
         public void Run(TextReader input)
@@ -112,7 +123,7 @@ namespace Lantalia.Host
                 case "quit":
                     return false;
                 case "show":
-                    Do(Show);
+                    Do(() => Show(rest));
                     break;
                 case "set" when rest != null:
                     var parts = rest.Split(' ', 2);
@@ -131,15 +142,20 @@ namespace Lantalia.Host
             return true;
         }
 
-        void Show()
+        void Show(string path)
         {
-            var screen = Screen;
+            var screen = Resolve(Screen, path);
             if (screen == null)
             {
-                output.WriteLine("no screen");
+                output.WriteLine(path == null ? "no screen" : $"{path} = null");
                 return;
             }
-            output.WriteLine($"screen {screen.GetType().Name}");
+            if (path != null && (screen is IEnumerable || Simple(screen.GetType())))
+            {
+                output.WriteLine($"{path} = {Format(screen, true)}");
+                return;
+            }
+            output.WriteLine(path == null ? $"screen {screen.GetType().Name}" : $"{path} {screen.GetType().Name}");
             var commands = new List<string>();
             foreach (var property in Properties(screen))
             {
@@ -171,7 +187,17 @@ namespace Lantalia.Host
                 return;
             }
             var words = text.Split(' ', 2);
-            var screen = Screen;
+            var dot = words[0].LastIndexOf('.');
+            var screen = Resolve(Screen, dot < 0 ? null : words[0].Substring(0, dot));
+            words[0] = words[0].Substring(dot + 1);
+            // A view binds a click to a command, or to a public method of the view model.
+            var method = screen?.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                .FirstOrDefault(m => m.Name == words[0] && m.GetParameters().Length == (words.Length < 2 ? 0 : 1) && !m.IsSpecialName);
+            if (method != null && !screen.GetType().GetProperties().Any(p => p.Name == words[0]))
+            {
+                method.Invoke(screen, words.Length < 2 ? null : new[] { Convert(words[1], method.GetParameters()[0].ParameterType) });
+                return;
+            }
             var property = Find(screen, words[0], p => typeof(ICommand).IsAssignableFrom(p.PropertyType));
             if (property == null)
                 return;
@@ -204,6 +230,22 @@ namespace Lantalia.Host
             if (property == null)
                 output.WriteLine($"error: {screen?.GetType().Name ?? "no screen"} has no {name}");
             return property;
+        }
+
+        /// <summary>
+        /// The object at a dotted path of properties and list indexes from the screen (the screen for
+        /// none), or from a live view model named by its type as the path's first word.
+        /// </summary>
+        object Resolve(object screen, string path)
+        {
+            var names = path?.Split('.') ?? new string[0];
+            var start = Loaded.LastOrDefault(v => v.GetType().Name == names.FirstOrDefault());
+            if (start != null)
+                (screen, names) = (start, names.Skip(1).ToArray());
+            foreach (var name in names)
+                screen = screen is IList list && int.TryParse(name, out var index) ? list[index]
+                    : screen?.GetType().GetProperties().FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase) && p.GetIndexParameters().Length == 0)?.GetValue(screen);
+            return screen;
         }
 
         /// <summary>The view model's own public properties (not MvvmCross's plumbing).</summary>
@@ -322,7 +364,12 @@ namespace Lantalia.Host
             // The setup has run by now (the splash screen creates it first): from here on, every
             // view model a view loads goes through the tracking loader.
             if (Mvx.TryResolve<IMvxViewModelLoader>(out var loader) && !(loader is TrackingLoader))
+            {
                 Mvx.RegisterSingleton<IMvxViewModelLoader>(new TrackingLoader(loader, loaded));
+                // The weather client's address is a static, not in the configuration: it goes where
+                // the configuration's web API points.
+                Jallavik.Weather.OpenWeatherMap.Constants.WEATHERURL = ExternalConfigurations.SharedConfig.Instance.WebAPIEndPoint;
+            }
         }
 
         public void OnActivityDestroyed(Activity activity) => activities.Remove(activity);
@@ -389,7 +436,7 @@ namespace Lantalia.Host
                     run(() => work.Item1(work.Item2));
                     quietSince = DateTime.UtcNow;
                 }
-                else if (Volatile.Read(ref operations) == 0 && DateTime.UtcNow - quietSince > TimeSpan.FromMilliseconds(200))
+                else if (Volatile.Read(ref operations) == 0 && DateTime.UtcNow - quietSince > TimeSpan.FromSeconds(1))
                     return;
             }
         }

@@ -84,6 +84,14 @@ namespace Lantalia.App.Droid
                 return true;
             }
 
+            if (request.ViewModelType == typeof(SetTemperatureViewModel))
+            {
+                var dialogFragment = new SetTemperatureDialogFragment(_context) { ViewModel = (SetTemperatureViewModel)BuildViewModel(request) };
+                dialogFragment.Show(_fragmentManager, string.Empty);
+                _dialogFragments.Push(dialogFragment);
+                return true;
+            }
+
             if (request.ViewModelType == typeof(StringPickerViewModel))
             {
                 var dialogFragment = new StringPickerDialogFragment(_context) { ViewModel = (StringPickerViewModel)BuildViewModel(request) };

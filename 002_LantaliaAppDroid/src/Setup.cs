@@ -11,6 +11,8 @@ using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using Jallavik.LocalDataStore;
 using Xamarin.Essentials;
+using Xamarin.Essentials.Interfaces;
+using Xamarin.Essentials.Implementation;
 using Jallavik.Localisation;
 using Jallavik.Plugin.Logger.Abstractions;
 using Jallavik.Plugins.Hud;
@@ -158,6 +160,13 @@ namespace Lantalia.App.Droid
             _droidApp = LantaliaApplication.GetInstance();
 
             Core.App.RegisterConfig(new AppConfigurationFileAndroid());
+            Mvx.RegisterSingleton<IPreferences>(new PreferencesImplementation());
+            Mvx.RegisterSingleton<IAppInfo>(new AppInfoImplementation());
+            Mvx.RegisterSingleton<IDeviceInfo>(new DeviceInfoImplementation());
+            Mvx.RegisterSingleton<IBrowser>(new BrowserImplementation());
+            Mvx.RegisterSingleton<IShare>(new ShareImplementation());
+            Mvx.LazyConstructAndRegisterSingleton<ISettings, Core.Helpers.Settings>();
+            ConfigHelper.Instance.UpdateAppConfiguration();
             Mvx.LazyConstructAndRegisterSingleton<ILoggerServiceConfig, AndroidLoggerServiceConfig>();
             Core.App.RegisterLoggerService();
 
@@ -193,6 +202,7 @@ namespace Lantalia.App.Droid
             Mvx.RegisterSingleton<ILocalNotifier>(new LocalNotifierImplementation(typeof(ScheduledAlarmHandler)));
             Mvx.RegisterSingleton<IHud>(new Hud());
             Mvx.RegisterSingleton<IAlert>(new AndroidAlert());
+            Mvx.RegisterSingleton<Jallavik.Plugin.Alert.Abstractions.IAlert>(Jallavik.Plugin.Alert.CrossAlert.Current);
             // IAlert and IEditAlert each get their own AndroidAlert instance.
             Mvx.RegisterSingleton<IEditAlert>(new AndroidAlert());
             Mvx.RegisterSingleton<IDemoDetectorService>(new DemoDetectorService());

@@ -69,13 +69,13 @@ namespace Honeywell.DataServices.Tc.FacadeApi
                             switch (panelStatus.errorCode)
                             {
                                 case 100:
-                                    _securityAlarmStatus = SecurityAlarmStatus.ManualAlarm;
+                                    _securityAlarmStatus = SecurityAlarmStatus.Disarmed;
                                     break;
                                 case 101:
-                                    _securityAlarmStatus = SecurityAlarmStatus.DisarmedAlarm;
+                                    _securityAlarmStatus = SecurityAlarmStatus.Armed;
                                     break;
                                 case 102:
-                                    _securityAlarmStatus = SecurityAlarmStatus.EntryExitAlarm;
+                                    _securityAlarmStatus = SecurityAlarmStatus.PartiallyArmed;
                                     break;
                                 default:
                                     _securityAlarmStatus = SecurityAlarmStatus.Unknown;

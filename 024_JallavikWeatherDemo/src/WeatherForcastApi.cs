@@ -44,8 +44,8 @@ namespace Jallavik.Weather.Demo
                 Forecast forecast = new Forecast()
                 {
                     Date = DateTime.Today.AddDays(i),
-                    TemperatureMax = 10 + i,
-                    TemperatureMin = 14 + i,
+                    TemperatureMax = 14 + i,
+                    TemperatureMin = 10 + i,
                     Icon = (WeatherType)(17 + i),
                 };
                 forecast5DaysList.Add(forecast);

@@ -84,6 +84,7 @@ namespace Lantalia.App.Core
         public static void RegisterLoggerService()
         {
             Mvx.LazyConstructAndRegisterSingleton<Jallavik.Plugin.Logger.Abstractions.ILoggerService, Jallavik.Plugin.Logger.LoggerService>();
+            Mvx.LazyConstructAndRegisterSingleton<IMvxTrace, DebugTrace>();
         }
 
         /// <summary>
@@ -148,6 +149,7 @@ namespace Lantalia.App.Core
             typeof(Honeywell.DataServices.Tc.FacadeApi.SecurityAuthorisationFacade).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Facade").AsInterfaces().RegisterAsLazySingleton();
             typeof(Obdalia.ApiWrapper.TcApiHelper).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Api").AsInterfaces().RegisterAsLazySingleton();
             typeof(Obdalia.ApiWrapper.TcApiHelper).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Helper").AsTypes().RegisterAsLazySingleton();
+            typeof(Obdalia.ApiWrapper.TcApiHelper).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Api").AsTypes().RegisterAsLazySingleton();
 
             var restSharpShimAssembly = typeof(RestSharpSingletonBase).GetTypeInfo().Assembly;
 
@@ -228,11 +230,12 @@ namespace Lantalia.App.Core
 
             // Registered eagerly as a ready instance, unlike the lazy singletons above.
             Mvx.RegisterSingleton(new TemperatureColorService());
+            typeof(Jallavik.LocalDataStore.LocalDataStore).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Store").AsInterfaces().RegisterAsLazySingleton();
             Mvx.LazyConstructAndRegisterSingleton<IBaseIoCContainer, BaseIoCContainer>();
-            Mvx.LazyConstructAndRegisterSingleton<Helpers.ISettings, Helpers.Settings>();
             Mvx.RegisterSingleton<IMvxLanguageBinder>(new LanguageTextSource());
             Mvx.RegisterSingleton<Melralix.Status.Facade.Interfaces.IMelralixStatusFacade>(() => new Melralix.Status.Facade.MelralixStatusFacade(new Melralix.Status.Api.Wrapper.MelralixStatusApiClient(new System.Net.Http.HttpClient())));
             Mvx.LazyConstructAndRegisterSingleton<Helpers.IDateUtils, DateTimeWrapper>();
+            Mvx.LazyConstructAndRegisterSingleton<Helpers.IStringUtils, Helpers.StringUtilsWrapper>();
 
             MvxTrace.Trace("### App.Initialize end");
         }
@@ -257,6 +260,7 @@ namespace Lantalia.App.Core
                 "Jallavik.Localisation.Resources");
 
             lanService.SetLanguageCodes(stringLoader.GetSupportLanguageCodes());
+            Resources.LocalStrings.LocalStrings.Culture = new System.Globalization.CultureInfo(lanService.GetValidLanguageCode());
 
             // Registered before the start screen so the first view model can resolve string
             // lookups.

@@ -15,12 +15,25 @@ namespace Lantalia.DataServices.Facades.Demo.AppFacade
 {
     /// <summary>
     /// The demo security system, kept in memory: its alarm state follows the last command sent,
-    /// and recordings captured in demo mode are kept until deleted. No cameras or logs are seeded.
+    /// and recordings captured in demo mode are kept until deleted. Two cameras with one
+    /// recording each are seeded (a recording holds five pictures, as the camera facade reads
+    /// them); the activity log lists the alarm commands sent.
     /// </summary>
     public class SecurityDemoService : ISecurityDemoService
     {
-        private readonly List<Camera> _cameras = new List<Camera>();
+        private readonly List<Camera> _cameras = new List<Camera>
+        {
+            new Camera { Id = 1, SerialId = "DEMOCAM0001", Name = "Front door", ImageName = "democam1", Image = new byte[0], LastActivityDate = DateTime.Now.AddHours(-2) },
+            new Camera { Id = 2, SerialId = "DEMOCAM0002", Name = "Garden", ImageName = "democam2", Image = new byte[0], LastActivityDate = DateTime.Now.AddHours(-5) }
+        };
         private readonly List<CameraRecording> _recordings = new List<CameraRecording>();
+        private readonly List<LogDataList> _logs = new List<LogDataList>();
+
+        public SecurityDemoService()
+        {
+            foreach (var camera in _cameras)
+                AddNewRecording(new CameraCaptureRecordingRequest { Serial = camera.SerialId });
+        }
         private readonly SecurityItemModel _securityItem = new SecurityItemModel { SecurityAlarmStatus = SecurityAlarmStatus.Disarmed };
 
         public AuthenticationResponse GetAuthentication() => new AuthenticationResponse();
@@ -40,14 +53,18 @@ namespace Lantalia.DataServices.Facades.Demo.AppFacade
                 CameraId = camera?.Id ?? 0,
                 CameraName = camera?.Name,
                 DateTime = DateTime.Now,
-                Images = new List<ImageItem>()
+                Image = new byte[0],
+                Images = Enumerable.Range(1, 5).Select(i => new ImageItem { Name = $"{request.Serial}_{_recordings.Count + 1}_{i}", Date = DateTime.Now.ToString("dd/MM/yyyy | HH:mm:ss"), Image = new byte[0] }).ToList()
             });
         }
 
         public void DeleNewRecording(CameraDeleteRecordingRequest request) => _recordings.RemoveAll(x => x.SetId == request.SetId);
 
+        /// <summary>
+        /// The newest entries first: each alarm command sent in demo mode is logged.
+        /// </summary>
         public SecurityPanelLogsResponse GetSecurityPanelLogs(int count) =>
-            new SecurityPanelLogsResponse { Logs = new PanelLogs { LogDataList = new List<LogDataList>() } };
+            new SecurityPanelLogsResponse { Logs = new PanelLogs { LogDataList = _logs.AsEnumerable().Reverse().Take(count).ToList() } };
 
         public SecurityItemModel GetSecurityItem() => _securityItem;
 
@@ -56,6 +73,7 @@ namespace Lantalia.DataServices.Facades.Demo.AppFacade
         /// </summary>
         public void SetSecurityItem(SystemStatusRequest request)
         {
+            _logs.Add(new LogDataList { LogId = _logs.Count + 1, LogMessage = request.Command, LogTime = DateTime.Now.ToString("s"), IconName = request.Command });
             switch (request.Command)
             {
                 case "arm":

@@ -101,7 +101,7 @@ namespace CloudServices
             {
                 foreach (var zone in Systems("status").SelectMany(s => Objects(s["Zones"])).Where(z => Follows(z["HeatSetpointStatus"]?["SetpointMode"])))
                     SetZoneTarget(zone, Scheduled(Text(zone["ZoneId"]), "Temperature"), zone["HeatSetpointStatus"]["SetpointMode"], null);
-                foreach (var dhw in Systems("status").Select(s => s["DHW"]).Where(d => d != null && Is(d["StateStatus"]?["Mode"], 0, "FollowSchedule")))
+                foreach (var dhw in Systems("status").Select(s => s["DHW"]).Where(d => d != null && DhwFollows(d["StateStatus"]?["Mode"])))
                     dhw["StateStatus"]["State"] = Scheduled(Text(dhw["DhwId"]), "DhwState");
             }
 
@@ -249,7 +249,7 @@ namespace CloudServices
                 var dhw = Dhw("status", Route(c, "dhwId"));
                 if (dhw == null) return Error(404, "DhwNotFound", "No such hot water.");
                 var mode = b["Mode"] ?? JsonValue.Create(0);
-                var value = Is(mode, 0, "FollowSchedule") ? Scheduled(Route(c, "dhwId"), "DhwState") : b["State"]?.DeepClone();
+                var value = DhwFollows(mode) ? Scheduled(Route(c, "dhwId"), "DhwState") : b["State"]?.DeepClone();
                 dhw["StateStatus"] = new JsonObject { ["State"] = value, ["Mode"] = mode.DeepClone(), ["Until"] = b["UntilTime"]?.DeepClone() };
                 return CommTask();
             });
@@ -311,6 +311,9 @@ namespace CloudServices
 
         // A zone follows its schedule in mode FollowSchedule (0) or FollowingSchedule (4), the one the app sends and reads.
         private static bool Follows(JsonNode mode) => Is(mode, 0, "FollowSchedule") || Is(mode, 4, "FollowingSchedule");
+
+        // Hot water follows its schedule in FollowSchedule (0) or TemporaryOverrideUntilNextSchedule (4), the one the app sends and reads.
+        private static bool DhwFollows(JsonNode mode) => Is(mode, 0, "FollowSchedule") || Is(mode, 4, "TemporaryOverrideUntilNextSchedule");
 
         private static int DayIndex(JsonNode day) =>
             day == null ? -1 : day.GetValueKind() == System.Text.Json.JsonValueKind.Number ? day.GetValue<int>() : Array.IndexOf(Days, Text(day));

@@ -1,6 +1,7 @@
 // Stand-in for the public weather service that the OpenWeatherMap client calls (its URL templates
-// in Constants.cs): current conditions by city id or name, and the daily forecast by city id, for
-// the cities in the seed's "openWeatherMap" part. Times are given as now and the days from today.
+// in Constants.cs): current conditions by city id or name (the app asks "City, Country"), and the
+// daily forecast by city id, for the cities in the seed's "openWeatherMap" part. Times are given
+// as now and the days from today.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -15,7 +16,7 @@ namespace CloudServices
         public static void Map(WebApplication app, State state)
         {
             JsonObject City(HttpContext context) => Objects(state.OpenWeatherMap["cities"]).FirstOrDefault(c =>
-                Text(c["id"]) == Query(context, "id") || string.Equals(Text(c["name"]), Query(context, "q"), StringComparison.OrdinalIgnoreCase));
+                Text(c["id"]) == Query(context, "id") || string.Equals(Text(c["name"]), Query(context, "q").Split(',')[0].Trim(), StringComparison.OrdinalIgnoreCase));
             IResult NotFound() => Json(new JsonObject { ["cod"] = "404", ["message"] = "city not found" }, 404);
 
             app.MapGet("/data/2.5/weather", (HttpContext context) =>

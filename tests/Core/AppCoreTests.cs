@@ -44,6 +44,9 @@ namespace Tests.Core
             Mvx.RegisterSingleton<Jallavik.LocalDataStore.ILocalDataStore>(store);
             Mvx.RegisterSingleton<LocalDataStore.Interfaces.ILocalDataStore>(store);
             Mvx.RegisterSingleton<IAlert>(new RecordingAlert(Alerts));
+            Mvx.RegisterSingleton<Xamarin.Essentials.Interfaces.IPreferences>(new Xamarin.Essentials.Implementation.PreferencesImplementation());
+            Mvx.LazyConstructAndRegisterSingleton<Lantalia.App.Core.Helpers.ISettings, Lantalia.App.Core.Helpers.Settings>();
+            Mvx.LazyConstructAndRegisterSingleton<ITrackingServicesWrapper, Lantalia.App.Droid.Services.TrackingServicesWrapper>();
         }
 
         private class RecordingAlert : IAlert

@@ -245,7 +245,7 @@ namespace Lantalia.App.Core.CacheManager
 
                 return new ScheduleCacheUpdateResponse
                 {
-                    StatusCode = ErrorCode.ExistingScheduleAtTime
+                    StatusCode = ErrorCode.ScheduleSwitchPointAlreadyExists
                 };
             }
 
@@ -257,7 +257,7 @@ namespace Lantalia.App.Core.CacheManager
 
             return new ScheduleCacheUpdateResponse
             {
-                StatusCode = ErrorCode.ScheduleCacheUpdateSuccess
+                StatusCode = ErrorCode.ScheduleSwitchPointAddedSuccessfully
             };
         }
 
@@ -311,7 +311,7 @@ namespace Lantalia.App.Core.CacheManager
             {
                 return new ScheduleCacheUpdateResponse
                 {
-                    StatusCode = ErrorCode.ExistingScheduleAtTime
+                    StatusCode = ErrorCode.ScheduleSwitchPointAlreadyExists
                 };
             }
             else
@@ -326,7 +326,7 @@ namespace Lantalia.App.Core.CacheManager
                 zoneDay.SwitchPoints = zoneDay.SwitchPoints.OrderBy(x => x.TimeOfDay).ToList();
                 return new ScheduleCacheUpdateResponse
                 {
-                    StatusCode = ErrorCode.ScheduleCacheUpdateSucessNoApi
+                    StatusCode = ErrorCode.ScheduleSwitchPointUpdatedSuccessfully
                 };
             }
         }
@@ -371,7 +371,7 @@ namespace Lantalia.App.Core.CacheManager
 
             return new ScheduleCacheUpdateResponse
             {
-                StatusCode = ErrorCode.ScheduleCacheUppdateSucessDelete
+                StatusCode = ErrorCode.ScheduleSwitchPointSwitchPointDeletedSuccessfully
             };
         }
 
@@ -417,7 +417,7 @@ namespace Lantalia.App.Core.CacheManager
 
             return new ScheduleCacheUpdateResponse
             {
-                StatusCode = ErrorCode.ScheduleCopySucess
+                StatusCode = ErrorCode.CopyScheduleSuccess
             };
         }
 
@@ -466,7 +466,7 @@ namespace Lantalia.App.Core.CacheManager
             }
             return new ScheduleCacheUpdateResponse
             {
-                StatusCode = ErrorCode.ScheduleCacheUppdateSucessDelete
+                StatusCode = ErrorCode.DeleteScheduleSuccess
             };
         }
 

@@ -175,7 +175,7 @@ namespace Lantalia.App.Core.ViewModels
             int counter = 0;
             foreach( var forecast in forcasts )
             {
-                bool hasRightBorder = counter != 5;
+                bool hasRightBorder = counter != forcasts.Count - 1;
                 futureForecast.Add( new FutureForecastViewModel
                 {
                     Day = forecast.Date.ToString( "ddd" ).ToUpper(),

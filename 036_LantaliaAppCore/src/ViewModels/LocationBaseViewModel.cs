@@ -493,6 +493,9 @@ namespace Lantalia.App.Core.ViewModels
                     LocationSettings.SystemModeStatus = response.Content.LocationModel.QuickActionStatus.QuickAction;
                     UpdateQuickActionInformation(response.Content.LocationModel.QuickActionStatus,
                         response.Content.LocationModel.Zones.Count());
+                    // One comfort mode tile per configured mode.
+                    QuickActions = systemModesConfig.Select(config => { var mode = new ComfortSystemModeModel(Mvx.Resolve<IBaseIoCContainer>()); mode.Setup(config.SystemMode, this); return mode; }).ToList();
+                    RaisePropertyChanged(() => QuickActions);
 
                     UpdateZoneInformation(response.Content.LocationModel);
                 }

@@ -383,6 +383,7 @@ namespace Lantalia.App.Core.ViewModels
 
                 case ErrorCode.ERR_USER_ACCESS_DENIED:
                 case ErrorCode.ERR_USER_INVALID_AUTHORISATION:
+                case ErrorCode.Invalid_credentials:
                     MvxMessenger.Publish(new AnalyticsTrackEventMessage(this, "Login", "LoginFailure"));
                     MvxMessenger.Publish(new AccessFailedMessage(this));
                     break;

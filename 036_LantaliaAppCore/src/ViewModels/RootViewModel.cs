@@ -160,6 +160,7 @@ namespace Lantalia.App.Core.ViewModels
 	                    }
 	                    break;
                     case ErrorCode.InvalidUserCredentials:
+                    case ErrorCode.Invalid_credentials:
                     case ErrorCode.PasswordAgeExceedsMaximum:
                     case ErrorCode.APF_LA_PasswordAgeExceedsMaximum:
                     case ErrorCode.GW_LA_PasswordAgeExceedsMaximum:

@@ -379,7 +379,7 @@ namespace Lantalia.App.Core.ViewModels
             {
                 return new MvxCommand(() => ShowViewModel<CustomAlertListViewModel>(new
                 {
-                    id = 1234
+                    zoneId = 1234
                 }));
             }
         }
@@ -422,7 +422,7 @@ namespace Lantalia.App.Core.ViewModels
             {
                 locationName = _locationName,
                 locationId = _locationId,
-                enableSorting = sortable
+                TableStateEditable = sortable
             });
         }
 

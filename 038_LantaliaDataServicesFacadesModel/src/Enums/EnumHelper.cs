@@ -134,7 +134,7 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         /// </summary>
         public static IEnumerable<object> GetEnumDisplay(this Type e)
         {
-            var x = Enum.GetValues(e).Cast<Object>();
+            var x = Enum.GetValues(e).Cast<Object>().Distinct();
             return x;
         }
         
@@ -209,7 +209,7 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         public static IEnumerable<object> GetEnumDisplayCountries(this Type e, Boolean includeLocation, Boolean includeAccount)
         {
             // The result is lazy, so the attribute checks run only when it is enumerated.
-            var x = Enum.GetValues(e).Cast<Object>();
+            var x = Enum.GetValues(e).Cast<Object>().Distinct();
 
             // includeLocation wins: when both flags are true, only location countries are
             // returned.
@@ -271,7 +271,7 @@ namespace Lantalia.DataServices.Facades.Models.Enums
 
         public static IEnumerable<object> GetEnumDisplayStingLanguages(this Type e, Boolean includeAccountOnly)
         {
-            var x = Enum.GetValues(e).Cast<Object>();
+            var x = Enum.GetValues(e).Cast<Object>().Distinct();
 
             if (includeAccountOnly) { x = x.Where(f => IsLanguage((Enum)f)); }
 

@@ -8,16 +8,9 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         Thermostat = 0,
         HotWater = 1,
 
-        // Members the facades and the app use by these names.
-        Generic = 2,
-        HeatOnly = 3,
-        HeatingHotWater = 4,
-        Normal = 5,
-        Unknown = 6,
-        Wcf = 7,
-        Zone = 8,
-
-        // The facades and the app name the hot water types in other words as well.
-        DHW = HotWater, DomesticHotWater = HotWater, HeatingDHW = HeatingHotWater
+        // The facades and the app name the two types in other words as well: a zone's thermostat,
+        // and the hot water circuit (which the zone screens tell by HeatOnly).
+        Generic = Thermostat, Normal = Thermostat, Unknown = Thermostat, Wcf = Thermostat, Zone = Thermostat,
+        HeatOnly = HotWater, HeatingHotWater = HotWater, DHW = HotWater, DomesticHotWater = HotWater, HeatingDHW = HotWater
     }
 }

@@ -70,6 +70,9 @@ namespace Android.App
 
         public bool IsShowing { get; private set; }
 
+        /// <summary>The dialogs showing now, latest last.</summary>
+        public static List<Dialog> Showing { get; } = new List<Dialog>();
+
         public string Title { get; private set; }
 
         public View ContentView { get; private set; }
@@ -119,6 +122,8 @@ namespace Android.App
                 OnCreate(null);
             }
             IsShowing = true;
+            lock (Showing)
+                Showing.Add(this);
             OnStart();
         }
 
@@ -127,6 +132,8 @@ namespace Android.App
             if (!IsShowing)
                 return;
             IsShowing = false;
+            lock (Showing)
+                Showing.Remove(this);
             OnStop();
             DismissEvent?.Invoke(this, EventArgs.Empty);
         }

@@ -157,12 +157,15 @@ namespace MvvmCross.Droid.Views
             return request == null ? null : Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
         }
 
-        /// <summary>"LoginViewModel" is shown by the activity class "LoginView".</summary>
+        /// <summary>
+        /// "LoginViewModel" is shown by the activity class "LoginView", or by the activity whose
+        /// ViewModel property names it.
+        /// </summary>
         Type FindViewType(Type viewModelType)
         {
             var name = viewModelType.Name.EndsWith("Model") ? viewModelType.Name.Substring(0, viewModelType.Name.Length - 5) : viewModelType.Name;
             return viewAssemblies.SelectMany(a => a.GetTypes())
-                       .FirstOrDefault(t => t.Name == name && typeof(Activity).IsAssignableFrom(t) && !t.IsAbstract)
+                       .FirstOrDefault(t => (t.Name == name || DefaultRequest(t)?.ViewModelType == viewModelType) && typeof(Activity).IsAssignableFrom(t) && !t.IsAbstract)
                    ?? throw new MvxException("No view found for {0}", viewModelType.Name);
         }
     }

@@ -1,9 +1,13 @@
 // Stands in for Android.Views.View of Mono.Android: nothing is drawn; a view keeps its values.
 // Layouts are not inflated here, so a view (or a window) holds the child views found under
-// their ids, made on first lookup as the type the caller asks for. Listeners and events are
+// their ids, made on first lookup as the type the caller asks for (or, when it names none, the
+// type its layout file gives the id). Listeners and events are
 // kept, so a click or a touch can be performed.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -422,16 +426,36 @@ namespace Android.Views
             {
                 if (!views.TryGetValue(id, out var view))
                 {
-                    var withAttrs = typeof(T).GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) });
+                    var type = typeof(T) == typeof(View) ? LayoutType(id) ?? typeof(T) : typeof(T);
+                    var withAttrs = type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) });
                     view = withAttrs != null
                         ? (View)withAttrs.Invoke(new object[] { context, null })
-                        : (View)Activator.CreateInstance(typeof(T), context);
+                        : (View)Activator.CreateInstance(type, context);
                     view.Id = id;
                     views[id] = view;
                     view.PerformFinishInflate();
                 }
                 return view as T;
             }
+        }
+
+        /// <summary>
+        /// For a lookup that names no type: the class of the element with that id in the app's
+        /// layout files (Resources/layout/*.xml beside the program), as inflating would make it.
+        /// </summary>
+        static Type LayoutType(int id)
+        {
+            var name = Android.App.Application.Context?.GetType().Assembly.GetTypes().FirstOrDefault(t => t.Name == "Resource" && !t.IsNested)?.GetNestedType("Id")
+                ?.GetFields().FirstOrDefault(f => f.FieldType == typeof(int) && (int)f.GetValue(null) == id)?.Name;
+            var folder = Path.Combine(AppContext.BaseDirectory, "Resources", "layout");
+            if (name == null || !Directory.Exists(folder))
+                return null;
+            XNamespace android = "http://schemas.android.com/apk/res/android";
+            var tag = Directory.GetFiles(folder, "*.xml").SelectMany(f => XDocument.Load(f).Descendants())
+                .FirstOrDefault(e => ((string)e.Attribute(android + "id"))?.Split('/').Last() == name)?.Name.LocalName;
+            return tag == null ? null : new[] { typeof(View).Assembly, Android.App.Application.Context.GetType().Assembly }.SelectMany(a => a.GetTypes())
+                .FirstOrDefault(t => typeof(View).IsAssignableFrom(t) && (tag.Contains('.') ? string.Equals(t.FullName, tag, StringComparison.OrdinalIgnoreCase)
+                    : t.Name == tag && (t.Namespace == "Android.Widget" || t.Namespace == "Android.Views" || t.Namespace == "Android.Webkit")));
         }
     }
 

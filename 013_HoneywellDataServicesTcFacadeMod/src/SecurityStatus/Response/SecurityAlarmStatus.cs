@@ -11,13 +11,10 @@ namespace Honeywell.DataServices.Tc.Facade.Models.SecurityStatus.Response
         PartiallyArmed = 102,
         Unknown = -1,
 
-        // Members the facades and the app use by these names.
-        ArmedAway = 103,
-        ArmedStay = 104,
-        DisarmedAlarm = 105,
-        DisarmedReady = 106,
-        EntryExitAlarm = 107,
-        ManualAlarm = 108,
+        // The dashboard reads the panel's states by these names.
+        ArmedAway = Armed,
+        ArmedStay = PartiallyArmed,
+        DisarmedReady = Disarmed,
         Unavailable = 109
     }
 }

@@ -151,7 +151,8 @@ namespace Android.Content.Res
     /// <summary>The app's assets: files under an "Assets" folder beside the running program.</summary>
     public class AssetManager : Java.Lang.Object
     {
-        internal static string Folder => Path.Combine(AppContext.BaseDirectory, "Assets");
+        /// <summary>Where the app's assets are read; a host may point it at another copy.</summary>
+        public static string Folder { get; set; } = Path.Combine(AppContext.BaseDirectory, "Assets");
 
         public Stream Open(string fileName) => File.OpenRead(Path.Combine(Folder, fileName));
 
