@@ -27,6 +27,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
+using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Droid;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
@@ -55,6 +56,7 @@ namespace Lantalia.Host
         /// <summary>Android's part of a launch: the application, then the launcher activity.</summary>
         public static Session Start(TextWriter output)
         {
+            NewProcess();
             var session = new Session(output);
             session.Do(() =>
             {
@@ -64,6 +66,47 @@ namespace Lantalia.Host
                 app.StartActivity(new Intent(app, typeof(SplashScreen)).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher));
             });
             return session;
+        }
+
+        /// <summary>
+        /// What a new process does: on a phone every launch is one, so the stand-ins' state and the
+        /// app's statics begin at their initial values. A host that launches more than once in one
+        /// process (the tests) starts them again here. Fields without a public setter go by name.
+        /// </summary>
+        static void NewProcess()
+        {
+            ActivityStack.ResetForNewProcess();
+            MvvmCross.Droid.Platform.MvxAndroidSetupSingleton.ResetForNewProcess();
+            MvvmCross.Droid.Views.MvxAndroidViewPresenter.ResetForNewProcess();
+            Plugin.CurrentActivity.CrossCurrentActivity.ResetForNewProcess();
+            MvvmCross.Platform.IoC.MvxSimpleIoCContainer.ResetForNewProcess();
+            MvxTrace.Initialize(null);
+            lock (Dialog.Showing)
+                Dialog.Showing.Clear();
+            lock (Toast.Shown)
+                Toast.Shown.Clear();
+            LoginViewModel.IsLoginCurrentlyVisible = LoginViewModel.LoggingOutStarted = LoginViewModel.RefreshTokenExpired = false;
+            BaseViewModel.IsShowingEula = LocationBaseViewModel.ShowHudOnSettingsChange = false;
+            App.Core.App.IsInitialising = false;
+            LantaliaApplication.WasInBackground = false;
+            foreach (var (type, name) in new[]
+            {
+                (typeof(ExternalConfigurations.SharedConfig), "LocalInstance"),
+                (typeof(App.Core.Helpers.ConfigHelper), "_localInstance"),
+                (typeof(LantaliaApplication), "_singleton"),
+                (typeof(LantaliaApplication), "_stateCounter"),
+                (typeof(LantaliaApplication), "_lifeCycleState"),
+                (typeof(BaseViewModel), "IsReauthenticating"),
+                (typeof(BaseAuthenticationViewModel), "RetryAPICall"),
+                (typeof(LocationBaseViewModel), "_isUpdatingLocationState"),
+                (typeof(DataServices.Facades.Demo.AppFacade.DemoService), "_awayActive"),
+                (typeof(DataServices.Facades.Demo.AppFacade.DemoService), "_prevHotWaterState"),
+                (typeof(DataServices.Facades.Demo.AppFacade.DemoService), "_securityCameraOrderResponses"),
+            })
+            {
+                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
+                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            }
         }
 
         /// <summary>The view models the views loaded, in order.</summary>
@@ -363,9 +406,10 @@ namespace Lantalia.Host
             activities.Add(activity);
             // The setup has run by now (the splash screen creates it first): from here on, every
             // view model a view loads goes through the tracking loader.
-            if (Mvx.TryResolve<IMvxViewModelLoader>(out var loader) && !(loader is TrackingLoader))
+            // A later launch in this process (the IoC is static) notes into its own session.
+            if (Mvx.TryResolve<IMvxViewModelLoader>(out var loader) && !(loader is TrackingLoader tracking && tracking.Loaded == loaded))
             {
-                Mvx.RegisterSingleton<IMvxViewModelLoader>(new TrackingLoader(loader, loaded));
+                Mvx.RegisterSingleton<IMvxViewModelLoader>(new TrackingLoader((loader as TrackingLoader)?.Inner ?? loader, loaded));
                 // The weather client's address is a static, not in the configuration: it goes where
                 // the configuration's web API points.
                 Jallavik.Weather.OpenWeatherMap.Constants.WEATHERURL = ExternalConfigurations.SharedConfig.Instance.WebAPIEndPoint;
@@ -396,6 +440,9 @@ namespace Lantalia.Host
                 this.inner = inner;
                 this.loaded = loaded;
             }
+
+            public IMvxViewModelLoader Inner => inner;
+            public List<IMvxViewModel> Loaded => loaded;
 
             public IMvxViewModel LoadViewModel(MvxViewModelRequest request, IMvxBundle savedState)
             {

@@ -194,6 +194,18 @@ namespace Android.App
         static readonly Queue<Intent> pending = new Queue<Intent>();
         static bool starting;
 
+        /// <summary>A new process has no activities and no starts waiting (for a host that launches twice).</summary>
+        public static void ResetForNewProcess()
+        {
+            lock (stack)
+                stack.Clear();
+            lock (pending)
+            {
+                pending.Clear();
+                starting = false;
+            }
+        }
+
         /// <summary>
         /// A start asked for while another one runs waits for it, as on Android's main loop.
         /// </summary>

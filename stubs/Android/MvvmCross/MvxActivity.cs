@@ -116,6 +116,13 @@ namespace MvvmCross.Droid.Views
 
         protected Activity Activity => Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
 
+        /// <summary>A new process has no requests waiting for their activities (for a host that launches twice).</summary>
+        public static void ResetForNewProcess()
+        {
+            lock (requests)
+                requests.Clear();
+        }
+
         public override void Show(MvxViewModelRequest request)
         {
             var key = Guid.NewGuid().ToString("N");

@@ -122,10 +122,14 @@ namespace MvvmCross.Binding.Droid.BindingContext
 
         public void Bind(object source)
         {
-            Unsubscribe();
-            _source = source;
-            if (source != null)
-                Update();
+            // A view model raises changes from worker threads too: one binding updates at a time.
+            lock (_subscribed)
+            {
+                Unsubscribe();
+                _source = source;
+                if (source != null)
+                    Update();
+            }
         }
 
         private void Unsubscribe()
@@ -138,8 +142,11 @@ namespace MvvmCross.Binding.Droid.BindingContext
         {
             if (string.IsNullOrEmpty(e.PropertyName) || PathNames.Contains(e.PropertyName))
             {
-                Unsubscribe();
-                Update();
+                lock (_subscribed)
+                {
+                    Unsubscribe();
+                    Update();
+                }
             }
         }
 

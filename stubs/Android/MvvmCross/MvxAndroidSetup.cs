@@ -96,6 +96,13 @@ namespace MvvmCross.Droid.Platform
                 return instance ?? (instance = new MvxAndroidSetupSingleton(CreateSetup(applicationContext)));
         }
 
+        /// <summary>A new process has no setup yet (for a host that launches twice).</summary>
+        public static void ResetForNewProcess()
+        {
+            lock (gate)
+                instance = null;
+        }
+
         public void EnsureInitialized()
         {
             lock (gate)

@@ -14,9 +14,12 @@ namespace Plugin.CurrentActivity
 
     public static class CrossCurrentActivity
     {
-        static readonly Lazy<ICurrentActivity> current = new Lazy<ICurrentActivity>(() => new CurrentActivityImplementation());
+        static Lazy<ICurrentActivity> current = new Lazy<ICurrentActivity>(() => new CurrentActivityImplementation());
 
         public static ICurrentActivity Current => current.Value;
+
+        /// <summary>A new process has no current activity yet (for a host that launches twice).</summary>
+        public static void ResetForNewProcess() => current = new Lazy<ICurrentActivity>(() => new CurrentActivityImplementation());
     }
 
     class CurrentActivityImplementation : Java.Lang.Object, ICurrentActivity, Application.IActivityLifecycleCallbacks

@@ -65,6 +65,9 @@ namespace MvvmCross.Platform.IoC
 
         internal static MvxSimpleIoCContainer Current => Instance ?? Initialize();
 
+        /// <summary>A new process has no container and no registrations yet (for a host that launches twice).</summary>
+        public static void ResetForNewProcess() => Instance = null;
+
         /// <summary>
         /// One instance, built on the first resolve and then shared by every given service type.
         /// </summary>

@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using Lantalia.App.Core.ViewModels;
+using Lantalia.App.Core.ViewModels.NaSchedule;
+using Lantalia.App.Core.ViewModels.Schedule;
+using Lantalia.DataServices.Facades.Interfaces;
+using Lantalia.DataServices.Facades.Models.Enums;
+using Lantalia.Host;
+using MvvmCross.Platform;
+using Xunit;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// The comfort jobs in the app's demo mode, driven through the host as a user does: quick
+    /// actions, hot water and the zone schedule.
+    /// </summary>
+    [Collection("Mvx")]
+    public class ComfortModeAndScheduleTests
+    {
+        /// <summary>The app started on a fresh install, the demo button and the given lines typed.</summary>
+        static (Session Session, string Output) Run(params string[] lines)
+        {
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
+            Lantalia.App.Core.App.IsInitialising = true;
+            LoginViewModel.IsLoginCurrentlyVisible = false;
+            // A launch is a new process: Setup runs again (the stand-in keeps it once per process).
+            typeof(MvvmCross.Droid.Platform.MvxAndroidSetupSingleton).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            var output = new StringWriter();
+            var session = Session.Start(output);
+            session.Run(new StringReader(string.Join("\n", new[] { "tap UseDemoData" }.Concat(lines))));
+            return (session, output.ToString());
+        }
+
+        /// <summary>
+        /// A comfort mode tile opens the quick action settings; saving it permanently sets the mode
+        /// on the system, and the location shows it after its reload.
+        /// </summary>
+        [Fact]
+        public void AComfortModeTileSetsTheSystemMode()
+        {
+            var (session, output) = Run("tap QuickActions.1.ItemPressed", "tap SaveClick", "show");
+
+            var settings = session.Loaded.OfType<QuickActionsSettingsViewModel>().Single();
+            Assert.Equal(QuickActionType.Away, settings.QuickActionType);
+            Assert.True(settings.IsPermanentlySet);
+            Assert.Equal(QuickActionType.Away, Mvx.Resolve<IDemoService>().GetEvoTouchSystem("0").QuickActionType);
+            Assert.Equal(QuickActionType.Away, session.Loaded.OfType<LocationSingleZoneViewModel>().Last().LocalQuickActionType);
+        }
+
+        /// <summary>
+        /// A day of the zone schedule: a switch point added (a second one at the same time is
+        /// refused), one edited and one deleted, the day copied to the next one, and the week saved.
+        /// </summary>
+        [Fact]
+        public void TheZoneScheduleIsEditedCopiedAndSaved()
+        {
+            var (session, output) = Run(
+                "tap ShowScheduleDetail", "set CurrentDay 1",
+                "tap AddButtonClicked", "set SetUntilTime 06:30", "tap SaveClicked",
+                "tap AddButtonClicked", "set SetUntilTime 06:30", "tap SaveClicked", "back", "tap CancelButtonClicked",
+                "tap ScheduleData.DaysBase.3.SetPoints.2.CellClicked", "set SetUntilTime 07:00", "tap SaveClicked",
+                "tap ScheduleData.DaysBase.3.SetPoints.0.CellClicked", "tap DeleteClicked",
+                "tap CopyButtonClicked", "tap DayButtonClicked 1", "tap SaveClicked",
+                "tap SaveClicked");
+
+            Assert.Contains("dialog: GenericWarning AddEditDuplicateSwitchPointErrorMessage", output);
+            var times = new[] { "06:30", "07:00", "16:00" };
+            var schedule = session.Loaded.OfType<NaScheduleZoneDetailViewModel>().Single();
+            Assert.Equal(times, ((Lantalia.App.Core.Models.NaDayModel)schedule.ScheduleData.DaysBase[3]).SetPoints.Select(p => p.SetPointTime.ToString("HH:mm")));
+            var saved = Mvx.Resolve<IDemoService>().GetZoneSchedule("0").DailySchedules;
+            foreach (var day in new[] { DayOfWeek.Monday, DayOfWeek.Tuesday })
+                Assert.Equal(times, saved.Single(d => d.DayOfWeek == day).SwitchPoints.Select(p => p.TimeOfDay.ToString(@"hh\:mm")));
+        }
+    }
+}

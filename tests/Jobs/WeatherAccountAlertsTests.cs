@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Linq;
+using Lantalia.App.Core.ViewModels;
+using Lantalia.Host;
+using Xunit;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// The weather, account settings and alerts jobs in the app's demo mode, driven through the
+    /// host as a user does.
+    /// </summary>
+    [Collection("Mvx")]
+    public class WeatherAccountAlertsTests
+    {
+        static (Session Session, string Output) Run(params string[] lines)
+        {
+            // A fresh install and a new process: no sign-in kept by an earlier start (the local
+            // store's file), and the login screen's static flag as a new process has it.
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "datastore.db"));
+            LoginViewModel.IsLoginCurrentlyVisible = false;
+            var output = new StringWriter();
+            var session = Session.Start(output);
+            session.Run(new StringReader(string.Join("\n", new[] { "tap UseDemoData", "back" }.Concat(lines))));
+            return (session, output.ToString());
+        }
+
+        /// <summary>
+        /// The location's weather cell opens the forecast: today's weather and five days, each
+        /// with its high above its low and no divider after the last.
+        /// </summary>
+        [Fact]
+        public void TheWeatherCellOpensTodaysAndTheFiveDayForecast()
+        {
+            var (session, _) = Run("tap WeatherViewModel.ShowWeatherForecast", "show");
+
+            var forecast = Assert.IsType<CurrentForecastViewModel>(session.Screen);
+            Assert.Equal("GLASGOW", forecast.LocationName);
+            Assert.Equal("18°", forecast.CurrentTemperature);
+            Assert.Equal(new[] { "14°", "15°", "16°", "17°", "18°" }, forecast.FutureForecast.Select(d => d.HighTemperature));
+            Assert.Equal(new[] { "10°", "11°", "12°", "13°", "14°" }, forecast.FutureForecast.Select(d => d.LowTemperature));
+            Assert.Equal(new[] { true, true, true, true, false }, forecast.FutureForecast.Select(d => d.HasRightBorder));
+        }
+
+        /// <summary>
+        /// Account settings from the menu: an address without a first name is refused, a changed
+        /// one is saved and read back; a weak new password is refused and a good one accepted.
+        /// </summary>
+        [Fact]
+        public void TheAccountAddressAndPasswordAreChecked_AndSaved()
+        {
+            var (session, output) = Run(
+                "tap LeftMenuViewModel.ShowAccountSettings", "tap AccountAddressCommand",
+                "set FirstName", "tap SaveData", "back",
+                "set FirstName Anna", "set City Leeds", "set Language German", "tap SaveData",
+                "tap AccountPasswordCommand", "set PasswordOld Demo1234", "set PasswordNew short", "set PasswordNewConfirm short",
+                "tap UpdatePassword", "back", "set PasswordNew Secret123", "set PasswordNewConfirm Secret123", "tap UpdatePassword",
+                "tap AccountAddressCommand", "show");
+
+            Assert.Contains("Please enter a first name", output);
+            Assert.Contains("AlertPasswordsFormatError", output);
+            var address = Assert.IsType<AccountSettingsAddressViewModel>(session.Screen);
+            Assert.Equal(("Anna", "Leeds"), (address.FirstName, address.City));
+            Assert.Equal(Lantalia.DataServices.Facades.Models.Enums.UserLanguage.German, address.Language);
+            Assert.Contains("UK", address.CountriesList.Keys);
+        }
+
+        /// <summary>The toolbar's alert bell opens the active alerts, none for the demo home.</summary>
+        [Fact]
+        public void TheAlertBellOpensTheActiveAlerts()
+        {
+            var (session, _) = Run("tap ToolbarViewModel.ShowActiveAlerts", "show");
+
+            var alerts = Assert.IsType<ActiveAlertsOverviewViewModel>(session.Screen);
+            Assert.False(alerts.HasAlerts);
+            Assert.Equal("No faults", alerts.NoAlertsLabelTitle);
+        }
+    }
+}
