@@ -86,7 +86,7 @@ namespace Lantalia.Host
             lock (Toast.Shown)
                 Toast.Shown.Clear();
             LoginViewModel.IsLoginCurrentlyVisible = LoginViewModel.LoggingOutStarted = LoginViewModel.RefreshTokenExpired = false;
-            BaseViewModel.IsShowingEula = LocationBaseViewModel.ShowHudOnSettingsChange = false;
+            BaseViewModel.IsShowingEula = false;
             App.Core.App.IsInitialising = false;
             LantaliaApplication.WasInBackground = false;
             foreach (var (type, name) in new[]
@@ -98,7 +98,6 @@ namespace Lantalia.Host
                 (typeof(LantaliaApplication), "_lifeCycleState"),
                 (typeof(BaseViewModel), "IsReauthenticating"),
                 (typeof(BaseAuthenticationViewModel), "RetryAPICall"),
-                (typeof(LocationBaseViewModel), "_isUpdatingLocationState"),
                 (typeof(DataServices.Facades.Demo.AppFacade.DemoService), "_awayActive"),
                 (typeof(DataServices.Facades.Demo.AppFacade.DemoService), "_prevHotWaterState"),
                 (typeof(DataServices.Facades.Demo.AppFacade.DemoService), "_securityCameraOrderResponses"),
