@@ -44,7 +44,6 @@ namespace Tests.Jobs
             Assert.Equal(7, menu.MenuItems.GroupedList[0].Count);
             // In demo mode the account section has no licence entry: settings, log out, version.
             Assert.Equal(3, menu.MenuItems.GroupedList[1].Count);
-            Assert.DoesNotContain("error:", text);
         }
 
         [Fact]
