@@ -147,9 +147,10 @@ namespace Lantalia.App.Core
             facadesTypes.AsInterfaces().RegisterAsLazySingleton();
 
             typeof(Honeywell.DataServices.Tc.FacadeApi.SecurityAuthorisationFacade).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Facade").AsInterfaces().RegisterAsLazySingleton();
-            typeof(Obdalia.ApiWrapper.TcApiHelper).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Api").AsInterfaces().RegisterAsLazySingleton();
-            typeof(Obdalia.ApiWrapper.TcApiHelper).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Helper").AsTypes().RegisterAsLazySingleton();
-            typeof(Obdalia.ApiWrapper.TcApiHelper).GetTypeInfo().Assembly.CreatableTypes().EndingWith("Api").AsTypes().RegisterAsLazySingleton();
+            var tcApiTypes = typeof(Obdalia.ApiWrapper.TcApiHelper).GetTypeInfo().Assembly.CreatableTypes();
+            tcApiTypes.EndingWith("Api").AsInterfaces().RegisterAsLazySingleton();
+            tcApiTypes.EndingWith("Helper").AsTypes().RegisterAsLazySingleton();
+            tcApiTypes.EndingWith("Api").AsTypes().RegisterAsLazySingleton();
 
             var restSharpShimAssembly = typeof(RestSharpSingletonBase).GetTypeInfo().Assembly;
 
