@@ -4,9 +4,13 @@
 // acts on the current screen as a touch screen would, from typed lines:
 //   show [Path]                 the current screen's view model and its values (or those of the
 //                               object at a dotted path of properties and list indexes from it)
-//   set <Property> <value>      sets a property of it
+//   set [Path.]Property <value> sets a property of it (or of the object at a path, as for show;
+//                               a value @Path is the object there); `set Text <value>` types in
+//                               the edit box of a dialog on top
 //   tap <Command> [argument]    executes a command of it (or a public method a view binds a click
-//                               to; Path.Command for an item's), or presses a dialog's button
+//                               to; Path.Command for an item's), or presses a dialog's button or
+//                               a tab (by its label, as `show` lists them)
+//   drag <from> <to>            drags a row of the list on screen to another position
 //   back                        the back button
 //   quit                        ends
 // The current screen is the view model that MvvmCross's loader loaded last and that a live
@@ -50,14 +54,26 @@ namespace Lantalia.Host
         readonly HashSet<Dialog> reported = new HashSet<Dialog>();
         int toastsReported;
         IMvxViewModel lastScreen;
+        static Session current;
 
         Session(TextWriter output) => this.output = output;
 
         /// <summary>Android's part of a launch: the application, then the launcher activity.</summary>
         public static Session Start(TextWriter output)
         {
-            NewProcess();
-            var session = new Session(output);
+            // The earlier launch's process ends: what its activities leave for its UI thread as
+            // they are taken down is never run.
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(current?.ui);
+            try
+            {
+                NewProcess();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+            var session = current = new Session(output);
             session.Do(() =>
             {
                 var app = new LantaliaApplication(JNIEnv.StartCreateInstance(typeof(LantaliaApplication), "()V"), JniHandleOwnership.TransferLocalRef);
@@ -120,24 +136,27 @@ namespace Lantalia.Host
             get
             {
                 var live = new HashSet<object>(ReferenceEqualityComparer.Instance);
-                foreach (var activity in activities.Where(a => !a.IsFinishing))
-                {
+                foreach (var activity in LiveActivities)
                     live.Add((activity as IMvxView)?.ViewModel);
-                    if (activity is FragmentActivity fragmentActivity)
-                        AddFragments(fragmentActivity.SupportFragmentManager, live);
-                }
+                foreach (var fragment in LiveFragments)
+                    live.Add((fragment as IMvxView)?.ViewModel);
                 return Loaded.LastOrDefault(live.Contains) ?? (ActivityStack.Top as IMvxView)?.ViewModel;
             }
         }
 
-        static void AddFragments(FragmentManager manager, HashSet<object> live)
-        {
-            foreach (var fragment in manager.Fragments.Where(f => f.IsAdded))
-            {
-                live.Add((fragment as IMvxView)?.ViewModel);
-                AddFragments(fragment.ChildFragmentManager, live);
-            }
-        }
+        IEnumerable<Activity> LiveActivities => activities.ToList().Where(a => !a.IsFinishing);
+
+        /// <summary>The fragments added to the live activities, children after their parents.</summary>
+        IEnumerable<Fragment> LiveFragments => LiveActivities.OfType<FragmentActivity>().SelectMany(a => Added(a.SupportFragmentManager));
+
+        static IEnumerable<Fragment> Added(FragmentManager manager) =>
+            manager.Fragments.Where(f => f.IsAdded).SelectMany(f => new[] { f }.Concat(Added(f.ChildFragmentManager)));
+
+        /// <summary>The tabs of the tab hosts on screen: each one's indicator, its label and whether it is the current tab.</summary>
+        IEnumerable<(View Indicator, string Label, bool Current)> Tabs => LiveFragments.Where(f => f.View != null)
+            .SelectMany(f => f.View.Descendants()).OfType<TabHost>().Distinct()
+            .SelectMany(host => Enumerable.Range(0, host.TabWidget.TabCount).Select(i => (View: host.TabWidget.GetChildTabViewAt(i), Current: i == host.CurrentTab)))
+            .Select(t => (t.View, t.View.FindViewById<TextView>(Android.Resource.Id.Title).Text, t.Current));
 
         static IEnumerable<Dialog> Dialogs
         {
@@ -174,6 +193,10 @@ namespace Lantalia.Host
                 case "tap" when rest != null:
                     Do(() => Tap(rest));
                     break;
+                case "drag" when rest != null:
+                    var ends = rest.Split(' ');
+                    Do(() => Drag(int.Parse(ends[0]), int.Parse(ends[1])));
+                    break;
                 case "back":
                     Do(Back);
                     break;
@@ -207,15 +230,28 @@ namespace Lantalia.Host
                     output.WriteLine($"  {property.Name} = {Format(Read(screen, property), true)}");
             }
             output.WriteLine($"  commands: {string.Join(", ", commands)}");
+            if (path == null && Tabs.Any())
+                output.WriteLine($"  tabs: {string.Join(", ", Tabs.Select(t => t.Current ? $"[{t.Label}]" : t.Label))}");
             foreach (var dialog in Dialogs)
                 output.WriteLine(Describe(dialog));
         }
 
         void Set(string name, string text)
         {
-            var screen = Screen;
+            // Typing goes to the edit box of a dialog on top (a rename), where the keyboard is.
+            var box = name.Equals("Text", StringComparison.OrdinalIgnoreCase) && Dialogs.LastOrDefault() is Dialog top
+                ? new[] { (top as AlertDialog)?.View, top.ContentView }.Where(v => v != null).SelectMany(v => v.Descendants().Prepend(v)).OfType<EditText>().FirstOrDefault()
+                : null;
+            if (box != null)
+            {
+                box.Text = text;
+                return;
+            }
+            var dot = name.LastIndexOf('.');
+            var screen = Resolve(Screen, dot < 0 ? null : name.Substring(0, dot));
+            name = name.Substring(dot + 1);
             var property = Find(screen, name, p => p.SetMethod?.IsPublic == true && !typeof(ICommand).IsAssignableFrom(p.PropertyType));
-            property?.SetValue(screen, Convert(text, property.PropertyType));
+            property?.SetValue(screen, Item(text) ?? Convert(text, property.PropertyType));
         }
 
         void Tap(string text)
@@ -228,6 +264,12 @@ namespace Lantalia.Host
                 button.PerformClick();
                 return;
             }
+            var tab = Tabs.FirstOrDefault(t => string.Equals(t.Label, text, StringComparison.OrdinalIgnoreCase)).Indicator;
+            if (tab != null)
+            {
+                tab.PerformClick();
+                return;
+            }
             var words = text.Split(' ', 2);
             var dot = words[0].LastIndexOf('.');
             var screen = Resolve(Screen, dot < 0 ? null : words[0].Substring(0, dot));
@@ -237,7 +279,7 @@ namespace Lantalia.Host
                 .FirstOrDefault(m => m.Name == words[0] && m.GetParameters().Length == (words.Length < 2 ? 0 : 1) && !m.IsSpecialName);
             if (method != null && !screen.GetType().GetProperties().Any(p => p.Name == words[0]))
             {
-                method.Invoke(screen, words.Length < 2 ? null : new[] { Convert(words[1], method.GetParameters()[0].ParameterType) });
+                method.Invoke(screen, words.Length < 2 ? null : new[] { Item(words[1]) ?? Convert(words[1], method.GetParameters()[0].ParameterType) });
                 return;
             }
             var property = Find(screen, words[0], p => typeof(ICommand).IsAssignableFrom(p.PropertyType));
@@ -247,11 +289,25 @@ namespace Lantalia.Host
             var type = command?.GetType();
             while (type != null && !(type.IsGenericType && type.GetGenericArguments().Length == 1 && type.Name.Contains("Command")))
                 type = type.BaseType;
-            var argument = words.Length < 2 ? null : type == null ? words[1] : Convert(words[1], type.GetGenericArguments()[0]);
+            var argument = words.Length < 2 ? null : Item(words[1]) ?? (type == null ? words[1] : Convert(words[1], type.GetGenericArguments()[0]));
             if (command == null || !command.CanExecute(argument))
                 output.WriteLine($"error: {words[0]} can't be tapped now");
             else
                 command.Execute(argument);
+        }
+
+        /// <summary>An argument "@Path" is the object at that path (a list's row, as its item click passes it), else null.</summary>
+        object Item(string word) => word.StartsWith("@") ? Resolve(Screen, word.Substring(1)) : null;
+
+        /// <summary>A row of the list on screen that can be dragged (DragSortListView), dragged from one position and dropped at another.</summary>
+        void Drag(int from, int to)
+        {
+            var list = LiveActivities.SelectMany(a => a.Descendants()).Concat(LiveFragments.Where(f => f.View != null).SelectMany(f => f.View.Descendants()))
+                .OfType<DragSortClassLibrary.DragSortListView>().LastOrDefault();
+            if (list == null)
+                output.WriteLine("error: no list to drag on this screen");
+            else
+                list.DragAndDrop(from, to);
         }
 
         void Back()
@@ -281,7 +337,9 @@ namespace Lantalia.Host
         object Resolve(object screen, string path)
         {
             var names = path?.Split('.') ?? new string[0];
-            var start = Loaded.LastOrDefault(v => v.GetType().Name == names.FirstOrDefault());
+            // A view model a live fragment holds counts too, though the loader did not load it.
+            var start = Loaded.LastOrDefault(v => v.GetType().Name == names.FirstOrDefault())
+                ?? LiveFragments.Select(f => (f as IMvxView)?.ViewModel).LastOrDefault(v => v?.GetType().Name == names.FirstOrDefault());
             if (start != null)
                 (screen, names) = (start, names.Skip(1).ToArray());
             foreach (var name in names)

@@ -92,6 +92,14 @@ namespace Lantalia.App.Droid
                 return true;
             }
 
+            if (request.ViewModelType == typeof(SetHotWaterViewModel))
+            {
+                var dialogFragment = new SetHotWaterDialogFragment(_context) { ViewModel = (SetHotWaterViewModel)BuildViewModel(request) };
+                dialogFragment.Show(_fragmentManager, string.Empty);
+                _dialogFragments.Push(dialogFragment);
+                return true;
+            }
+
             if (request.ViewModelType == typeof(StringPickerViewModel))
             {
                 var dialogFragment = new StringPickerDialogFragment(_context) { ViewModel = (StringPickerViewModel)BuildViewModel(request) };

@@ -1796,7 +1796,7 @@ namespace Lantalia.DataServices.Facades.Demo.AppFacade
                             new Dictionary<string, string>
                             {
                                 {
-                                    "Disarmed", "Away"
+                                    "disarmed", "Away"
                                 }
                             }
                         }
@@ -1826,7 +1826,7 @@ namespace Lantalia.DataServices.Facades.Demo.AppFacade
                             new Dictionary<string, string>
                             {
                                 {
-                                    "Disarmed", "Away"
+                                    "disarmed", "Away"
                                 }
                             }
                         }

@@ -54,7 +54,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 case 429:
                     return ErrorCode.Too_many_request;
                 case 503:
-                    return ErrorCode.Service_unavailable;
+                    return ErrorCode.SystemUnavailable;
                 case 418:
                     return ErrorCode.Firewall_rule;
                 case 401:

@@ -82,7 +82,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                     if (locationInstallationInfosResponse.Count <= 0)
                     {
                         responseData.Status = ResponseStatus.Error;
-                        responseData.ErrorResponse = new List<Honeywell.DataServices.Common.Facades.Models.ErrorResponse> { new Honeywell.DataServices.Common.Facades.Models.ErrorResponse { Code = ErrorCode.ERROR_GET_LOCATIONS } };
+                        responseData.ErrorResponse = new List<Honeywell.DataServices.Common.Facades.Models.ErrorResponse> { new Honeywell.DataServices.Common.Facades.Models.ErrorResponse { Code = ErrorCode.NoLocationsExist } };
 
                         return responseData;
                     }

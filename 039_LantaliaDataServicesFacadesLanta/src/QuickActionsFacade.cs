@@ -92,8 +92,8 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
 
         /// <summary>
         /// Maps app modes to controller modes. The names do not line up, for example HeatingDayOff
-        /// becomes AutoWithEco and KeepFrostProtectionOn becomes Custom. Any app mode not listed
-        /// throws.
+        /// becomes AutoWithEco and KeepFrostProtectionOn becomes Custom. Any other app mode is
+        /// sent as the system mode it was read from (Helpers), which throws for one it can't be.
         /// </summary>
         internal static QuickActionType GetEvoTouchQuickActions(global::Lantalia.DataServices.Facades.Models.Enums.QuickActionType quickActionType)
         {
@@ -116,7 +116,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 case global::Lantalia.DataServices.Facades.Models.Enums.QuickActionType.KeepFrostProtectionOn:
                     return QuickActionType.Custom;
                 default:
-                    throw new ArgumentOutOfRangeException();
+                    return Helpers.ConvertLantaliaSystemModeToQuickActionType(quickActionType);
             }
         }
 

@@ -2,7 +2,8 @@
 // alarm panel): session sign-in and logout, account details, services, panel status and
 // arm/partial arm/disarm commands, panel logs, cameras with their picture sets and pictures, and
 // taking a new picture set. Paths are the ones the security API wrapper builds; state comes from
-// the seed's "security" part.
+// the seed's "security" part. A wrong user name or password is answered as the security
+// authorisation facade reads it: 200 with Message "login.error.authentication.failed", Code 3.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,7 +32,7 @@ namespace CloudServices
                 lock (state.Gate)
                 {
                     if (parts.Length < 2 || parts[0] != Text(security["username"]) || parts[1] != Text(security["password"]))
-                        return Json(new JsonObject { ["message"] = "login.error.authentication.failed" }, 401);
+                        return Json(new JsonObject { ["Message"] = "login.error.authentication.failed", ["Code"] = 3 });
                     var answer = security["authentication"].DeepClone().AsObject();
                     answer["SessionToken"] = NewToken();
                     state.Sessions.Add(Text(answer["SessionToken"]));

@@ -1,6 +1,8 @@
 // Stand-in for the sign-in (OAuth) service: OAuth/Token with the password, refresh_token and
-// client_credentials grants, and OAuth/Revoke. It checks the seed account's user name and password,
-// hands out random tokens and keeps them until they are refreshed or revoked.
+// client_credentials grants (the app never calls OAuth/Revoke: logging out only deletes its own
+// copy). It checks the seed account's user name and password, hands out random tokens and keeps
+// them until they are refreshed. While the seed's comfort part says "maintenance": true, every
+// token request is answered 503 (service unavailable).
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -19,6 +21,8 @@ namespace CloudServices
 
                 lock (state.Gate)
                 {
+                    if (state.Comfort["maintenance"]?.GetValue<bool>() == true)
+                        return Results.StatusCode(503);
                     var account = state.Comfort["account"];
                     var userId = State.Text(account["userAccount"]["UserId"]);
                     switch (form["grant_type"].ToString())
@@ -40,13 +44,6 @@ namespace CloudServices
                             return OAuthError("unsupported_grant_type");
                     }
                 }
-            });
-
-            app.MapPost("/OAuth/Revoke", async (HttpContext context) =>
-            {
-                var form = await context.Request.ReadFormAsync();
-                lock (state.Gate) Forget(state, form["token"].ToString());
-                return Results.Ok();
             });
         }
 

@@ -14,16 +14,20 @@ namespace Tests.Android
 	{
 		private readonly string _home = Path.Combine(Path.GetTempPath(), "droidstore-" + Guid.NewGuid().ToString("N"));
 		private readonly string _oldHome = Environment.GetEnvironmentVariable("HOME");
+		private readonly string _oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
 		public LocalDataStoreDroidTests()
 		{
 			Directory.CreateDirectory(Path.Combine(_home, "Documents"));
 			Environment.SetEnvironmentVariable("HOME", _home);
+			// No user-dirs file of a config folder names another documents folder.
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
 		}
 
 		public void Dispose()
 		{
 			Environment.SetEnvironmentVariable("HOME", _oldHome);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _oldConfig);
 			Directory.Delete(_home, true);
 		}
 

@@ -40,13 +40,13 @@ namespace Tests.Jobs
         [Fact]
         public void AComfortModeTileSetsTheSystemMode()
         {
-            var (session, output) = Run("tap QuickActions.1.ItemPressed", "tap SaveClick", "show");
+            var (session, output) = Run("tap ComfortSingleZoneTab.QuickActions.1.ItemPressed", "tap SaveClick", "show");
 
             var settings = session.Loaded.OfType<QuickActionsSettingsViewModel>().Single();
             Assert.Equal(QuickActionType.Away, settings.QuickActionType);
             Assert.True(settings.IsPermanentlySet);
             Assert.Equal(QuickActionType.Away, Mvx.Resolve<IDemoService>().GetEvoTouchSystem("0").QuickActionType);
-            Assert.Equal(QuickActionType.Away, session.Loaded.OfType<LocationSingleZoneViewModel>().Last().LocalQuickActionType);
+            Assert.Equal(QuickActionType.Away, session.Loaded.OfType<LocationTabBarControllerViewModel>().Single().ComfortSingleZoneTab.LocalQuickActionType);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace Tests.Jobs
         public void TheZoneScheduleIsEditedCopiedAndSaved()
         {
             var (session, output) = Run(
-                "tap ShowScheduleDetail", "set CurrentDay 1",
+                "tap ComfortSingleZoneTab.ShowScheduleDetail", "set CurrentDay 1",
                 "tap AddButtonClicked", "set SetUntilTime 06:30", "tap SaveClicked",
                 "tap AddButtonClicked", "set SetUntilTime 06:30", "tap SaveClicked", "back", "tap CancelButtonClicked",
                 "tap ScheduleData.DaysBase.3.SetPoints.2.CellClicked", "set SetUntilTime 07:00", "tap SaveClicked",

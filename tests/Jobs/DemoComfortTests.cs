@@ -38,8 +38,8 @@ namespace Tests.Jobs
 
             Assert.Contains("  AllowLogin = False", text);
             Assert.Contains("dialog: LoginDemoModeButton", text);
-            var site = Assert.IsType<LocationSingleZoneViewModel>(session.Screen);
-            Assert.Equal("EVOHOME SYSTEM", site.LocationName);
+            var site = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
+            Assert.Equal("EVOHOME SYSTEM", site.ComfortSingleZoneTab.LocationName);
             var menu = session.Loaded.OfType<LeftMenuViewModel>().Last();
             Assert.Equal(7, menu.MenuItems.GroupedList[0].Count);
             // In demo mode the account section has no licence entry: settings, log out, version.
@@ -64,25 +64,22 @@ namespace Tests.Jobs
             Assert.Equal(21, single.TargetHeatTemperature);
         }
 
-        // Passes as the first demo session of a test run; after an earlier session the zone screen's
-        // dialog host is the earlier screen's (its fragment is never paused there), so the dialog
-        // opens off screen. The harness's fresh-launch reset is reported to the host's owner.
-        [Fact(Skip = "needs a fresh launch per session in the host harness")]
+        [Fact]
         public void AZonesTemperatureIsSetUntilATimePermanentlyAndCancelled()
         {
-            var (session, text) = Run("tap UseDemoData\nback\ntap SetRoomTemperature\nset TargetHeatTemperature 23.5\ntap SetUntilButtonClicked\ntap SaveButtonClicked\n");
-            var zone = Assert.IsType<LocationSingleZoneViewModel>(session.Screen);
+            var (session, text) = Run("tap UseDemoData\nback\ntap ComfortSingleZoneTab.SetRoomTemperature\nset TargetHeatTemperature 23.5\ntap SetUntilButtonClicked\ntap SaveButtonClicked\n");
+            var zone = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).ComfortSingleZoneTab;
             Assert.Equal(23.5, zone.TargetHeatTemperature);
             Assert.True(zone.OverrideActive);
             Assert.False(zone.HoldTemperaturePermanently);
 
-            session.Run(new StringReader("tap SetRoomTemperature\ntap PermanentClicked\nset TargetHeatTemperature 19\ntap SaveButtonClicked\n"));
-            zone = Assert.IsType<LocationSingleZoneViewModel>(session.Screen);
+            session.Run(new StringReader("tap ComfortSingleZoneTab.SetRoomTemperature\ntap PermanentClicked\nset TargetHeatTemperature 19\ntap SaveButtonClicked\n"));
+            Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
             Assert.Equal(19, zone.TargetHeatTemperature);
             Assert.True(zone.HoldTemperaturePermanently);
 
-            session.Run(new StringReader("tap SetRoomTemperature\ntap CancelOverrideClicked\n"));
-            zone = Assert.IsType<LocationSingleZoneViewModel>(session.Screen);
+            session.Run(new StringReader("tap ComfortSingleZoneTab.SetRoomTemperature\ntap CancelOverrideClicked\n"));
+            Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
             Assert.False(zone.OverrideActive);
             Assert.Equal(21, zone.TargetHeatTemperature);
         }

@@ -1,12 +1,11 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Threading.Tasks;
-using Lantalia.App.Core.Helpers;
+using System.Linq;
+using System.Threading;
+using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.ViewModels;
+using Lantalia.App.Core.ViewModels.Security;
+using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.Host;
 using Xunit;
 
@@ -14,8 +13,9 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// The jobs that go to the cloud services outside demo mode, through the real facades and API
-    /// wrappers: each test starts the stand-in (stubs/CloudServices) on a free loopback port, points
-    /// a copy of the app's configuration asset at it and drives the app through the host.
+    /// wrappers: each test starts the stand-in (stubs/CloudServices, see CloudServices) on a free
+    /// loopback port, points a copy of the app's configuration asset at it and drives the app through
+    /// the host; a change is checked in what the service received and in what the app reads back.
     /// </summary>
     [Collection("Mvx")]
     public class RealServicesTests
@@ -38,11 +38,22 @@ namespace Tests.Jobs
             Assert.IsType<LoginViewModel>(session.Screen);
         }
 
-        static Session SignIn()
+        static Session SignIn(TextWriter output = null)
         {
-            var session = StartAtLogin(new StringWriter());
+            var session = StartAtLogin(output ?? new StringWriter());
             session.Run(new StringReader("set Username alex@example.com\nset Password Warm-Home-1\ntap ValidateUser\n"));
+            Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
             return session;
+        }
+
+        static LocationTabBarControllerViewModel TabBar(Session session) =>
+            session.Loaded.OfType<LocationTabBarControllerViewModel>().Last();
+
+        /// <summary>Waits (bounded) for what the app does after a delay of its own.</summary>
+        static void Until(Func<bool> done)
+        {
+            for (var i = 0; i < 100 && !done(); i++)
+                Thread.Sleep(50);
         }
 
         [Fact]
@@ -57,7 +68,7 @@ namespace Tests.Jobs
                 Assert.Contains("dialog: Unable to proceed The email/username or password is incorrect", output.ToString());
 
                 session.Run(new StringReader("tap OK\nset Password Warm-Home-1\ntap ValidateUser\n"));
-                var location = Assert.IsType<LocationSingleZoneViewModel>(session.Screen);
+                var location = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).ComfortSingleZoneTab;
                 Assert.Equal("2001", location.LocationId);
                 Assert.Equal(21.0, location.TargetHeatTemperature);
                 SignOut(session);
@@ -70,8 +81,8 @@ namespace Tests.Jobs
             using (new CloudServices())
             {
                 var session = SignIn();
-                session.Run(new StringReader("tap SetRoomTemperature\nset TargetHeatTemperature 23.5\ntap PermanentClicked\ntap SaveButtonClicked\nback\ntap ManualLocationRefresh\n"));
-                var location = Assert.IsType<LocationSingleZoneViewModel>(session.Screen);
+                session.Run(new StringReader("tap ComfortSingleZoneTab.SetRoomTemperature\nset TargetHeatTemperature 23.5\ntap PermanentClicked\ntap SaveButtonClicked\nback\ntap ComfortSingleZoneTab.ManualLocationRefresh\n"));
+                var location = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).ComfortSingleZoneTab;
                 Assert.Equal(23.5, location.TargetHeatTemperature);
                 SignOut(session);
             }
@@ -83,65 +94,143 @@ namespace Tests.Jobs
             using (var cloud = new CloudServices())
             {
                 var session = SignIn();
-                session.Run(new StringReader("tap ShowScheduleDetail\ntap ScheduleData.DaysBase.3.SetPoints.1.CellClicked\nset SetUntilTime 09:00\ntap SaveClicked\ntap SaveClicked\n"));
-                Assert.IsType<LocationSingleZoneViewModel>(session.Screen);
+                session.Run(new StringReader("tap ComfortSingleZoneTab.ShowScheduleDetail\ntap ScheduleData.DaysBase.3.SetPoints.1.CellClicked\nset SetUntilTime 09:00\ntap SaveClicked\ntap SaveClicked\n"));
+                Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
                 lock (cloud.Requests)
                     Assert.Contains("PUT /emea/api/v1/temperatureZone/5001/schedule -> 201", cloud.Requests);
                 SignOut(session);
             }
         }
 
-        /// <summary>The stand-in cloud services as a child process, and the app's assets pointed at it.</summary>
-        sealed class CloudServices : IDisposable
+        [Fact]
+        public void AComfortModeIsSetOnTheSystemAndReadBack()
         {
-            readonly Process process;
-            readonly string assets = Path.Combine(Path.GetTempPath(), "assets-" + Guid.NewGuid().ToString("N"));
-            readonly string shipped = global::Android.Content.Res.AssetManager.Folder;
-
-            /// <summary>The lines the stand-in printed: one a request, with its answer's status.</summary>
-            public readonly System.Collections.Generic.List<string> Requests = new System.Collections.Generic.List<string>();
-
-            public CloudServices()
+            using (var cloud = new CloudServices())
             {
-                var listener = new TcpListener(IPAddress.Loopback, 0);
-                listener.Start();
-                var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                listener.Stop();
-                // tests/bin/<Configuration>/<framework>/ -> stubs/CloudServices/bin/<Configuration>/<framework>/
-                var build = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-                var dll = Path.Combine(build.Parent.Parent.Parent.Parent.FullName, "stubs", "CloudServices", "bin", build.Parent.Name, build.Name, "CloudServices.dll");
-                var listening = new TaskCompletionSource<bool>();
-                process = new Process { StartInfo = new ProcessStartInfo("dotnet", $"\"{dll}\" --port {port}") { RedirectStandardOutput = true, UseShellExecute = false } };
-                process.OutputDataReceived += (s, e) =>
-                {
-                    lock (Requests) Requests.Add(e.Data);
-                    if (e.Data?.Contains("listening") == true) listening.TrySetResult(true);
-                };
-                process.Start();
-                process.BeginOutputReadLine();
-                if (!listening.Task.Wait(TimeSpan.FromSeconds(30)))
-                {
-                    Dispose();
-                    throw new TimeoutException("the cloud services stand-in did not start");
-                }
+                var session = SignIn();
+                session.Run(new StringReader("tap ComfortSingleZoneTab.QuickActions.1.ItemPressed\ntap SaveClick\n"));
 
-                Directory.CreateDirectory(assets);
-                foreach (var file in Directory.GetFiles(shipped))
-                    File.WriteAllText(Path.Combine(assets, Path.GetFileName(file)), File.ReadAllText(file).Replace("127.0.0.1:5080", $"127.0.0.1:{port}"));
-                global::Android.Content.Res.AssetManager.Folder = assets;
-                // A launch is a new process on a phone: the configuration helper is made again from this one.
-                typeof(ConfigHelper).GetField("_localInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                Assert.True(cloud.Received("PUT /emea/api/v1/temperatureControlSystem/4001/mode -> 201"));
+                var comfort = TabBar(session).ComfortSingleZoneTab;
+                Until(() => comfort.QuickActionType == QuickActionType.Away);
+                Assert.Equal(QuickActionType.Away, comfort.QuickActionType);
+                Assert.Equal("Away mode active", comfort.QuickActionText);
             }
+        }
 
-            public void Dispose()
+        [Fact]
+        public void HotWaterTurnedOnComesBackFromTheService()
+        {
+            // An evohome touch controller: the location is a zone list with a hot water row.
+            using (var cloud = new CloudServices(seed => seed["comfort"]["locations"][0]["installationInfo"]["Gateways"][0]["TemperatureControlSystems"][0]["ModelType"] = "EvoTouchSTRF"))
             {
-                global::Android.Content.Res.AssetManager.Folder = shipped;
-                if (!process.HasExited)
-                    process.Kill(true);
-                process.WaitForExit(10000);
-                process.Dispose();
-                if (Directory.Exists(assets))
-                    Directory.Delete(assets, true);
+                var session = SignIn();
+                session.Run(new StringReader("tap ComfortTab.Rooms.3.SetRoomTemperature\nset HotWaterStatus DhwOn\ntap PermanentClicked\ntap SaveButtonClicked\nback\ntap LocationTabBarControllerViewModel.ComfortTab.ReloadCommand\n"));
+
+                Assert.True(cloud.Received("PUT /emea/api/v1/domesticHotWater/6001/state -> 201"));
+                var hotWater = TabBar(session).ComfortTab.Rooms[3];
+                Until(() => hotWater.HotWaterStatus == DhwStatus.DhwOn);
+                Assert.True(hotWater.IsHotWaterCell);
+                Assert.Equal(DhwStatus.DhwOn, hotWater.HotWaterStatus);
+            }
+        }
+
+        [Fact]
+        public void ANotificationDelayIsSavedAndReadBack()
+        {
+            using (var cloud = new CloudServices())
+            {
+                var session = SignIn();
+                session.Run(new StringReader("tap SettingsTab.NotificationGatewayCommLostCommand\nset CurrentDuration 120\ntap SettingsTab.NotificationGatewayCommLostCommand\n"));
+
+                Assert.True(cloud.Received("PUT /emea/api/v1/location/2001/notificationSettings/gatewayLost?userId=1001 -> 204"));
+                var picker = Assert.IsType<SettingsSelectDurationViewModel>(session.Screen);
+                Until(() => picker.CurrentDuration == 3);
+                Assert.Equal(120, picker.DurationList[picker.CurrentDuration].Value);
+            }
+        }
+
+        [Fact]
+        public void LocationDetailsAreSavedAndReadBack()
+        {
+            using (var cloud = new CloudServices())
+            {
+                var session = SignIn();
+                session.Run(new StringReader("tap SettingsTab.LocationInformationCommand\nset LocationName Cottage\nset City Bath\ntap SaveData\ntap SettingsTab.LocationInformationCommand\n"));
+
+                Assert.True(cloud.Received("PUT /emea/api/v1/location?locationId=2001 -> 204"));
+                var details = Assert.IsType<SettingsLocationInfoViewModel>(session.Screen);
+                Assert.Equal("Cottage", details.LocationName);
+                Assert.Equal("Bath", details.City);
+            }
+        }
+
+        [Fact]
+        public void APasswordChangeRefusesAWrongCurrentPasswordThenTakesTheNewOne()
+        {
+            using (new CloudServices())
+            {
+                var output = new StringWriter();
+                var session = SignIn(output);
+                session.Run(new StringReader("tap LeftMenuViewModel.MenuItems.GroupedList.1.0.ShowSelectedMenuItem\ntap AccountPasswordCommand\n" +
+                    "set PasswordOld Wrong-Pass-9\nset PasswordNew Cosy-Home-2\nset PasswordNewConfirm Cosy-Home-2\ntap UpdatePassword\n"));
+                Assert.IsType<AccountSettingsPasswordViewModel>(session.Screen);
+                Assert.Contains("dialog: GenericWarning AccountSettingsCurrentPasswordError", output.ToString());
+
+                session.Run(new StringReader("back\nset PasswordOld Warm-Home-1\ntap UpdatePassword\n"));
+                Assert.IsType<AccountSettingsViewModel>(session.Screen);
+                // The next sign-in needs the new password.
+                session = Session.Start(new StringWriter());
+                session.Run(new StringReader("tap LeftMenuViewModel.MenuItems.GroupedList.1.2.ShowSelectedMenuItem\nset Username alex@example.com\nset Password Cosy-Home-2\ntap ValidateUser\n"));
+                Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
+            }
+        }
+
+        [Fact]
+        public void TheSecurityLoginMakesAPinArmsAndDisarmsAndTheNextStartAsksForThePin()
+        {
+            using (var cloud = new CloudServices())
+            {
+                var output = new StringWriter();
+                var session = SignIn(output);
+                var security = TabBar(session).SecurityTab;
+                session.Run(new StringReader("tap SECURITY\nset SecurityTab.SecurityLoginModel.Username alex.security\nset SecurityTab.SecurityLoginModel.Password Wrong-1\ntap SecurityTab.SecurityLoginModel.ValidateUser\n"));
+                Assert.Contains("dialog: Unable to proceed The email/username or password is incorrect", output.ToString());
+                Assert.True(security.SecurityLoginModel.IsActive);
+
+                session.Run(new StringReader("tap OK\nset SecurityTab.SecurityLoginModel.Password Safe-Home-1\ntap SecurityTab.SecurityLoginModel.ValidateUser\nset SecurityTab.SecurityPinModel.Pin 1234\n"));
+                Until(() => security.SecurityPinModel.PinStatus == PinViewStatus.ConfirmPin);
+                session.Execute("set SecurityTab.SecurityPinModel.Pin 1234");
+                var dashboard = security.SecurityDashboardModel;
+                Until(() => dashboard.IsActive && dashboard.CurrentSystemStatus == SystemStatus.Disarmed);
+                Assert.True(dashboard.IsActive);
+
+                session.Execute("tap SecurityTab.SecurityDashboardModel.SecurityModeTypes.0.ItemPressed");
+                Until(() => dashboard.CurrentSystemStatus == SystemStatus.Armed);
+                Assert.True(cloud.Received("PUT /domoweb/panel/commands/arm?isBusy=true -> 200"));
+                Assert.Equal(SystemStatus.Armed, dashboard.CurrentSystemStatus);
+
+                session.Execute("tap SecurityTab.SecurityDashboardModel.SecurityModeTypes.1.ItemPressed");
+                Until(() => dashboard.CurrentSystemStatus == SystemStatus.Disarmed);
+                Assert.True(cloud.Received("PUT /domoweb/panel/commands/disarm?isBusy=true -> 200"));
+                Assert.Equal(SystemStatus.Disarmed, dashboard.CurrentSystemStatus);
+
+                // The next start asks for the PIN (checked on the phone), then opens a new session.
+                int SignIns() { lock (cloud.Requests) return cloud.Requests.Count(r => r == "POST /domoweb/security/authenticate -> 200"); }
+                var signIns = SignIns();
+                Assert.DoesNotContain("error:", output.ToString());
+                output = new StringWriter();
+                session = Session.Start(output);
+                security = TabBar(session).SecurityTab;
+                Assert.Equal(PinViewStatus.EnterPin, security.SecurityPinModel.PinStatus);
+                session.Run(new StringReader("tap SECURITY\nset SecurityTab.SecurityPinModel.Pin 9999\n"));
+                Until(() => output.ToString().Contains("dialog: Incorrect PIN"));
+                Assert.Contains("dialog: Incorrect PIN", output.ToString());
+                session.Run(new StringReader("tap OK\nset SecurityTab.SecurityPinModel.Pin 1234\n"));
+                Until(() => security.SecurityDashboardModel.IsActive);
+                Assert.True(security.SecurityDashboardModel.IsActive);
+                Assert.Equal(signIns + 1, SignIns());
+                Assert.DoesNotContain("error:", output.ToString());
             }
         }
     }

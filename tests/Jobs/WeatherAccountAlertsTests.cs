@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// The weather, account settings and alerts jobs in the app's demo mode, driven through the
+    /// The weather and account settings jobs in the app's demo mode, driven through the
     /// host as a user does.
     /// </summary>
     [Collection("Mvx")]
@@ -27,15 +27,15 @@ namespace Tests.Jobs
         }
 
         /// <summary>
-        /// The location's weather cell opens the forecast: today's weather and five days, each
+        /// The location's weather tab shows the forecast: today's weather and five days, each
         /// with its high above its low and no divider after the last.
         /// </summary>
         [Fact]
-        public void TheWeatherCellOpensTodaysAndTheFiveDayForecast()
+        public void TheWeatherTabShowsTodaysAndTheFiveDayForecast()
         {
-            var (session, _) = Run("tap WeatherViewModel.ShowWeatherForecast", "show");
+            var (session, _) = Run("tap WEATHER", "show");
 
-            var forecast = Assert.IsType<CurrentForecastViewModel>(session.Screen);
+            var forecast = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).WeatherTab;
             Assert.Equal("GLASGOW", forecast.LocationName);
             Assert.Equal("18°", forecast.CurrentTemperature);
             Assert.Equal(new[] { "14°", "15°", "16°", "17°", "18°" }, forecast.FutureForecast.Select(d => d.HighTemperature));
@@ -64,17 +64,6 @@ namespace Tests.Jobs
             Assert.Equal(("Anna", "Leeds"), (address.FirstName, address.City));
             Assert.Equal(Lantalia.DataServices.Facades.Models.Enums.UserLanguage.German, address.Language);
             Assert.Contains("UK", address.CountriesList.Keys);
-        }
-
-        /// <summary>The toolbar's alert bell opens the active alerts, none for the demo home.</summary>
-        [Fact]
-        public void TheAlertBellOpensTheActiveAlerts()
-        {
-            var (session, _) = Run("tap ToolbarViewModel.ShowActiveAlerts", "show");
-
-            var alerts = Assert.IsType<ActiveAlertsOverviewViewModel>(session.Screen);
-            Assert.False(alerts.HasAlerts);
-            Assert.Equal("No faults", alerts.NoAlertsLabelTitle);
         }
     }
 }

@@ -24,21 +24,26 @@ namespace Tests.Store
 	{
 		private readonly string _home;
 		private readonly string _oldHome;
+		private readonly string _oldConfig;
 		private readonly Analytics _analytics = new Analytics();
 		private readonly Jallavik.LocalDataStore.LocalDataStore _store;
 
 		public LocalDataStoreTests()
 		{
 			_oldHome = Environment.GetEnvironmentVariable("HOME");
+			_oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 			_home = Path.Combine(Path.GetTempPath(), "store-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Path.Combine(_home, "Documents"));
 			Environment.SetEnvironmentVariable("HOME", _home);
+			// No user-dirs file of a config folder names another documents folder.
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
 			_store = new Jallavik.LocalDataStore.LocalDataStore(_analytics, new Loggers());
 		}
 
 		public void Dispose()
 		{
 			Environment.SetEnvironmentVariable("HOME", _oldHome);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _oldConfig);
 			Directory.Delete(_home, true);
 		}
 

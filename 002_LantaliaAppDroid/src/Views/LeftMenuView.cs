@@ -579,6 +579,8 @@ namespace Lantalia.App.Droid.Views
             fragmentPresenter.Register(typeof(LocationViewModel), this);
             fragmentPresenter.Register(typeof(LocationSingleZoneViewModel), this);
             fragmentPresenter.Register(typeof(ErrorLocationUnauthorisedViewModel), this);
+            fragmentPresenter.Register(typeof(ErrorNoGatewaysOrZonesViewModel), this);
+            fragmentPresenter.Register(typeof(ErrorNoTemperatureControlSystemViewModel), this);
             fragmentPresenter.Register(typeof(AccountSettingsViewModel), this);
             fragmentPresenter.Register(typeof(EulaReadOnlyViewModel), this);
             fragmentPresenter.Register(typeof(AppSettingsViewModel), this);

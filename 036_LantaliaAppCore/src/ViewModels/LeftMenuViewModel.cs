@@ -482,23 +482,23 @@ namespace Lantalia.App.Core.ViewModels
             if (_defaultLocation.LocationViewType == LocationViewType.SingleZoneView)
             {
                 CurrentSubViewModel = typeof(LocationSingleZoneViewModel);
-                ShowViewModel<LocationSingleZoneViewModel>(new LocationSingleZoneViewModel.Parameters
-                {
-                    LocationId = _defaultLocation.Id,
-                    LocationName = _defaultLocation.Name,
-                    LocationType = _defaultLocation.Type,
-                    LocationCity = _defaultLocation.City,
-                    LocationCountry = _defaultLocation.Country
-                });
-                return;
+            }
+            else
+            {
+                CurrentSubViewModel = typeof(LocationViewModel);
             }
 
-            CurrentSubViewModel = typeof(LocationViewModel);
-            ShowViewModel<LocationViewModel>(new LocationViewModel.Parameters
+            // The comfort, security, weather and settings screens are tabs of the tab bar, which
+            // picks the single- or multi-zone comfort tab from SystemType.
+            ShowViewModel<LocationTabBarControllerViewModel>(new LocationTabBarControllerViewModel.Parameters
             {
-                LocationId = _defaultLocation.Id,
-                LocationName = _defaultLocation.Name,
-                LocationType = _defaultLocation.Type
+                Id = _defaultLocation.Id,
+                SystemId = _defaultLocation.SystemDeviceId,
+                Name = _defaultLocation.Name,
+                SystemType = _defaultLocation.LocationViewType,
+                BuildingType = _defaultLocation.Type,
+                City = _defaultLocation.City,
+                Country = _defaultLocation.Country
             });
         }
 
@@ -507,27 +507,22 @@ namespace Lantalia.App.Core.ViewModels
             if (_locationSettings.LocationViewType == LocationViewType.SingleZoneView)
             {
                 CurrentSubViewModel = typeof(LocationSingleZoneViewModel);
-                ShowViewModel<LocationSingleZoneViewModel>(new LocationSingleZoneViewModel.Parameters
-                {
-                    LocationId = _locationSettings.CurrentLocationID,
-                    LocationName = _locationSettings.LocationName,
-                    LocationType = _locationSettings.LocationType,
-                    LocationCity = _locationSettings.LocationCity,
-                    LocationCountry = _locationSettings.LocationCountry
-                });
-
-                return;
+            }
+            else
+            {
+                // LocationViewType.MultipleZonesView
+                CurrentSubViewModel = typeof(LocationViewModel);
             }
 
-            // LocationViewType.MultipleZonesView
-            CurrentSubViewModel = typeof(LocationViewModel);
-            // The multi-zone branch takes its ID from settings but name and type from
-            // _defaultLocation, which must be non-null.
-            ShowViewModel<LocationViewModel>(new LocationViewModel.Parameters
+            ShowViewModel<LocationTabBarControllerViewModel>(new LocationTabBarControllerViewModel.Parameters
             {
-                LocationId = _locationSettings.CurrentLocationID,
-                LocationName = _defaultLocation.Name,
-                LocationType = _defaultLocation.Type,
+                Id = _locationSettings.CurrentLocationID,
+                SystemId = _locationSettings.SystemDeviceId,
+                Name = _locationSettings.LocationName,
+                SystemType = _locationSettings.LocationViewType,
+                BuildingType = _locationSettings.LocationType,
+                City = _locationSettings.LocationCity,
+                Country = _locationSettings.LocationCountry,
                 IsLoadFromSave = true
             });
         }

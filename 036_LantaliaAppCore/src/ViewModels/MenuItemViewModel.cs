@@ -263,7 +263,7 @@ namespace Lantalia.App.Core.ViewModels
                         UserId = _coreConfigSettings.UserId
                     });
             }
-            else if (LocationType == TypeOfLocation.Lazlo)
+            else if (LocationType == TypeOfLocation.EulaReadOnly)
             {
                 _mvxMessenger.Publish(new AnalyticsTrackEventMessage(this, "Menu", "On click", "MenuTermsAndConditionClick"));
                 _mvxMessenger.Publish(new UpdateLeftMenuCurrentItemMessage(this, typeof(EulaReadOnlyViewModel), _caption));

@@ -474,7 +474,7 @@ namespace Lantalia.App.Core.ViewModels
         public ICommand AlertRecipientsCommand => new MvxCommand(() =>
         {
             TrackComfortSystemSettingsViewEvent("Navigate To Notification Contacts");
-            NavigationService.Navigate<SettingsAlertRecipientsViewModel>(new { LocationId = _locationId });
+            NavigationService.Navigate<SettingsAlertRecipientsViewModel>(new { locationId = _locationId });
         });
 
         public ICommand LocationInformationCommand => new MvxCommand(() =>
@@ -537,7 +537,7 @@ namespace Lantalia.App.Core.ViewModels
             {
                 LocationName = _locationName,
                 LocationId = _locationId,
-                Sortable = sortable
+                TableStateEditable = sortable
             });
         }
 
@@ -553,8 +553,8 @@ namespace Lantalia.App.Core.ViewModels
                 NavigationService.Navigate<SettingsSelectDurationViewModel>(new
                 {
                     LocationId = this.LocationId,
-                    RequestType = SettingsNotificationsRequestType.GatewayConnectionLostDelay,
-                    CurrentValue = AlertTimeGatewayCommLost
+                    Type = SettingsNotificationsRequestType.GatewayConnectionLostDelay,
+                    CurrentDuration = AlertTimeGatewayCommLost
                 });
             }
             else
@@ -578,8 +578,8 @@ namespace Lantalia.App.Core.ViewModels
                 NavigationService.Navigate<SettingsSelectDurationViewModel>(new
                 {
                     LocationId = this.LocationId,
-                    RequestType = SettingsNotificationsRequestType.EvoHomeCommunicationLostDelay,
-                    CurrentValue = AlertTimeEvoHomeCommunicationLost
+                    Type = SettingsNotificationsRequestType.EvoHomeCommunicationLostDelay,
+                    CurrentDuration = AlertTimeEvoHomeCommunicationLost
                 });
             }
             else
@@ -600,8 +600,8 @@ namespace Lantalia.App.Core.ViewModels
                 NavigationService.Navigate<SettingsSelectDurationViewModel>(new
                 {
                     LocationId = this.LocationId,
-                    RequestType = SettingsNotificationsRequestType.ThermostatFaultDelay,
-                    CurrentValue = AlertTimeThermostatAlert,
+                    Type = SettingsNotificationsRequestType.ThermostatFaultDelay,
+                    CurrentDuration = AlertTimeThermostatAlert,
                     DefaultValue = AlertTimeThermostatAlert
                 });
             }
@@ -625,8 +625,8 @@ namespace Lantalia.App.Core.ViewModels
                 NavigationService.Navigate<SettingsSelectMinuteDurationViewModel>(new
                 {
                     LocationId = this.LocationId,
-                    RequestType = SettingsNotificationsRequestType.FailedToSendSystemChangeDelay,
-                    CurrentValue = AlertTimeCommTaskFailure,
+                    Type = SettingsNotificationsRequestType.FailedToSendSystemChangeDelay,
+                    CurrentDuration = AlertTimeCommTaskFailure,
                     DefaultValue = AlertTimeCommTaskFailure
                 });
             }

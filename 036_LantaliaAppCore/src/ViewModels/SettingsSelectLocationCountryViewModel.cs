@@ -32,7 +32,7 @@ namespace Lantalia.App.Core.ViewModels
             SectionHeader = Mvx.CanResolve<IIsAndroidService>() ? "GenericStatus".Local().ToUpper() : "GenericStatus".Local();
 
             // Setup Country List
-            IList<Country> valueList = Enum.GetValues(typeof(Country)).Cast<Country>().ToList();
+            IList<Country> valueList = Enum.GetValues(typeof(Country)).Cast<Country>().Distinct().ToList();
             LocationCountryList = new List<SettingsLocationCountryEntry>();
 
             foreach (var value in valueList)

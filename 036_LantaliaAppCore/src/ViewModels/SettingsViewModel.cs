@@ -60,6 +60,7 @@ namespace Lantalia.App.Core.ViewModels
         private string _locationName;
         private TypeOfBuilding _locationType;
         private bool _hasGateway;
+        private bool _hasTempControlSystem;
         private OperatingMode _mode;
         private string _alertCommFailedTime;
         private string _status = "GenericOn".Local();
@@ -403,6 +404,14 @@ namespace Lantalia.App.Core.ViewModels
             }
         }
 
+        public ICommand EcoWattCommand => new MvxCommand(() => ShowViewModel<EcoWattViewModel>());
+
+        public ICommand ComfortSettingsCommand => new MvxCommand(() => ShowViewModel<SettingsComfortViewModel>(new SettingsComfortViewModel.Parameters
+        {
+            LocationId = _locationId, LocationName = _locationName, LocationType = _locationType, HasGateway = _hasGateway,
+            HasTempControlSystem = _hasTempControlSystem
+        }));
+
         public ICommand ShowZonesEditableCommand
         {
             get { return new MvxCommand(() => ShowZoneListViewModel(true)); }
@@ -420,8 +429,8 @@ namespace Lantalia.App.Core.ViewModels
         {
             ShowViewModel<SettingsZoneListViewModel>(new
             {
-                locationName = _locationName,
-                locationId = _locationId,
+                LocationName = _locationName,
+                LocationId = _locationId,
                 TableStateEditable = sortable
             });
         }
@@ -447,8 +456,8 @@ namespace Lantalia.App.Core.ViewModels
         {
             if (AlertTimeGatewayCommLost != -20)
             {
-                ShowViewModel<SettingsSelectDurationViewModel>(new { locationId = _locationId, 
-                            type = SettingsNotificationsRequestType.GatewayCommunicationLost, currentDuration = AlertTimeGatewayCommLost });
+                ShowViewModel<SettingsSelectDurationViewModel>(new { LocationId = _locationId, 
+                            Type = SettingsNotificationsRequestType.GatewayCommunicationLost, CurrentDuration = AlertTimeGatewayCommLost });
             }
             else
             {
@@ -470,8 +479,8 @@ namespace Lantalia.App.Core.ViewModels
             // together on every failure path shown here.
             if (AlertTimeGatewayCommLost != -20)
             {
-                ShowViewModel<SettingsSelectDurationViewModel>(new { locationId = _locationId, 
-                            type = SettingsNotificationsRequestType.EvoHomeCommunicationLost, currentDuration = AlertTimeEvoHomeCommunicationLost });
+                ShowViewModel<SettingsSelectDurationViewModel>(new { LocationId = _locationId, 
+                            Type = SettingsNotificationsRequestType.EvoHomeCommunicationLost, CurrentDuration = AlertTimeEvoHomeCommunicationLost });
             }
             else
             {
@@ -488,8 +497,8 @@ namespace Lantalia.App.Core.ViewModels
         {
             if (AlertTimeThermostatAlert != -20)
             {
-                ShowViewModel<SettingsSelectDurationViewModel>(new { locationId = _locationId, 
-                            type = SettingsNotificationsRequestType.ThermostatFault, currentDuration = AlertTimeThermostatAlert, setCurrentDuration = AlertTimeThermostatAlert });
+                ShowViewModel<SettingsSelectDurationViewModel>(new { LocationId = _locationId, 
+                            Type = SettingsNotificationsRequestType.ThermostatFault, CurrentDuration = AlertTimeThermostatAlert, setCurrentDuration = AlertTimeThermostatAlert });
             }
             else
             {
@@ -510,8 +519,8 @@ namespace Lantalia.App.Core.ViewModels
         {
             if (AlertTimeCommTaskFailure != -20)
             {
-                ShowViewModel<SettingsSelectMinuteDurationViewModel>(new { locationId = _locationId, 
-                            type = SettingsNotificationsRequestType.SendFailed, currentDuration = AlertTimeCommTaskFailure, setCurrentDuration = AlertTimeCommTaskFailure });
+                ShowViewModel<SettingsSelectMinuteDurationViewModel>(new { LocationId = _locationId, 
+                            Type = SettingsNotificationsRequestType.SendFailed, CurrentDuration = AlertTimeCommTaskFailure, setCurrentDuration = AlertTimeCommTaskFailure });
             }
             else
             {
@@ -534,6 +543,7 @@ namespace Lantalia.App.Core.ViewModels
             LocationName = parameters.LocationName;
             LocationType = parameters.LocationType;
             HasGateway = parameters.HasGateway;
+            _hasTempControlSystem = parameters.HasTempControlSystem;
 
             if (!HasGateway)
             {

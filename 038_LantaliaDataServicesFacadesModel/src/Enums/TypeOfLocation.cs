@@ -22,7 +22,6 @@ namespace Lantalia.DataServices.Facades.Models.Enums
         EulaReadOnly,
         Food,
         Laundry,
-        Lazlo,
         Linen,
         Logout,
         Office,

@@ -3,6 +3,7 @@
 // does. Instrumentation and ActivityStack do Android's part: they drive the lifecycles.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Android.Content;
 using Android.Content.PM;
@@ -54,6 +55,9 @@ namespace Android.App
         public T FindViewById<T>(int id) where T : View => ContentView?.FindViewById(id) as T ?? views.Find<T>(this, id);
 
         public View FindViewById(int id) => ContentView?.FindViewById(id) ?? views.Find<View>(this, id);
+
+        /// <summary>The views of the content view and those kept for ids, with all below them (the host finds what is on the screen so).</summary>
+        internal IEnumerable<View> Descendants() => views.All().Prepend(ContentView).Where(v => v != null).SelectMany(v => new[] { v }.Concat(v.Descendants()));
 
         /// <summary>The view under that id if there is one; none is made.</summary>
         internal View FindExisting(int id) => ContentView?.FindExisting(id) ?? views.Get(id);
@@ -145,8 +149,14 @@ namespace Android.App
 
         protected virtual void OnDestroy() => Application?.Dispatch(c => c.OnActivityDestroyed(this));
 
+        bool started;
+
         internal void PerformCreate(Bundle savedInstanceState) => OnCreate(savedInstanceState);
-        internal void PerformStart() => OnStart();
+        internal void PerformStart()
+        {
+            started = true;
+            OnStart();
+        }
         internal void PerformResume()
         {
             Resumed = true;
@@ -158,8 +168,24 @@ namespace Android.App
             Resumed = false;
             OnPause();
         }
-        internal void PerformStop() => OnStop();
+        internal void PerformStop()
+        {
+            started = false;
+            OnStop();
+        }
+
         internal void PerformDestroy() => OnDestroy();
+
+        /// <summary>Finishes the activity from whatever state it is in, without resuming another.</summary>
+        internal void TearDown()
+        {
+            IsFinishing = true;
+            if (Resumed)
+                PerformPause();
+            if (started)
+                PerformStop();
+            PerformDestroy();
+        }
     }
 
     /// <summary>Creates the application in Android's place (activities start through a context).</summary>
@@ -194,15 +220,35 @@ namespace Android.App
         static readonly Queue<Intent> pending = new Queue<Intent>();
         static bool starting;
 
-        /// <summary>A new process has no activities and no starts waiting (for a host that launches twice).</summary>
+        /// <summary>
+        /// A new process has no activities and no starts waiting (for a host that launches more
+        /// than once in one process). The earlier launch's activities are taken down first, top
+        /// first, as finishing its task does, so none of their views or view models acts on.
+        /// </summary>
         public static void ResetForNewProcess()
         {
+            Activity[] earlier;
             lock (stack)
+            {
+                earlier = Enumerable.Reverse(stack).ToArray();
                 stack.Clear();
+            }
             lock (pending)
             {
                 pending.Clear();
                 starting = false;
+            }
+            foreach (var activity in earlier)
+            {
+                // What fails in the ending process is told, and does not stop the new one.
+                try
+                {
+                    activity.TearDown();
+                }
+                catch (Exception e)
+                {
+                    AndroidEnvironment.Raise(e);
+                }
             }
         }
 

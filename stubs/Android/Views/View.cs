@@ -16,6 +16,9 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views.Animations;
 
+// The console host (host/) finds what is on the screen, as a finger does, through Descendants.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("host")]
+
 namespace Android.Views
 {
     public enum ViewStates
@@ -390,6 +393,16 @@ namespace Android.Views
         /// <summary>The view under that id if there is one; none is made.</summary>
         internal View FindExisting(int id) => FindAdded(id) ?? children.Get(id);
 
+        /// <summary>The views under this one, added or kept, for the host that touches the screen.</summary>
+        internal IEnumerable<View> Descendants()
+        {
+            var below = children.All().ToList();
+            if (this is ViewGroup group)
+                for (int i = 0; i < group.ChildCount; i++)
+                    below.Add(group.GetChildAt(i));
+            return below.Where(v => v != null).SelectMany(v => new[] { v }.Concat(v.Descendants()));
+        }
+
         View FindAdded(int id)
         {
             if (id == Id && id != 0)
@@ -413,6 +426,12 @@ namespace Android.Views
     internal class ViewTree
     {
         readonly Dictionary<int, View> views = new Dictionary<int, View>();
+
+        public View[] All()
+        {
+            lock (views)
+                return views.Values.ToArray();
+        }
 
         public View Get(int id)
         {

@@ -1,6 +1,6 @@
 // Stands in for Android.Widget.TabHost and the framework's own resource ids (Android.Resource)
 // of Mono.Android: a tab host keeps its tabs (tag, indicator view, content id) and its current
-// tab; choosing a tab tells TabChanged.
+// tab; choosing a tab (or a tap on its indicator, which sits in the tab widget) tells TabChanged.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,6 +57,9 @@ namespace Android.Widget
 
         public string CurrentTabTag => current >= 0 ? tabs[current].Tag : null;
 
+        /// <summary>The tab widget (id tabs) that holds the tabs' indicators.</summary>
+        public TabWidget TabWidget => FindViewById<TabWidget>(Android.Resource.Id.Tabs);
+
         public int CurrentTab => current;
 
         public void Setup()
@@ -69,6 +72,12 @@ namespace Android.Widget
         public void AddTab(TabSpec tabSpec)
         {
             tabs.Add(tabSpec);
+            var index = tabs.Count - 1;
+            if (tabSpec.Indicator != null)
+            {
+                TabWidget.AddView(tabSpec.Indicator);
+                tabSpec.Indicator.Click += (sender, e) => SetCurrentTab(index);
+            }
             if (current < 0)
                 SetCurrentTab(0);
         }
@@ -116,5 +125,9 @@ namespace Android.Widget
         public TabWidget(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
+
+        public int TabCount => ChildCount;
+
+        public View GetChildTabViewAt(int index) => GetChildAt(index);
     }
 }

@@ -4,6 +4,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
+using MvvmCross.Binding.BindingContext;
 using MvvmCross.Droid.Support.V4;
 using MvvmCross.Plugins.Messenger;
 using static Lantalia.App.Core.Messages.ViewUpdateMessages;
@@ -27,6 +28,23 @@ namespace Lantalia.App.Droid.Views.Security
         {
             base.OnCreate(savedInstanceState);
             _messenger = MvvmCross.Platform.Mvx.Resolve<IMvxMessenger>();
+        }
+
+        /// <summary>
+        /// The PIN field, bound to the view model's Pin. No layout for this page came with the
+        /// app, so it is made here in its plainest form.
+        /// </summary>
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            base.OnCreateView(inflater, container, savedInstanceState);
+            _entry = new EditText(Activity);
+            _entry.Touch += PinView_OnTouched;
+            _entry.FocusChange += PinView_OnFocusChanged;
+            _entry.EditorAction += PinView_OnEditorAction;
+            var set = this.CreateBindingSet<SecurityPinView, SecurityPinViewModel>();
+            set.Bind(_entry).To(vm => vm.Pin).TwoWay();
+            set.Apply();
+            return _entry;
         }
 
         /// <summary>

@@ -185,7 +185,7 @@ namespace Honeywell.DataServices.Common.Facades.Models
         AccountLockedDueToTooManyAttempts = 116,
         Account_not_activated = 117,
         ApiFailedToGetDataError = 118,
-        ApiServiceAuthenticationAuthorisationError = 119,
+        ApiServiceAuthenticationAuthorisationError = InvalidUserCredentials, // the security service refusing a user name or password
         ApiServiceDeclined = 120,
         ApiServiceError = 121,
         ApiServiceUnavailable = 122,
@@ -245,7 +245,7 @@ namespace Honeywell.DataServices.Common.Facades.Models
         Firewall_rule = 176,
         GW_LA_PasswordAgeExceedsMaximum = 177,
         GW_PasswordAgeExceedsMaximum = 178,
-        G_DATASERVICES_API_INVALIDPASSWORD = 179,
+        G_DATASERVICES_API_INVALIDPASSWORD = TicDuplicatePasswordError, // a wrong current password, as the settings screens name it
         G_DATASERVICES_APP_ACCOUNT_RESENTACTIVATIONEMAIL_NOTFOUND = 180,
         G_DATASERVICES_EMAIL_ACTIVATION_LINK_NOT_FOUND = 181,
         G_DATASERVICES_EMAIL_NOLINKEXISTS = 182,
