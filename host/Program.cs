@@ -11,6 +11,8 @@
 //                               to; Path.Command for an item's), or presses a dialog's button or
 //                               a tab (by its label, as `show` lists them)
 //   drag <from> <to>            drags a row of the list on screen to another position
+//   choose <Activity>           picks the app's own activity in the last chooser it sent (intents
+//                               for other apps are printed)
 //   back                        the back button
 //   quit                        ends
 // The current screen is the view model that MvvmCross's loader loaded last and that a live
@@ -52,7 +54,7 @@ namespace Lantalia.Host
         readonly List<Activity> activities = new List<Activity>();
         readonly List<IMvxViewModel> loaded = new List<IMvxViewModel>();
         readonly HashSet<Dialog> reported = new HashSet<Dialog>();
-        int toastsReported;
+        int toastsReported, intentsReported;
         IMvxViewModel lastScreen;
         static Session current;
 
@@ -61,18 +63,8 @@ namespace Lantalia.Host
         /// <summary>Android's part of a launch: the application, then the launcher activity.</summary>
         public static Session Start(TextWriter output)
         {
-            // The earlier launch's process ends: what its activities leave for its UI thread as
-            // they are taken down is never run.
-            var context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(current?.ui);
-            try
-            {
-                NewProcess();
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-            }
+            End();
+            NewProcess();
             var session = current = new Session(output);
             session.Do(() =>
             {
@@ -82,6 +74,41 @@ namespace Lantalia.Host
                 app.StartActivity(new Intent(app, typeof(SplashScreen)).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher));
             });
             return session;
+        }
+
+        /// <summary>
+        /// The last launch's process ends (before another start in this process, the tests' own
+        /// app setups included): its activities are taken down, so their views and view models stop
+        /// their timers, and what that leaves for its UI thread is never run.
+        /// </summary>
+        public static void End()
+        {
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(current?.ui);
+            try
+            {
+                ActivityStack.ResetForNewProcess();
+                // A demo tab bar's security dashboard polls on timers from its start, with or
+                // without its tab's view: it stops as its view's pause would stop it.
+                var loaded = current?.Loaded ?? new List<IMvxViewModel>();
+                foreach (var dashboard in loaded.OfType<LocationTabBarControllerViewModel>().Select(t => t.SecurityTab).Concat(loaded.OfType<App.Core.ViewModels.Security.SecurityViewModel>())
+                    .Select(s => s?.SecurityDashboardModel).Concat(loaded.OfType<App.Core.ViewModels.Security.SecurityDashboardViewModel>()).Where(d => d != null))
+                    current.Invoke(() => dashboard.IsActive = false);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+            current = null;
+            // The security session keeper is a static (read-only) singleton: its timers stop and
+            // it holds what a new one holds.
+            var sessions = App.Core.SecuritySessionManagerService.Instance;
+            var fresh = new App.Core.SecuritySessionManagerService();
+            foreach (var field in sessions.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                (field.GetValue(sessions) as Timer)?.Dispose();
+                field.SetValue(sessions, field.GetValue(fresh));
+            }
         }
 
         /// <summary>
@@ -101,8 +128,11 @@ namespace Lantalia.Host
                 Dialog.Showing.Clear();
             lock (Toast.Shown)
                 Toast.Shown.Clear();
+            lock (Intent.Sent)
+                Intent.Sent.Clear();
             LoginViewModel.IsLoginCurrentlyVisible = LoginViewModel.LoggingOutStarted = LoginViewModel.RefreshTokenExpired = false;
             BaseViewModel.IsShowingEula = false;
+            App.Core.ViewModels.Security.SecurityDashboardViewModel.IsRetrievingSystemStatus = App.Core.ViewModels.Security.SecurityDashboardViewModel.IsGettingCameraInfo = false;
             App.Core.App.IsInitialising = false;
             LantaliaApplication.WasInBackground = false;
             foreach (var (type, name) in new[]
@@ -117,6 +147,7 @@ namespace Lantalia.Host
                 (typeof(DataServices.Facades.Demo.AppFacade.DemoService), "_awayActive"),
                 (typeof(DataServices.Facades.Demo.AppFacade.DemoService), "_prevHotWaterState"),
                 (typeof(DataServices.Facades.Demo.AppFacade.DemoService), "_securityCameraOrderResponses"),
+                (typeof(App.Core.ViewModels.Security.SecurityDashboardViewModel), "_camerasStatic"),
             })
             {
                 var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
@@ -196,6 +227,9 @@ namespace Lantalia.Host
                 case "drag" when rest != null:
                     var ends = rest.Split(' ');
                     Do(() => Drag(int.Parse(ends[0]), int.Parse(ends[1])));
+                    break;
+                case "choose" when rest != null:
+                    Do(() => Choose(rest));
                     break;
                 case "back":
                     Do(Back);
@@ -404,6 +438,29 @@ namespace Lantalia.Host
             return underlying.IsEnum ? Enum.Parse(underlying, text, true) : System.Convert.ChangeType(text, underlying);
         }
 
+        /// <summary>An intent for another app: its action, title, type, data and stream, and a chooser's target after "->".</summary>
+        static string Describe(Intent intent) =>
+            string.Join(" ", new object[] { intent.Action, intent.GetStringExtra(Intent.ExtraTitle), intent.Type, intent.Data, intent.GetParcelableExtra(Intent.ExtraStream) }.Where(v => v != null))
+            + (intent.GetParcelableExtra(Intent.ExtraIntent) is Intent target ? " -> " + Describe(target) : "");
+
+        /// <summary>
+        /// Picks, in the last chooser the app sent, one of its own activities whose intent filter
+        /// takes the chooser's intent (as Android lists them there), and starts it with that intent.
+        /// </summary>
+        void Choose(string name)
+        {
+            Intent chooser;
+            lock (Intent.Sent)
+                chooser = Intent.Sent.LastOrDefault(i => i.Action == Intent.ActionChooser);
+            var target = chooser?.GetParcelableExtra(Intent.ExtraIntent) as Intent;
+            var type = target == null ? null : typeof(SplashScreen).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && typeof(Activity).IsAssignableFrom(t)
+                && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(target.Action)));
+            if (type == null)
+                output.WriteLine($"error: no chooser offers {name}");
+            else
+                Application.Context.StartActivity(new Intent(target).SetClass(Application.Context, type));
+        }
+
         static string Describe(Dialog dialog)
         {
             var alert = dialog as AlertDialog;
@@ -434,11 +491,12 @@ namespace Lantalia.Host
         void Do(Action action)
         {
             var previous = SynchronizationContext.Current;
+            var shown = Dialogs.ToList();
             SynchronizationContext.SetSynchronizationContext(ui);
             try
             {
                 Invoke(action);
-                ui.Settle(Invoke);
+                ui.Settle(Invoke, () => Dialogs.Except(shown).Any());
             }
             finally
             {
@@ -451,6 +509,12 @@ namespace Lantalia.Host
                 foreach (var toast in Toast.Shown.Skip(toastsReported))
                     output.WriteLine($"toast: {toast.Text}");
                 toastsReported = Toast.Shown.Count;
+            }
+            lock (Intent.Sent)
+            {
+                foreach (var intent in Intent.Sent.Skip(intentsReported))
+                    output.WriteLine($"intent: {Describe(intent)}");
+                intentsReported = Intent.Sent.Count;
             }
             var screen = Screen;
             if (screen != lastScreen && screen != null)
@@ -528,8 +592,12 @@ namespace Lantalia.Host
 
         public override void OperationCompleted() => Interlocked.Decrement(ref operations);
 
-        /// <summary>Runs posted work until none is left, no async command runs and nothing comes for a moment (30 s at most).</summary>
-        public void Settle(Action<Action> run)
+        /// <summary>
+        /// Runs posted work until none is left, no async command runs and nothing comes for a moment
+        /// (30 s at most). An async command that waits for the user (a dialog the step brought up)
+        /// and has been quiet for a while leaves the screen idle too, as a touch screen is.
+        /// </summary>
+        public void Settle(Action<Action> run, Func<bool> waitsForUser)
         {
             var end = DateTime.UtcNow.AddSeconds(30);
             var quietSince = DateTime.UtcNow;
@@ -540,7 +608,8 @@ namespace Lantalia.Host
                     run(() => work.Item1(work.Item2));
                     quietSince = DateTime.UtcNow;
                 }
-                else if (Volatile.Read(ref operations) == 0 && DateTime.UtcNow - quietSince > TimeSpan.FromSeconds(1))
+                else if (DateTime.UtcNow - quietSince > TimeSpan.FromSeconds(1) && (Volatile.Read(ref operations) == 0
+                    || DateTime.UtcNow - quietSince > TimeSpan.FromSeconds(3) && waitsForUser()))
                     return;
             }
         }

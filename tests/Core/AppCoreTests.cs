@@ -83,6 +83,8 @@ namespace Tests.Core
 
         public static CoreSetup Start()
         {
+            // A new process: an earlier host launch in this one stops first.
+            Lantalia.Host.Session.End();
             var setup = new CoreSetup();
             setup.Initialize();
             ((App)Mvx.Resolve<IMvxApplication>()).PostAppSetup();

@@ -66,10 +66,17 @@ namespace Tests.Jobs
             typeof(ConfigHelper).GetField("_localInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
-        /// <summary>True when the stand-in printed the request line (e.g. "PUT /path -> 201").</summary>
+        /// <summary>
+        /// True when the stand-in printed the request line (e.g. "PUT /path -> 201"); it prints after
+        /// answering, so the line is waited for (bounded).
+        /// </summary>
         public bool Received(string line)
         {
-            lock (Requests) return Requests.Contains(line);
+            for (var i = 0; i < 100; i++, System.Threading.Thread.Sleep(50))
+                lock (Requests)
+                    if (Requests.Contains(line))
+                        return true;
+            return false;
         }
 
         public void Dispose()

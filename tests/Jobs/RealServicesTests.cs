@@ -52,7 +52,7 @@ namespace Tests.Jobs
         /// <summary>Waits (bounded) for what the app does after a delay of its own.</summary>
         static void Until(Func<bool> done)
         {
-            for (var i = 0; i < 100 && !done(); i++)
+            for (var i = 0; i < 200 && !done(); i++)
                 Thread.Sleep(50);
         }
 
@@ -96,8 +96,7 @@ namespace Tests.Jobs
                 var session = SignIn();
                 session.Run(new StringReader("tap ComfortSingleZoneTab.ShowScheduleDetail\ntap ScheduleData.DaysBase.3.SetPoints.1.CellClicked\nset SetUntilTime 09:00\ntap SaveClicked\ntap SaveClicked\n"));
                 Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
-                lock (cloud.Requests)
-                    Assert.Contains("PUT /emea/api/v1/temperatureZone/5001/schedule -> 201", cloud.Requests);
+                Assert.True(cloud.Received("PUT /emea/api/v1/temperatureZone/5001/schedule -> 201"));
                 SignOut(session);
             }
         }
@@ -229,6 +228,7 @@ namespace Tests.Jobs
                 session.Run(new StringReader("tap OK\nset SecurityTab.SecurityPinModel.Pin 1234\n"));
                 Until(() => security.SecurityDashboardModel.IsActive);
                 Assert.True(security.SecurityDashboardModel.IsActive);
+                Until(() => SignIns() > signIns);
                 Assert.Equal(signIns + 1, SignIns());
                 Assert.DoesNotContain("error:", output.ToString());
             }

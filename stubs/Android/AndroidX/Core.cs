@@ -27,7 +27,11 @@ namespace AndroidX.Core.Content
     public class FileProvider : ContentProvider
     {
         public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
-            => Android.Net.Uri.Parse($"content://{authority}/{Uri.EscapeDataString(file.AbsolutePath)}");
+        {
+            var uri = Android.Net.Uri.Parse($"content://{authority}/{Uri.EscapeDataString(file.AbsolutePath)}");
+            ContentResolver.Serve(uri, file.AbsolutePath);
+            return uri;
+        }
     }
 }
 

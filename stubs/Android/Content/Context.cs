@@ -157,11 +157,17 @@ namespace Android.Content
     /// <summary>
     /// The media store's content provider on this machine: an inserted row is a file under the
     /// app's data folder ("content" + the row's relative path and display name), opened for
-    /// writing by its uri.
+    /// writing by its uri. A file a file provider shares opens by its uri too.
     /// </summary>
     public class ContentResolver : Java.Lang.Object
     {
         static readonly Dictionary<string, string> rows = new Dictionary<string, string>();
+
+        internal static void Serve(Android.Net.Uri uri, string path)
+        {
+            lock (rows)
+                rows[uri.ToString()] = path;
+        }
 
         public Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values)
         {

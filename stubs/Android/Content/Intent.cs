@@ -42,6 +42,18 @@ namespace Android.Content
             ComponentType = type;
         }
 
+        /// <summary>A copy of the intent (its extras shared).</summary>
+        public Intent(Intent o)
+        {
+            ComponentType = o.ComponentType;
+            Action = o.Action;
+            Data = o.Data;
+            Type = o.Type;
+            Flags = o.Flags;
+            categories.UnionWith(o.categories);
+            extras = o.extras;
+        }
+
         /// <summary>The intents sent to other apps, latest last.</summary>
         public static List<Intent> Sent { get; } = new List<Intent>();
 
@@ -52,7 +64,7 @@ namespace Android.Content
         }
 
         /// <summary>The activity or service class this intent starts.</summary>
-        public Type ComponentType { get; }
+        public Type ComponentType { get; private set; }
 
         public string Action { get; set; }
 
@@ -63,6 +75,12 @@ namespace Android.Content
         public ActivityFlags Flags { get; private set; }
 
         public Bundle Extras => extras;
+
+        public Intent SetClass(Context packageContext, Type type)
+        {
+            ComponentType = type;
+            return this;
+        }
 
         public Intent SetAction(string action)
         {

@@ -1,7 +1,7 @@
 // Stands in for MvvmCross 5's Android setup (MvvmCross.Droid.Platform): MvxAndroidSetup adds
 // Android's parts to the platform-neutral MvxSetup (the application context, also as
 // IMvxAndroidGlobals, the "Droid" plug-in adaptations, the current top activity, the Android view
-// presenter), and MvxAndroidSetupSingleton builds the app's own setup class with the application
+// presenter and dispatcher), and MvxAndroidSetupSingleton builds the app's own setup class with the application
 // context and runs it once.
 using System;
 using System.Collections.Generic;
@@ -45,6 +45,8 @@ namespace MvvmCross.Droid.Platform
         }
 
         protected override IMvxAndroidViewPresenter CreateViewPresenter() => new MvxAndroidViewPresenter(AndroidViewAssemblies);
+
+        protected override IMvxViewDispatcher CreateViewDispatcher(IMvxViewPresenter presenter) => new MvxAndroidViewDispatcher(presenter);
 
         protected override void InitializeViewDispatcher()
         {

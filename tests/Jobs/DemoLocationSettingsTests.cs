@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Lantalia.App.Core.ViewModels;
+using Lantalia.DataServices.Facades.Models.Enums;
+using Lantalia.Host;
+using Xunit;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// The location settings and the comfort alert jobs in the app's demo mode, driven through the
+    /// host from the location's settings tab, as a user does.
+    /// </summary>
+    [Collection("Mvx")]
+    public class DemoLocationSettingsTests
+    {
+        static (Session Session, StringWriter Output) Run(params string[] lines)
+        {
+            // A fresh install: no sign-in kept by an earlier start in the local store.
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "datastore.db"));
+            var output = new StringWriter();
+            var session = Session.Start(output);
+            session.Run(new StringReader(string.Join("\n", new[] { "tap UseDemoData", "back", "tap SETTINGS" }.Concat(lines))));
+            return (session, output);
+        }
+
+        /// <summary>Waits for answers the app's mock APIs send from a timer (10 s at most).</summary>
+        static void Until(Session session, Func<bool> done)
+        {
+            for (var end = DateTime.UtcNow.AddSeconds(10); !done() && DateTime.UtcNow < end;)
+            {
+                Thread.Sleep(250);
+                session.Execute("show");
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// The location's details: an empty name is refused; a new name, city, country, type and
+        /// time zone, each chosen from its list, are saved and read back.
+        /// </summary>
+        [Fact]
+        public void TheLocationDetailsAreCheckedAndSaved()
+        {
+            var (session, output) = Run(
+                "tap SettingsTab.LocationInformationCommand", "set LocationName", "tap SaveData", "back",
+                "tap LocationCountryCommand", "tap ClickCommand @LocationCountryList.1", "back",
+                "tap LocationTypeCommand", "tap ClickCommand @LocationTypeList.1", "back",
+                "set CurrentLocationTimeZone @TimeZoneItems.1", "set LocationName lake house", "set City Utrecht", "tap SaveData",
+                "tap SettingsTab.LocationInformationCommand", "show");
+
+            Assert.Contains("dialog: GenericWarning Please enter a location name", output.ToString());
+            var details = Assert.IsType<SettingsLocationInfoViewModel>(session.Screen);
+            Assert.Equal(("Lake House", "Utrecht"), (details.LocationName, details.City));
+            Assert.Equal((Country.NL, TypeOfBuilding.Commercial), (details.Country, details.LocationType));
+            Assert.Equal("Rome", details.CurrentLocationTimeZone.TimeZoneId);
+        }
+
+        /// <summary>
+        /// The zones: in order mode the hot water is listed and a dragged order is saved; in rename
+        /// mode it is not, a blank name keeps the old one and a new name is saved.
+        /// </summary>
+        [Fact]
+        public void TheZonesAreReorderedAndRenamed()
+        {
+            var (session, output) = Run(
+                "tap SettingsTab.ShowZonesEditableCommand", "drag 0 2", "tap ZoneOrderSaveData", "back",
+                "tap SettingsTab.ShowZonesEditableCommand", "show Zones", "back",
+                "tap SettingsTab.ShowZonesRenameCommand", "tap ZoneNameClickCommand @Zones.1", "set Text  ", "tap OK",
+                "tap ZoneNameClickCommand @Zones.1", "set Text Study", "tap OK", "show Zones");
+
+            Assert.Contains("Zones = [Kitchen, Living Room, Bedroom, Dining Room, hot water]", output.ToString());
+            var zones = Assert.IsType<SettingsZoneListViewModel>(session.Screen);
+            Assert.Equal(new[] { "Kitchen", "Study", "Bedroom", "Dining Room" }, zones.Zones.Select(z => z.Name));
+        }
+
+        /// <summary>
+        /// The comfort settings show the alert delays; a delay chosen from its picker is saved and
+        /// shown there. The location settings' own picker reopens on the saved delay.
+        /// </summary>
+        [Fact]
+        public void AlertDelaysAreChosenAndSaved()
+        {
+            var (session, _) = Run(
+                "tap SettingsTab.ComfortSettingsCommand", "tap NotificationSendFailCommand", "tap ClickCommand @DurationList.3");
+            var comfort = Assert.IsType<SettingsComfortViewModel>(session.Screen);
+            Assert.Equal((30, 60), (comfort.AlertTimeCommTaskFailure, comfort.AlertTimeThermostatAlert));
+
+            session.Run(new StringReader("back\ntap SettingsTab.NotificationGatewayCommLostCommand\ntap ClickCommand @DurationList.3\n" +
+                "tap SettingsTab.NotificationGatewayCommLostCommand"));
+            var picker = Assert.IsType<SettingsSelectDurationViewModel>(session.Screen);
+            Assert.Equal(SettingsNotificationsRequestType.GatewayCommLoss, picker.Type);
+            // The picker holds the saved delay as its place in the list: 120 minutes is the fourth.
+            Assert.Equal(120, picker.DurationList[picker.CurrentDuration].Value);
+        }
+
+        /// <summary>
+        /// The comfort alerts: the list, one alert opened with its room among the zone's rooms,
+        /// changed and saved, which goes back to the list; a new one cancelled.
+        /// </summary>
+        [Fact]
+        public void CustomAlertsAreListedEditedAndSaved()
+        {
+            var (session, _) = Run("tap SettingsTab.ComfortAlertsCommand");
+            var list = Assert.IsType<CustomAlertListViewModel>(session.Screen);
+            Until(session, () => list.Alerts?.Count == 3);
+
+            session.Execute("tap Alerts.1.ShowCommand");
+            var alert = Assert.IsType<EditCustomAlertViewModel>(session.Screen);
+            Until(session, () => alert.Rooms != null);
+            Assert.Equal((13, "Kitchen"), (alert.AlertId, alert.Rooms[alert.SelectedRoomIndex]));
+            session.Run(new StringReader("set Temperature 18\nset SelectedRoomIndex 3\ntap SaveCommand"));
+            Until(session, () => session.Screen == list);
+
+            session.Run(new StringReader("tap AddAlertCommand\ntap CancelCommand"));
+            Assert.Same(list, session.Screen);
+        }
+
+        /// <summary>The notification recipients of the location are listed by their e-mails.</summary>
+        [Fact]
+        public void TheAlertRecipientsAreListed()
+        {
+            var (session, _) = Run("tap SettingsTab.AlertRecipientsCommand");
+
+            var recipients = Assert.IsType<SettingsAlertRecipientsViewModel>(session.Screen);
+            Assert.Equal(new[] { "jane.doe@email.com", "john.doe@email.com" }, recipients.Recipients.Select(r => r.ToString()));
+        }
+    }
+}

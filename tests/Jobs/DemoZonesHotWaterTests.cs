@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using Lantalia.App.Core.ViewModels;
+using Lantalia.Host;
+using Xunit;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// The room list behind a multi-zone site's rooms (demo mode) and the read-only licence of the
+    /// left menu (outside demo mode, where the menu holds it), driven through the host.
+    /// </summary>
+    [Collection("Mvx")]
+    public class DemoZonesHotWaterTests
+    {
+        /// <summary>A fresh install started and the given lines typed; the session and what it printed.</summary>
+        static (Session Session, string Output) Run(params string[] lines)
+        {
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
+            var output = new StringWriter();
+            var session = Session.Start(output);
+            session.Run(new StringReader(string.Join("\n", lines)));
+            return (session, output.ToString());
+        }
+
+        /// <summary>
+        /// A room of the multi-zone demo site opens the room list on that zone; setting its
+        /// temperature while the site's heating is off is refused with a warning.
+        /// </summary>
+        [Fact]
+        public void ARoomOfAMultiZoneSiteOpensTheRoomListAndHeatingOffRefusesASetTemperature()
+        {
+            var (session, output) = Run("tap UseDemoData", "back",
+                "tap LeftMenuViewModel.MenuItems.GroupedList.0.3.ShowSelectedMenuItem",
+                "tap LocationViewModel.ClickCommand @LocationViewModel.Rooms.0",
+                "tap Rooms.0.SetRoomTemperature");
+
+            var rooms = Assert.IsType<RoomListViewModel>(session.Screen);
+            Assert.Equal("9", rooms.ZoneId);
+            Assert.Equal("VOICE THERMOSTAT", rooms.ZoneName);
+            Assert.Equal("VOICE THERMOSTAT", Assert.Single(rooms.Rooms).RoomName);
+            Assert.Contains("dialog: LocationQuickActionActivePopupMessageTitle LocationHeatingOffActivePopupMessage", output);
+            Assert.DoesNotContain(session.Loaded, v => v is SetTemperatureViewModel);
+        }
+
+        /// <summary>
+        /// Signed in, the left menu's licence entry opens the read-only licence at the configured
+        /// address with the app's language, and the menu marks it as the current screen.
+        /// </summary>
+        [Fact]
+        public void TheLeftMenusLicenceEntryShowsTheReadOnlyLicenceAndMarksItCurrent()
+        {
+            using (new CloudServices())
+            {
+                var (session, _) = Run("set Username alex@example.com", "set Password Warm-Home-1", "tap ValidateUser",
+                    "tap LeftMenuViewModel.MenuItems.GroupedList.1.1.ShowSelectedMenuItem");
+
+                var eula = Assert.IsType<EulaReadOnlyViewModel>(session.Screen);
+                Assert.Matches(@"^http://127\.0\.0\.1:\d+/eula\?locale=\w\w-\w\w$", eula.EulaUrl);
+                Assert.Equal(typeof(EulaReadOnlyViewModel), session.Loaded.OfType<LeftMenuViewModel>().Last().CurrentSubViewModel);
+            }
+        }
+    }
+}
