@@ -93,7 +93,13 @@ namespace Lantalia.Host
                 var loaded = current?.Loaded ?? new List<IMvxViewModel>();
                 foreach (var dashboard in loaded.OfType<LocationTabBarControllerViewModel>().Select(t => t.SecurityTab).Concat(loaded.OfType<App.Core.ViewModels.Security.SecurityViewModel>())
                     .Select(s => s?.SecurityDashboardModel).Concat(loaded.OfType<App.Core.ViewModels.Security.SecurityDashboardViewModel>()).Where(d => d != null))
+                {
                     current.Invoke(() => dashboard.IsActive = false);
+                    // Its timers stop even when it never became active, after a callback already
+                    // under way has run.
+                    foreach (var field in dashboard.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(Timer)))
+                        StopTimer(field.GetValue(dashboard) as Timer);
+                }
             }
             finally
             {
@@ -106,9 +112,18 @@ namespace Lantalia.Host
             var fresh = new App.Core.SecuritySessionManagerService();
             foreach (var field in sessions.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
             {
-                (field.GetValue(sessions) as Timer)?.Dispose();
+                StopTimer(field.GetValue(sessions) as Timer);
                 field.SetValue(sessions, field.GetValue(fresh));
             }
+        }
+
+        static void StopTimer(Timer timer)
+        {
+            if (timer == null)
+                return;
+            using (var done = new ManualResetEvent(false))
+                if (timer.Dispose(done))
+                    done.WaitOne(TimeSpan.FromSeconds(5));
         }
 
         /// <summary>

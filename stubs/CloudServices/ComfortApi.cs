@@ -1,7 +1,8 @@
 // Stand-in for the comfort web API (the server behind SharedConfig.WebAPIEndPoint that commands the
 // heating controllers): only the emea/api/v1 and api/weather endpoints that the app's real facades
 // call. Every answer is read from the seeded state, and each PUT changes that state; a command to a
-// device answers 201 with a comm task id, and the comm task reads as succeeded.
+// device answers 201 with a comm task id, and the comm task reads as succeeded. The account's
+// locations are refused (403 LatestEulaNotAccepted) until the required EULA version is accepted.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -190,7 +191,8 @@ namespace CloudServices
                 return Results.NoContent();
             });
             On("GET", "/emea/api/v1/location/installationInfo", (c, b) =>
-                Json(new JsonArray(Objects(comfort["locations"]).Select(l => Part(l, "installationInfo", c)).ToArray())));
+                Objects(account["eula"]["AcceptedEulas"]).All(e => e["EulaVersion"].GetValue<int>() < account["eula"]["RequiredEulaVersion"].GetValue<int>())
+                    ? Error(403, "LatestEulaNotAccepted", "The latest EULA is not accepted.") : Json(new JsonArray(Objects(comfort["locations"]).Select(l => Part(l, "installationInfo", c)).ToArray())));
             On("GET", "/emea/api/v1/location/{locationId}/installationInfo", (c, b) =>
             {
                 var location = Location(Route(c, "locationId"));

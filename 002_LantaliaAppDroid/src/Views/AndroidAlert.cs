@@ -118,11 +118,14 @@ namespace Lantalia.App.Droid.Views
                 {
                     builder.SetMessage(msg);
                 }
-                // Types other than these two get a dialog with no buttons.
+                // Types other than these three get a dialog with no buttons.
                 switch (type)
                 {
                     case AlertPopupType.AlertDialogMainActivity:
                         builder.SetPositiveButton(ok, OkClicked);
+                        break;
+                    case AlertPopupType.OKEulaRejected:
+                        builder.SetPositiveButton(ok, (s, e) => Mvx.Resolve<IMvxMessenger>().Publish(new RejectedEulaMessage(this)));
                         break;
                     case AlertPopupType.TextEdit:
                         // The edit box is only set by ShowEditAlert; without it the dialog shows

@@ -289,6 +289,7 @@ namespace Lantalia.App.Core.ViewModels
                 switch (response.ErrorResponse[0].Code)
                 {
                     case ErrorCode.EulaRequired:
+                    case ErrorCode.LatestEulaNotAccepted:
                         ShowEulaViewIfNotShowing();
 
                         break;

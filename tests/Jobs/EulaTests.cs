@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using Lantalia.App.Core.ViewModels;
+using Lantalia.Host;
+using Xunit;
+
+namespace Tests.Jobs
+{
+    /// <summary>The licence that must be accepted before the account's locations are shown.</summary>
+    [Collection("Mvx")]
+    public class EulaTests
+    {
+        /// <summary>
+        /// An account that has accepted only an older licence is shown the licence on sign-in;
+        /// rejecting it (and confirming) goes back to the login screen, and accepting it on the
+        /// next sign-in records it and goes on to the location.
+        /// </summary>
+        [Fact]
+        public void AnOutdatedLicenceIsShownOnSignInAndRejectingReturnsToLoginWhileAcceptingGoesOn()
+        {
+            using (var cloud = new CloudServices(seed => seed["comfort"]["account"]["eula"]["AcceptedEulas"][0]["EulaVersion"] = 1))
+            {
+                File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
+                var output = new StringWriter();
+                var session = Session.Start(output);
+                session.Run(new StringReader("set Username alex@example.com\nset Password Warm-Home-1\ntap ValidateUser\n"));
+                var eula = Assert.IsType<EulaAcceptRejectViewModel>(session.Screen);
+                Assert.EndsWith("/eula?locale=en-EN", eula.EulaUrl);
+
+                session.Run(new StringReader("tap RejectLatestEula\ntap OK\n"));
+                Assert.Contains("dialog: GenericErrorUpdating EulaRejectedMessageText [OK]", output.ToString());
+                Assert.IsType<LoginViewModel>(session.Screen);
+
+                session.Run(new StringReader("tap ValidateUser\ntap AcceptLatestEula\n"));
+                Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
+                Assert.True(cloud.Received("POST /emea/api/v1/userAccount/1001/eula -> 201"));
+            }
+        }
+    }
+}
