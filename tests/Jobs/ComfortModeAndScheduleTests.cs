@@ -23,10 +23,6 @@ namespace Tests.Jobs
         static (Session Session, string Output) Run(params string[] lines)
         {
             File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-            Lantalia.App.Core.App.IsInitialising = true;
-            LoginViewModel.IsLoginCurrentlyVisible = false;
-            // A launch is a new process: Setup runs again (the stand-in keeps it once per process).
-            typeof(MvvmCross.Droid.Platform.MvxAndroidSetupSingleton).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             var output = new StringWriter();
             var session = Session.Start(output);
             session.Run(new StringReader(string.Join("\n", new[] { "tap UseDemoData" }.Concat(lines))));

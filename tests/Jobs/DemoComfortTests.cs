@@ -19,11 +19,6 @@ namespace Tests.Jobs
         {
             // A fresh install: no sign-in kept by an earlier run in the local store.
             File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-            // A launch is a new process on a phone: an earlier test's demo mode ends (as the login
-            // screen ends it) and the static start flag begins again.
-            if (MvvmCross.Platform.Mvx.CanResolve<MvvmCross.Plugins.Messenger.IMvxMessenger>())
-                MvvmCross.Platform.Mvx.IocConstruct<LoginViewModel>();
-            LoginViewModel.IsLoginCurrentlyVisible = false;
             var output = new StringWriter();
             var session = Session.Start(output);
             session.Run(new StringReader(lines));

@@ -16,10 +16,8 @@ namespace Tests.Jobs
     {
         static (Session Session, string Output) Run(params string[] lines)
         {
-            // A fresh install and a new process: no sign-in kept by an earlier start (the local
-            // store's file), and the login screen's static flag as a new process has it.
+            // A fresh install: no sign-in kept by an earlier start (the local store's file).
             File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "datastore.db"));
-            LoginViewModel.IsLoginCurrentlyVisible = false;
             var output = new StringWriter();
             var session = Session.Start(output);
             session.Run(new StringReader(string.Join("\n", new[] { "tap UseDemoData", "back" }.Concat(lines))));
