@@ -218,6 +218,9 @@ namespace Lantalia.Host
             }
         }
 
+        /// <summary>Lets the app settle as a user waits on the screen, and prints what appeared.</summary>
+        public void Wait() => Do(() => { });
+
         /// <summary>Acts on one typed line; false for quit.</summary>
         public bool Execute(string line)
         {
