@@ -170,5 +170,20 @@ namespace Tests.Jobs
             for (var i = 0; i < 100 && !done(); i++)
                 Thread.Sleep(50);
         }
+
+        /// <summary>
+        /// Leaving the security tab stops the dashboard; coming back starts it again, so a mode
+        /// tile still arms the panel.
+        /// </summary>
+        [Fact]
+        public void TheTilesStillArmThePanelAfterLeavingTheTabAndComingBack()
+        {
+            var (session, _) = Launch.Demo("tap SECURITY");
+            var dashboard = ((LocationTabBarControllerViewModel)session.Screen).SecurityTab.SecurityDashboardModel;
+            Launch.Until(session, () => dashboard.SystemModeText == "DISARM");
+
+            Launch.Run(session, "tap SETTINGS", "tap SECURITY", $"tap {Dashboard}.SecurityModeTypes.0.ItemPressed");
+            Launch.Until(session, () => dashboard.SystemModeText == "ARM");
+        }
     }
 }

@@ -221,9 +221,17 @@ namespace Lantalia.App.Droid.Views.Security
             _hasBeenPaused = false;
             ViewModel.IsVisible = true;
 
-            // In demo mode the session is never refreshed, so the PIN is never forced.
+            // In demo mode the session is never refreshed, so the PIN is never forced; the
+            // dashboard and its right menu that the pause stopped start again.
             if (Mvx.Resolve<IDemoDetectorService>().IsDemoActive())
+            {
+                if (ViewModel.SecurityDashboardModel.IsActive)
+                {
+                    ViewModel.SecurityDashboardModel.DashboardVisibility(true);
+                    ((LeftMenuView)Activity).RightMenuEnabled = true;
+                }
                 return;
+            }
 
             RefreshSession();                        
         }
