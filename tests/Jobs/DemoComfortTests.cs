@@ -78,5 +78,14 @@ namespace Tests.Jobs
             Assert.False(zone.OverrideActive);
             Assert.Equal(21, zone.TargetHeatTemperature);
         }
+
+        /// <summary>The left menu's version row reads the app's version, as the start's version tracking reads it.</summary>
+        [Fact]
+        public void TheLeftMenuShowsTheAppsVersion()
+        {
+            var (session, _) = Launch.Demo();
+
+            Assert.Equal("VERSION: " + Xamarin.Essentials.AppInfo.VersionString, session.Loaded.OfType<LeftMenuViewModel>().Last().MenuItems.GroupedList[1].Last().Caption);
+        }
     }
 }

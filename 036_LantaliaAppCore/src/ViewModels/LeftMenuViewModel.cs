@@ -350,7 +350,7 @@ namespace Lantalia.App.Core.ViewModels
                     },
                     new MenuItemViewModel
                     {
-                        Caption = "LeftMenuVersionText".Local() + ": ",
+                        Caption = "LeftMenuVersionText".Local() + ": " + Mvx.Resolve<Xamarin.Essentials.Interfaces.IAppInfo>().VersionString,
                         IsSelectable = false
                     }
                 };
