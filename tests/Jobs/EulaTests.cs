@@ -36,5 +36,21 @@ namespace Tests.Jobs
                 Assert.True(cloud.Received("POST /emea/api/v1/userAccount/1001/eula -> 201"));
             }
         }
+
+        /// <summary>
+        /// After a licence rejected on sign-in, the login screen is free again: the demo can be chosen.
+        /// </summary>
+        [Fact]
+        public void AfterRejectingTheLicenceTheLoginScreenTakesTheDemo()
+        {
+            using (new CloudServices(seed => seed["comfort"]["account"]["eula"]["AcceptedEulas"][0]["EulaVersion"] = 1))
+            {
+                var (session, _) = Launch.SignIn("tap RejectLatestEula", "tap OK");
+                Assert.False(Assert.IsType<LoginViewModel>(session.Screen).IsLoggingIn);
+
+                Launch.Run(session, "tap UseDemoData", "back");
+                Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
+            }
+        }
     }
 }

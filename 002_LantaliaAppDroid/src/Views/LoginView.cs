@@ -89,12 +89,14 @@ namespace Lantalia.App.Droid.Views
             _tooManyLoginAttemptsToken = _messenger.SubscribeOnMainThread<LoginTooManyAttemptsMessage>(LoginTooManyAttempts);
             _timeOutLoginToken = _messenger.SubscribeOnMainThread<TimedOutMessage>(LoginTimeOut);            
             _notActivatedToken = _messenger.SubscribeOnMainThread<AccountNotActivatedMessage>(NotActivated);
-            _eulaResponseToken = _messenger.SubscribeOnMainThread<AcceptedEulaMessage>(EulaResponse);            
+            // The licence reply comes while this screen is paused under the licence screen, so
+            // this one subscription stays until the view is destroyed.
+            _eulaResponseToken = _eulaResponseToken ?? _messenger.SubscribeOnMainThread<AcceptedEulaMessage>(EulaResponse);
         }
 
         /// <summary>
-        /// Only the demo and EULA tokens are null-checked and disposed; the other tokens are
-        /// assumed to be set by a prior SubscribeMessages call.
+        /// Only the demo token is null-checked and disposed (the EULA one in OnDestroy); the other
+        /// tokens are assumed to be set by a prior SubscribeMessages call.
         /// </summary>
         public void UnSubscribeMessages()
         {
@@ -111,13 +113,6 @@ namespace Lantalia.App.Droid.Views
             _messenger.Unsubscribe<LoginTooManyAttemptsMessage>(_tooManyLoginAttemptsToken);
             _messenger.Unsubscribe<TimedOutMessage>(_timeOutLoginToken);
             _messenger.Unsubscribe<AccountNotActivatedMessage>(_notActivatedToken);
-
-            if (_eulaResponseToken != null)
-            {
-                _messenger.Unsubscribe<AcceptedEulaMessage>(_eulaResponseToken);
-                _eulaResponseToken.Dispose();
-                _eulaResponseToken = null;
-            }
         }
 
         public override bool OnKeyDown(Keycode keyCode, KeyEvent e)
@@ -268,6 +263,13 @@ namespace Lantalia.App.Droid.Views
             // Detaches the listener so the logo no longer refers back to this activity after
             // destroy.
             _honeywellLogo.SetOnTouchListener(null);   
+
+            if (_eulaResponseToken != null)
+            {
+                _messenger.Unsubscribe<AcceptedEulaMessage>(_eulaResponseToken);
+                _eulaResponseToken.Dispose();
+                _eulaResponseToken = null;
+            }
         }
 
         protected override void OnResume()
