@@ -5,6 +5,7 @@ using System.Text.Json.Nodes;
 using System.Threading;
 using Lantalia.App.Core.HelpGuides;
 using Lantalia.App.Core.ViewModels;
+using Lantalia.App.Core.ViewModels.Security;
 using Lantalia.Host;
 using Xunit;
 
@@ -80,25 +81,41 @@ namespace Tests.Jobs
         }
 
         /// <summary>
-        /// The security tab's activity feed: a refresh while the panel is still busy arming is
-        /// refused; once armed, a refresh brings today's section with the arming, then the feed's end.
+        /// The security tab's activity feed: a refresh while the dashboard reads the panel's status
+        /// (as after a command) is refused; once armed, a refresh brings today's section with the
+        /// arming, then the feed's end.
         /// </summary>
         [Fact]
         public void TheActivityFeedRefreshesToShowTheArmingJustSent()
         {
-            var (session, output) = Demo("tap SECURITY", "tap SecurityTab.SecurityDashboardModel.SecurityModeTypes.0.ItemPressed",
-                "tap RightMenuViewModel.ReloadCommand");
+            var (session, output) = Launch.Demo("tap SECURITY", "tap SecurityTab.SecurityDashboardModel.SecurityModeTypes.0.ItemPressed");
+            var dashboard = ((LocationTabBarControllerViewModel)session.Screen).SecurityTab.SecurityDashboardModel;
+            Launch.Until(session, () => dashboard.SystemModeText == "ARM");
+
+            // The status read the refresh checks for, set once the dashboard's own has ended (its
+            // end would clear the flag).
+            Launch.Until(session, () => !SecurityDashboardViewModel.IsRetrievingSystemStatus);
+            SecurityDashboardViewModel.IsRetrievingSystemStatus = true;
+            Launch.Run(session, "tap RightMenuViewModel.ReloadCommand", "tap OK");
+            SecurityDashboardViewModel.IsRetrievingSystemStatus = false;
             Assert.Contains("dialog: Actions busy Unable to proceed", output.ToString());
 
-            // The feed takes a refresh between the dashboard's camera and status polls.
-            var feed = "";
-            for (var end = DateTime.UtcNow.AddSeconds(40); !feed.Contains("MessageText=\"arm\"") && DateTime.UtcNow < end; Thread.Sleep(500))
+            // The dashboard's polls of the cameras and the status refuse a refresh while they run:
+            // the user closes the alert and taps again.
+            string Feed()
             {
-                session.Run(new StringReader("tap OK\ntap RightMenuViewModel.ReloadCommand\n"));
                 output.GetStringBuilder().Clear();
-                session.Run(new StringReader("show RightMenuViewModel.ActivityFeedItems.GroupedList.0.Key\nshow RightMenuViewModel.ActivityFeedItems.GroupedList.0\n"));
-                feed = output.ToString();
+                Launch.Run(session, "show RightMenuViewModel.ActivityFeedItems.GroupedList.0.Key", "show RightMenuViewModel.ActivityFeedItems.GroupedList.0");
+                return output.ToString();
             }
+            Launch.Until(session, () =>
+            {
+                if (Feed().Contains("MessageText=\"arm\""))
+                    return true;
+                Launch.Run(session, "tap OK", "tap RightMenuViewModel.ReloadCommand");
+                return false;
+            });
+            var feed = Feed();
             Assert.Contains("GroupedList.0.Key = \"Today\"", feed);
             Assert.Contains("IsLoadingItem=False, IsSelectable=False, IsSelected=False, MessageText=\"arm\"", feed);
             Assert.Contains("IsLastItem=True", feed);
