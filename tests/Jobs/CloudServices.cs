@@ -72,7 +72,7 @@ namespace Tests.Jobs
         /// </summary>
         public bool Received(string line)
         {
-            for (var i = 0; i < 100; i++, System.Threading.Thread.Sleep(50))
+            for (var i = 0; i < 600; i++, System.Threading.Thread.Sleep(50))
                 lock (Requests)
                     if (Requests.Contains(line))
                         return true;

@@ -9,6 +9,7 @@ using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.Host;
 using MvvmCross.Platform;
 using Xunit;
+using static Tests.Jobs.Launch;
 
 namespace Tests.Jobs
 {
@@ -19,16 +20,6 @@ namespace Tests.Jobs
     [Collection("Mvx")]
     public class ComfortModeAndScheduleTests
     {
-        /// <summary>The app started on a fresh install, the demo button and the given lines typed.</summary>
-        static (Session Session, string Output) Run(params string[] lines)
-        {
-            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            session.Run(new StringReader(string.Join("\n", new[] { "tap UseDemoData" }.Concat(lines))));
-            return (session, output.ToString());
-        }
-
         /// <summary>
         /// A comfort mode tile opens the quick action settings; saving it permanently sets the mode
         /// on the system, and the location shows it after its reload.
@@ -36,7 +27,7 @@ namespace Tests.Jobs
         [Fact]
         public void AComfortModeTileSetsTheSystemMode()
         {
-            var (session, output) = Run("tap ComfortSingleZoneTab.QuickActions.1.ItemPressed", "tap SaveClick", "show");
+            var (session, output) = Demo("tap ComfortSingleZoneTab.QuickActions.1.ItemPressed", "tap SaveClick", "show");
 
             var settings = session.Loaded.OfType<QuickActionsSettingsViewModel>().Single();
             Assert.Equal(QuickActionType.Away, settings.QuickActionType);
@@ -52,7 +43,7 @@ namespace Tests.Jobs
         [Fact]
         public void TheZoneScheduleIsEditedCopiedAndSaved()
         {
-            var (session, output) = Run(
+            var (session, output) = Demo(
                 "tap ComfortSingleZoneTab.ShowScheduleDetail", "set CurrentDay 1",
                 "tap AddButtonClicked", "set SetUntilTime 06:30", "tap SaveClicked",
                 "tap AddButtonClicked", "set SetUntilTime 06:30", "tap SaveClicked", "back", "tap CancelButtonClicked",
@@ -61,7 +52,7 @@ namespace Tests.Jobs
                 "tap CopyButtonClicked", "tap DayButtonClicked 1", "tap SaveClicked",
                 "tap SaveClicked");
 
-            Assert.Contains("dialog: GenericWarning AddEditDuplicateSwitchPointErrorMessage", output);
+            Assert.Contains("dialog: GenericWarning AddEditDuplicateSwitchPointErrorMessage", output.ToString());
             var times = new[] { "06:30", "07:00", "16:00" };
             var schedule = session.Loaded.OfType<NaScheduleZoneDetailViewModel>().Single();
             Assert.Equal(times, ((Lantalia.App.Core.Models.NaDayModel)schedule.ScheduleData.DaysBase[3]).SetPoints.Select(p => p.SetPointTime.ToString("HH:mm")));

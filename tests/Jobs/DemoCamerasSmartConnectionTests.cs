@@ -8,6 +8,7 @@ using Lantalia.App.Core.ViewModels.SmartHome;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.Host;
 using Xunit;
+using static Tests.Jobs.Launch;
 
 namespace Tests.Jobs
 {
@@ -20,16 +21,6 @@ namespace Tests.Jobs
     public class DemoCamerasSmartConnectionTests
     {
         const string Dashboard = "SecurityTab.SecurityDashboardModel";
-
-        /// <summary>A fresh install started, the demo button pressed, then the given lines typed.</summary>
-        static (Session Session, StringWriter Output) Demo(params string[] lines)
-        {
-            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            Run(session, new[] { "tap UseDemoData", "back" }.Concat(lines).ToArray());
-            return (session, output);
-        }
 
         /// <summary>
         /// The camera grid refuses a second capture while one runs; the cameras are put in another
@@ -69,10 +60,10 @@ namespace Tests.Jobs
 
         /// <summary>
         /// The security settings open the smart connection rules with the demo account's rule for
-        /// each alarm mode; the disarmed rule is changed to none. The settings tab opens EcoWatt.
+        /// each alarm mode; the disarmed rule is changed to none.
         /// </summary>
         [Fact]
-        public void TheSmartConnectionRulesAreChangedAndEcoWattOpens()
+        public void TheSmartConnectionRulesAreChanged()
         {
             var (session, _) = Demo("set NavigateToSettings True");
             var rules = Assert.IsType<SmartConnectionViewModel>(session.Screen);
@@ -88,9 +79,6 @@ namespace Tests.Jobs
             Assert.Same(rules, session.Screen);
             Assert.Null(rules.DisarmedQuickAction);
             Assert.Equal("None", rules.DisarmedQuickActionLabel);
-
-            Run(session, "back", "back", "tap SettingsTab.EcoWattCommand");
-            Assert.Equal("https://www.monecowatt.fr?preview=true", Assert.IsType<EcoWattViewModel>(session.Screen).Url);
         }
 
         /// <summary>
@@ -151,10 +139,7 @@ namespace Tests.Jobs
         {
             using (new CloudServices())
             {
-                File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-                var output = new StringWriter();
-                var session = Session.Start(output);
-                Run(session, "set Username alex@example.com", "set Password Warm-Home-1", "tap ValidateUser", "tap SECURITY",
+                var (session, output) = SignIn("tap SECURITY",
                     "set SecurityTab.SecurityLoginModel.Username alex.security", "set SecurityTab.SecurityLoginModel.Password Safe-Home-1",
                     "tap SecurityTab.SecurityLoginModel.ValidateUser", "set SecurityTab.SecurityPinModel.Pin 1234");
                 var security = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).SecurityTab;
@@ -177,19 +162,6 @@ namespace Tests.Jobs
                 Run(session, "choose SaveImageActivity");
                 Assert.Contains("toast: Image successfully downloaded.", output.ToString());
             }
-        }
-
-        static void Run(Session session, params string[] lines) => session.Run(new StringReader(string.Join("\n", lines)));
-
-        /// <summary>Lets the app's timers and the demo's delayed answers come in (30 s at most), as a user waits on the screen.</summary>
-        static void Until(Session session, Func<bool> done)
-        {
-            for (var end = DateTime.UtcNow.AddSeconds(30); !done() && DateTime.UtcNow < end;)
-            {
-                Thread.Sleep(250);
-                session.Execute("show IsVisible");
-            }
-            Assert.True(done());
         }
     }
 }

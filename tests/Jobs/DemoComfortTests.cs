@@ -4,6 +4,7 @@ using System.Linq;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.Host;
 using Xunit;
+using static Tests.Jobs.Launch;
 
 namespace Tests.Jobs
 {
@@ -14,22 +15,12 @@ namespace Tests.Jobs
     [Collection("Mvx")]
     public class DemoComfortTests
     {
-        /// <summary>The app started on a fresh install, the given lines typed; the session and what it printed.</summary>
-        static (Session, string) Run(string lines)
-        {
-            // A fresh install: no sign-in kept by an earlier run in the local store.
-            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            session.Run(new StringReader(lines));
-            return (session, output.ToString());
-        }
-
         [Fact]
         public void TheDemoButtonLogsInToTheDemoAccountsFirstSite()
         {
             // A user name without a password leaves login off; the demo button goes in regardless.
-            var (session, text) = Run("set Username someone@example.com\nshow\ntap UseDemoData\nback\n");
+            var (session, output) = Start("set Username someone@example.com", "show", "tap UseDemoData", "back");
+            var text = output.ToString();
 
             Assert.Contains("  AllowLogin = False", text);
             Assert.Contains("dialog: LoginDemoModeButton", text);
@@ -44,7 +35,7 @@ namespace Tests.Jobs
         [Fact]
         public void ChoosingSitesFromTheMenuShowsTheirZonesWithTemperatures()
         {
-            var (session, text) = Run("tap UseDemoData\nback\ntap LeftMenuViewModel.MenuItems.GroupedList.0.3.ShowSelectedMenuItem\n");
+            var (session, _) = Demo("tap LeftMenuViewModel.MenuItems.GroupedList.0.3.ShowSelectedMenuItem");
 
             var multi = Assert.IsType<LocationViewModel>(session.Screen);
             Assert.Equal("VOICE THERMOSTAT", multi.LocationName);
@@ -62,7 +53,7 @@ namespace Tests.Jobs
         [Fact]
         public void AZonesTemperatureIsSetUntilATimePermanentlyAndCancelled()
         {
-            var (session, text) = Run("tap UseDemoData\nback\ntap ComfortSingleZoneTab.SetRoomTemperature\nset TargetHeatTemperature 23.5\ntap SetUntilButtonClicked\ntap SaveButtonClicked\n");
+            var (session, _) = Demo("tap ComfortSingleZoneTab.SetRoomTemperature", "set TargetHeatTemperature 23.5", "tap SetUntilButtonClicked", "tap SaveButtonClicked");
             var zone = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).ComfortSingleZoneTab;
             Assert.Equal(23.5, zone.TargetHeatTemperature);
             Assert.True(zone.OverrideActive);

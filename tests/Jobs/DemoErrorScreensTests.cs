@@ -7,6 +7,7 @@ using Lantalia.App.Core.HelpGuides;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.Host;
 using Xunit;
+using static Tests.Jobs.Launch;
 
 namespace Tests.Jobs
 {
@@ -18,29 +19,6 @@ namespace Tests.Jobs
     [Collection("Mvx")]
     public class DemoErrorScreensTests
     {
-        /// <summary>A fresh install started, the demo button pressed, then the given lines typed.</summary>
-        static (Session Session, StringWriter Output) Demo(params string[] lines)
-        {
-            FreshInstall();
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            session.Run(new StringReader(string.Join("\n", new[] { "tap UseDemoData", "back" }.Concat(lines))));
-            return (session, output);
-        }
-
-        static void FreshInstall() =>
-            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-
-        /// <summary>The app started on a fresh install and the seed account signed in.</summary>
-        static (Session Session, StringWriter Output) SignIn()
-        {
-            FreshInstall();
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            session.Run(new StringReader("set Username alex@example.com\nset Password Warm-Home-1\ntap ValidateUser\n"));
-            return (session, output);
-        }
-
         /// <summary>
         /// The temperature screen's help opens the three-step guide; back from the first step stays
         /// there, next walks to the last step, whose button finishes the guide.

@@ -6,6 +6,7 @@ using Lantalia.App.Core.ViewModels;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.Host;
 using Xunit;
+using static Tests.Jobs.Launch;
 
 namespace Tests.Jobs
 {
@@ -16,27 +17,6 @@ namespace Tests.Jobs
     [Collection("Mvx")]
     public class DemoLocationSettingsTests
     {
-        static (Session Session, StringWriter Output) Run(params string[] lines)
-        {
-            // A fresh install: no sign-in kept by an earlier start in the local store.
-            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "datastore.db"));
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            session.Run(new StringReader(string.Join("\n", new[] { "tap UseDemoData", "back", "tap SETTINGS" }.Concat(lines))));
-            return (session, output);
-        }
-
-        /// <summary>Waits for answers the app's mock APIs send from a timer (10 s at most).</summary>
-        static void Until(Session session, Func<bool> done)
-        {
-            for (var end = DateTime.UtcNow.AddSeconds(10); !done() && DateTime.UtcNow < end;)
-            {
-                Thread.Sleep(250);
-                session.Execute("show");
-            }
-            Assert.True(done());
-        }
-
         /// <summary>
         /// The location's details: an empty name is refused; a new name, city, country, type and
         /// time zone, each chosen from its list, are saved and read back.
@@ -44,7 +24,7 @@ namespace Tests.Jobs
         [Fact]
         public void TheLocationDetailsAreCheckedAndSaved()
         {
-            var (session, output) = Run(
+            var (session, output) = Demo("tap SETTINGS",
                 "tap SettingsTab.LocationInformationCommand", "set LocationName", "tap SaveData", "back",
                 "tap LocationCountryCommand", "tap ClickCommand @LocationCountryList.1", "back",
                 "tap LocationTypeCommand", "tap ClickCommand @LocationTypeList.1", "back",
@@ -65,7 +45,7 @@ namespace Tests.Jobs
         [Fact]
         public void TheZonesAreReorderedAndRenamed()
         {
-            var (session, output) = Run(
+            var (session, output) = Demo("tap SETTINGS",
                 "tap SettingsTab.ShowZonesEditableCommand", "drag 0 2", "tap ZoneOrderSaveData", "back",
                 "tap SettingsTab.ShowZonesEditableCommand", "show Zones", "back",
                 "tap SettingsTab.ShowZonesRenameCommand", "tap ZoneNameClickCommand @Zones.1", "set Text  ", "tap OK",
@@ -77,19 +57,15 @@ namespace Tests.Jobs
         }
 
         /// <summary>
-        /// The comfort settings show the alert delays; a delay chosen from its picker is saved and
-        /// shown there. The location settings' own picker reopens on the saved delay.
+        /// The settings tab's alert delays: a delay chosen from its picker is saved, and the picker
+        /// reopens on the saved delay.
         /// </summary>
         [Fact]
         public void AlertDelaysAreChosenAndSaved()
         {
-            var (session, _) = Run(
-                "tap SettingsTab.ComfortSettingsCommand", "tap NotificationSendFailCommand", "tap ClickCommand @DurationList.3");
-            var comfort = Assert.IsType<SettingsComfortViewModel>(session.Screen);
-            Assert.Equal((30, 60), (comfort.AlertTimeCommTaskFailure, comfort.AlertTimeThermostatAlert));
+            var (session, _) = Demo("tap SETTINGS", "tap SettingsTab.NotificationGatewayCommLostCommand", "tap ClickCommand @DurationList.3",
+                "tap SettingsTab.NotificationGatewayCommLostCommand");
 
-            session.Run(new StringReader("back\ntap SettingsTab.NotificationGatewayCommLostCommand\ntap ClickCommand @DurationList.3\n" +
-                "tap SettingsTab.NotificationGatewayCommLostCommand"));
             var picker = Assert.IsType<SettingsSelectDurationViewModel>(session.Screen);
             Assert.Equal(SettingsNotificationsRequestType.GatewayCommLoss, picker.Type);
             // The picker holds the saved delay as its place in the list: 120 minutes is the fourth.
@@ -103,7 +79,7 @@ namespace Tests.Jobs
         [Fact]
         public void CustomAlertsAreListedEditedAndSaved()
         {
-            var (session, _) = Run("tap SettingsTab.ComfortAlertsCommand");
+            var (session, _) = Demo("tap SETTINGS", "tap SettingsTab.ComfortAlertsCommand");
             var list = Assert.IsType<CustomAlertListViewModel>(session.Screen);
             Until(session, () => list.Alerts?.Count == 3);
 
@@ -122,7 +98,7 @@ namespace Tests.Jobs
         [Fact]
         public void TheAlertRecipientsAreListed()
         {
-            var (session, _) = Run("tap SettingsTab.AlertRecipientsCommand");
+            var (session, _) = Demo("tap SETTINGS", "tap SettingsTab.AlertRecipientsCommand");
 
             var recipients = Assert.IsType<SettingsAlertRecipientsViewModel>(session.Screen);
             Assert.Equal(new[] { "jane.doe@email.com", "john.doe@email.com" }, recipients.Recipients.Select(r => r.ToString()));

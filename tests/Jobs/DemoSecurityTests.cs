@@ -7,6 +7,7 @@ using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.ViewModels.Security;
 using Lantalia.Host;
 using Xunit;
+using static Tests.Jobs.Launch;
 
 namespace Tests.Jobs
 {
@@ -20,29 +21,14 @@ namespace Tests.Jobs
     {
         const string Dashboard = "SecurityTab.SecurityDashboardModel";
 
-        /// <summary>A fresh install started, the demo button pressed, then the given lines typed.</summary>
-        static (Session Session, StringWriter Output) Demo(params string[] lines)
-        {
-            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            session.Run(new StringReader(string.Join("\n", new[] { "tap UseDemoData", "back" }.Concat(lines))));
-            return (session, output);
-        }
-
         /// <summary>
-        /// Lets the app's timers and the demo panel's delayed answers come in (30 s at most), as a
-        /// user waits on the screen, until the dashboard shows the mode.
+        /// Lets the app's timers and the demo panel's delayed answers come in, as a user waits on the
+        /// screen, until the dashboard shows the mode.
         /// </summary>
         static SecurityDashboardViewModel WaitForMode(Session session, string mode)
         {
             var dashboard = ((LocationTabBarControllerViewModel)session.Screen).SecurityTab.SecurityDashboardModel;
-            for (var end = DateTime.UtcNow.AddSeconds(30); dashboard.SystemModeText != mode && DateTime.UtcNow < end;)
-            {
-                Thread.Sleep(250);
-                session.Execute($"show {Dashboard}.SystemModeText");
-            }
-            Assert.Equal(mode, dashboard.SystemModeText);
+            Until(session, () => dashboard.SystemModeText == mode);
             return dashboard;
         }
 
@@ -134,16 +120,13 @@ namespace Tests.Jobs
         {
             using (new CloudServices())
             {
-                File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-                var output = new StringWriter();
-                var session = Session.Start(output);
-                session.Run(new StringReader("set Username alex@example.com\nset Password Warm-Home-1\ntap ValidateUser\ntap SECURITY\n" +
-                    "set SecurityTab.SecurityLoginModel.Username alex.security\nset SecurityTab.SecurityLoginModel.Password Safe-Home-1\ntap SecurityTab.SecurityLoginModel.ValidateUser\n" +
-                    "set SecurityTab.SecurityPinModel.Pin 1234\n"));
+                var (session, output) = SignIn("tap SECURITY",
+                    "set SecurityTab.SecurityLoginModel.Username alex.security", "set SecurityTab.SecurityLoginModel.Password Safe-Home-1", "tap SecurityTab.SecurityLoginModel.ValidateUser",
+                    "set SecurityTab.SecurityPinModel.Pin 1234");
                 var security = ((LocationTabBarControllerViewModel)session.Screen).SecurityTab;
-                Until(() => security.SecurityPinModel.PinStatus == PinViewStatus.ConfirmPin);
+                Until(session, () => security.SecurityPinModel.PinStatus == PinViewStatus.ConfirmPin);
                 session.Execute("set SecurityTab.SecurityPinModel.Pin 1234");
-                Until(() => security.SecurityDashboardModel.IsActive);
+                Until(session, () => security.SecurityDashboardModel.IsActive);
                 // The data-sharing question the tab bar asks outside demo mode, if it is up.
                 if (output.ToString().Contains("dialog: Your privacy"))
                     session.Execute("tap Don't allow");
@@ -158,17 +141,10 @@ namespace Tests.Jobs
                 session = Session.Start(output);
                 security = ((LocationTabBarControllerViewModel)session.Screen).SecurityTab;
                 session.Run(new StringReader("tap SECURITY\nset SecurityTab.SecurityPinModel.Pin 5678\n"));
-                Until(() => security.SecurityDashboardModel.IsActive);
+                Until(session, () => security.SecurityDashboardModel.IsActive);
                 Assert.True(security.SecurityDashboardModel.IsActive);
                 Assert.DoesNotContain("error:", output.ToString());
             }
-        }
-
-        /// <summary>Waits (5 s at most) for what the app does after a delay of its own.</summary>
-        static void Until(Func<bool> done)
-        {
-            for (var i = 0; i < 100 && !done(); i++)
-                Thread.Sleep(50);
         }
     }
 }

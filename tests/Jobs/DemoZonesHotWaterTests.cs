@@ -4,6 +4,7 @@ using System.Linq;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.Host;
 using Xunit;
+using static Tests.Jobs.Launch;
 
 namespace Tests.Jobs
 {
@@ -14,16 +15,6 @@ namespace Tests.Jobs
     [Collection("Mvx")]
     public class DemoZonesHotWaterTests
     {
-        /// <summary>A fresh install started and the given lines typed; the session and what it printed.</summary>
-        static (Session Session, string Output) Run(params string[] lines)
-        {
-            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            session.Run(new StringReader(string.Join("\n", lines)));
-            return (session, output.ToString());
-        }
-
         /// <summary>
         /// A room of the multi-zone demo site opens the room list on that zone; setting its
         /// temperature while the site's heating is off is refused with a warning.
@@ -31,7 +22,7 @@ namespace Tests.Jobs
         [Fact]
         public void ARoomOfAMultiZoneSiteOpensTheRoomListAndHeatingOffRefusesASetTemperature()
         {
-            var (session, output) = Run("tap UseDemoData", "back",
+            var (session, output) = Demo(
                 "tap LeftMenuViewModel.MenuItems.GroupedList.0.3.ShowSelectedMenuItem",
                 "tap LocationViewModel.ClickCommand @LocationViewModel.Rooms.0",
                 "tap Rooms.0.SetRoomTemperature");
@@ -40,7 +31,7 @@ namespace Tests.Jobs
             Assert.Equal("9", rooms.ZoneId);
             Assert.Equal("VOICE THERMOSTAT", rooms.ZoneName);
             Assert.Equal("VOICE THERMOSTAT", Assert.Single(rooms.Rooms).RoomName);
-            Assert.Contains("dialog: LocationQuickActionActivePopupMessageTitle LocationHeatingOffActivePopupMessage", output);
+            Assert.Contains("dialog: LocationQuickActionActivePopupMessageTitle LocationHeatingOffActivePopupMessage", output.ToString());
             Assert.DoesNotContain(session.Loaded, v => v is SetTemperatureViewModel);
         }
 
@@ -53,8 +44,7 @@ namespace Tests.Jobs
         {
             using (new CloudServices())
             {
-                var (session, _) = Run("set Username alex@example.com", "set Password Warm-Home-1", "tap ValidateUser",
-                    "tap LeftMenuViewModel.MenuItems.GroupedList.1.1.ShowSelectedMenuItem");
+                var (session, _) = SignIn("tap LeftMenuViewModel.MenuItems.GroupedList.1.1.ShowSelectedMenuItem");
 
                 var eula = Assert.IsType<EulaReadOnlyViewModel>(session.Screen);
                 Assert.Matches(@"^http://127\.0\.0\.1:\d+/eula\?locale=\w\w-\w\w$", eula.EulaUrl);

@@ -3,6 +3,7 @@ using System.IO;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.Host;
 using Xunit;
+using static Tests.Jobs.Launch;
 
 namespace Tests.Jobs
 {
@@ -20,10 +21,7 @@ namespace Tests.Jobs
         {
             using (var cloud = new CloudServices(seed => seed["comfort"]["account"]["eula"]["AcceptedEulas"][0]["EulaVersion"] = 1))
             {
-                File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-                var output = new StringWriter();
-                var session = Session.Start(output);
-                session.Run(new StringReader("set Username alex@example.com\nset Password Warm-Home-1\ntap ValidateUser\n"));
+                var (session, output) = SignIn();
                 var eula = Assert.IsType<EulaAcceptRejectViewModel>(session.Screen);
                 Assert.EndsWith("/eula?locale=en-EN", eula.EulaUrl);
 

@@ -8,6 +8,7 @@ using Lantalia.App.Core.ViewModels.Security;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.Host;
 using Xunit;
+using static Tests.Jobs.Launch;
 
 namespace Tests.Jobs
 {
@@ -20,17 +21,6 @@ namespace Tests.Jobs
     [Collection("Mvx")]
     public class RealServicesTests
     {
-        /// <summary>The app started, once its login screen is up (bounded).</summary>
-        static Session StartAtLogin(TextWriter output)
-        {
-            var session = Session.Start(output);
-            // An account signed in by an earlier start is refreshed against a service that is gone: the user logs out.
-            for (var i = 0; i < 10 && !(session.Screen is LoginViewModel); i++)
-                session.Execute(session.Screen is ErrorRequestViewModel ? "tap ClickedLogout" : "show");
-            Assert.IsType<LoginViewModel>(session.Screen);
-            return session;
-        }
-
         /// <summary>The left menu's log out: back at the login screen, nothing stored for the next start.</summary>
         static void SignOut(Session session)
         {
@@ -38,31 +28,15 @@ namespace Tests.Jobs
             Assert.IsType<LoginViewModel>(session.Screen);
         }
 
-        static Session SignIn(TextWriter output = null)
-        {
-            var session = StartAtLogin(output ?? new StringWriter());
-            session.Run(new StringReader("set Username alex@example.com\nset Password Warm-Home-1\ntap ValidateUser\n"));
-            Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
-            return session;
-        }
-
         static LocationTabBarControllerViewModel TabBar(Session session) =>
             session.Loaded.OfType<LocationTabBarControllerViewModel>().Last();
-
-        /// <summary>Waits (bounded) for what the app does after a delay of its own.</summary>
-        static void Until(Func<bool> done)
-        {
-            for (var i = 0; i < 200 && !done(); i++)
-                Thread.Sleep(50);
-        }
 
         [Fact]
         public void SignInRefusesAWrongPasswordAndTakesTheSeedAccountToItsLocation()
         {
             using (new CloudServices())
             {
-                var output = new StringWriter();
-                var session = StartAtLogin(output);
+                var (session, output) = Start();
                 session.Run(new StringReader("set Username alex@example.com\nset Password wrong\ntap ValidateUser\n"));
                 Assert.IsType<LoginViewModel>(session.Screen);
                 Assert.Contains("dialog: Unable to proceed The email/username or password is incorrect", output.ToString());
@@ -80,7 +54,7 @@ namespace Tests.Jobs
         {
             using (new CloudServices())
             {
-                var session = SignIn();
+                var (session, _) = SignIn();
                 session.Run(new StringReader("tap ComfortSingleZoneTab.SetRoomTemperature\nset TargetHeatTemperature 23.5\ntap PermanentClicked\ntap SaveButtonClicked\nback\ntap ComfortSingleZoneTab.ManualLocationRefresh\n"));
                 var location = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).ComfortSingleZoneTab;
                 Assert.Equal(23.5, location.TargetHeatTemperature);
@@ -93,7 +67,7 @@ namespace Tests.Jobs
         {
             using (var cloud = new CloudServices())
             {
-                var session = SignIn();
+                var (session, _) = SignIn();
                 session.Run(new StringReader("tap ComfortSingleZoneTab.ShowScheduleDetail\ntap ScheduleData.DaysBase.3.SetPoints.1.CellClicked\nset SetUntilTime 09:00\ntap SaveClicked\ntap SaveClicked\n"));
                 Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
                 Assert.True(cloud.Received("PUT /emea/api/v1/temperatureZone/5001/schedule -> 201"));
@@ -106,12 +80,12 @@ namespace Tests.Jobs
         {
             using (var cloud = new CloudServices())
             {
-                var session = SignIn();
+                var (session, _) = SignIn();
                 session.Run(new StringReader("tap ComfortSingleZoneTab.QuickActions.1.ItemPressed\ntap SaveClick\n"));
 
                 Assert.True(cloud.Received("PUT /emea/api/v1/temperatureControlSystem/4001/mode -> 201"));
                 var comfort = TabBar(session).ComfortSingleZoneTab;
-                Until(() => comfort.QuickActionType == QuickActionType.Away);
+                Until(session, () => comfort.QuickActionType == QuickActionType.Away);
                 Assert.Equal(QuickActionType.Away, comfort.QuickActionType);
                 Assert.Equal("Away mode active", comfort.QuickActionText);
             }
@@ -123,12 +97,12 @@ namespace Tests.Jobs
             // An evohome touch controller: the location is a zone list with a hot water row.
             using (var cloud = new CloudServices(seed => seed["comfort"]["locations"][0]["installationInfo"]["Gateways"][0]["TemperatureControlSystems"][0]["ModelType"] = "EvoTouchSTRF"))
             {
-                var session = SignIn();
+                var (session, _) = SignIn();
                 session.Run(new StringReader("tap ComfortTab.Rooms.3.SetRoomTemperature\nset HotWaterStatus DhwOn\ntap PermanentClicked\ntap SaveButtonClicked\nback\ntap LocationTabBarControllerViewModel.ComfortTab.ReloadCommand\n"));
 
                 Assert.True(cloud.Received("PUT /emea/api/v1/domesticHotWater/6001/state -> 201"));
                 var hotWater = TabBar(session).ComfortTab.Rooms[3];
-                Until(() => hotWater.HotWaterStatus == DhwStatus.DhwOn);
+                Until(session, () => hotWater.HotWaterStatus == DhwStatus.DhwOn);
                 Assert.True(hotWater.IsHotWaterCell);
                 Assert.Equal(DhwStatus.DhwOn, hotWater.HotWaterStatus);
             }
@@ -139,12 +113,12 @@ namespace Tests.Jobs
         {
             using (var cloud = new CloudServices())
             {
-                var session = SignIn();
+                var (session, _) = SignIn();
                 session.Run(new StringReader("tap SettingsTab.NotificationGatewayCommLostCommand\nset CurrentDuration 120\ntap SettingsTab.NotificationGatewayCommLostCommand\n"));
 
                 Assert.True(cloud.Received("PUT /emea/api/v1/location/2001/notificationSettings/gatewayLost?userId=1001 -> 204"));
                 var picker = Assert.IsType<SettingsSelectDurationViewModel>(session.Screen);
-                Until(() => picker.CurrentDuration == 3);
+                Until(session, () => picker.CurrentDuration == 3);
                 Assert.Equal(120, picker.DurationList[picker.CurrentDuration].Value);
             }
         }
@@ -154,7 +128,7 @@ namespace Tests.Jobs
         {
             using (var cloud = new CloudServices())
             {
-                var session = SignIn();
+                var (session, _) = SignIn();
                 session.Run(new StringReader("tap SettingsTab.LocationInformationCommand\nset LocationName Cottage\nset City Bath\ntap SaveData\ntap SettingsTab.LocationInformationCommand\n"));
 
                 Assert.True(cloud.Received("PUT /emea/api/v1/location?locationId=2001 -> 204"));
@@ -169,8 +143,7 @@ namespace Tests.Jobs
         {
             using (new CloudServices())
             {
-                var output = new StringWriter();
-                var session = SignIn(output);
+                var (session, output) = SignIn();
                 session.Run(new StringReader("tap LeftMenuViewModel.MenuItems.GroupedList.1.0.ShowSelectedMenuItem\ntap AccountPasswordCommand\n" +
                     "set PasswordOld Wrong-Pass-9\nset PasswordNew Cosy-Home-2\nset PasswordNewConfirm Cosy-Home-2\ntap UpdatePassword\n"));
                 Assert.IsType<AccountSettingsPasswordViewModel>(session.Screen);
@@ -190,27 +163,26 @@ namespace Tests.Jobs
         {
             using (var cloud = new CloudServices())
             {
-                var output = new StringWriter();
-                var session = SignIn(output);
+                var (session, output) = SignIn();
                 var security = TabBar(session).SecurityTab;
                 session.Run(new StringReader("tap SECURITY\nset SecurityTab.SecurityLoginModel.Username alex.security\nset SecurityTab.SecurityLoginModel.Password Wrong-1\ntap SecurityTab.SecurityLoginModel.ValidateUser\n"));
                 Assert.Contains("dialog: Unable to proceed The email/username or password is incorrect", output.ToString());
                 Assert.True(security.SecurityLoginModel.IsActive);
 
                 session.Run(new StringReader("tap OK\nset SecurityTab.SecurityLoginModel.Password Safe-Home-1\ntap SecurityTab.SecurityLoginModel.ValidateUser\nset SecurityTab.SecurityPinModel.Pin 1234\n"));
-                Until(() => security.SecurityPinModel.PinStatus == PinViewStatus.ConfirmPin);
+                Until(session, () => security.SecurityPinModel.PinStatus == PinViewStatus.ConfirmPin);
                 session.Execute("set SecurityTab.SecurityPinModel.Pin 1234");
                 var dashboard = security.SecurityDashboardModel;
-                Until(() => dashboard.IsActive && dashboard.CurrentSystemStatus == SystemStatus.Disarmed);
+                Until(session, () => dashboard.IsActive && dashboard.CurrentSystemStatus == SystemStatus.Disarmed);
                 Assert.True(dashboard.IsActive);
 
                 session.Execute("tap SecurityTab.SecurityDashboardModel.SecurityModeTypes.0.ItemPressed");
-                Until(() => dashboard.CurrentSystemStatus == SystemStatus.Armed);
+                Until(session, () => dashboard.CurrentSystemStatus == SystemStatus.Armed);
                 Assert.True(cloud.Received("PUT /domoweb/panel/commands/arm?isBusy=true -> 200"));
                 Assert.Equal(SystemStatus.Armed, dashboard.CurrentSystemStatus);
 
                 session.Execute("tap SecurityTab.SecurityDashboardModel.SecurityModeTypes.1.ItemPressed");
-                Until(() => dashboard.CurrentSystemStatus == SystemStatus.Disarmed);
+                Until(session, () => dashboard.CurrentSystemStatus == SystemStatus.Disarmed);
                 Assert.True(cloud.Received("PUT /domoweb/panel/commands/disarm?isBusy=true -> 200"));
                 Assert.Equal(SystemStatus.Disarmed, dashboard.CurrentSystemStatus);
 
@@ -223,12 +195,12 @@ namespace Tests.Jobs
                 security = TabBar(session).SecurityTab;
                 Assert.Equal(PinViewStatus.EnterPin, security.SecurityPinModel.PinStatus);
                 session.Run(new StringReader("tap SECURITY\nset SecurityTab.SecurityPinModel.Pin 9999\n"));
-                Until(() => output.ToString().Contains("dialog: Incorrect PIN"));
+                Until(session, () => output.ToString().Contains("dialog: Incorrect PIN"));
                 Assert.Contains("dialog: Incorrect PIN", output.ToString());
                 session.Run(new StringReader("tap OK\nset SecurityTab.SecurityPinModel.Pin 1234\n"));
-                Until(() => security.SecurityDashboardModel.IsActive);
+                Until(session, () => security.SecurityDashboardModel.IsActive);
                 Assert.True(security.SecurityDashboardModel.IsActive);
-                Until(() => SignIns() > signIns);
+                Until(session, () => SignIns() > signIns);
                 Assert.Equal(signIns + 1, SignIns());
                 Assert.DoesNotContain("error:", output.ToString());
             }

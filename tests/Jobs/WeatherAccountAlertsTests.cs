@@ -4,6 +4,7 @@ using System.Linq;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.Host;
 using Xunit;
+using static Tests.Jobs.Launch;
 
 namespace Tests.Jobs
 {
@@ -14,16 +15,6 @@ namespace Tests.Jobs
     [Collection("Mvx")]
     public class WeatherAccountAlertsTests
     {
-        static (Session Session, string Output) Run(params string[] lines)
-        {
-            // A fresh install: no sign-in kept by an earlier start (the local store's file).
-            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "datastore.db"));
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            session.Run(new StringReader(string.Join("\n", new[] { "tap UseDemoData", "back" }.Concat(lines))));
-            return (session, output.ToString());
-        }
-
         /// <summary>
         /// The location's weather tab shows the forecast: today's weather and five days, each
         /// with its high above its low and no divider after the last.
@@ -31,7 +22,7 @@ namespace Tests.Jobs
         [Fact]
         public void TheWeatherTabShowsTodaysAndTheFiveDayForecast()
         {
-            var (session, _) = Run("tap WEATHER", "show");
+            var (session, _) = Demo("tap WEATHER", "show");
 
             var forecast = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).WeatherTab;
             Assert.Equal("GLASGOW", forecast.LocationName);
@@ -48,7 +39,7 @@ namespace Tests.Jobs
         [Fact]
         public void TheAccountAddressAndPasswordAreChecked_AndSaved()
         {
-            var (session, output) = Run(
+            var (session, output) = Demo(
                 "tap LeftMenuViewModel.ShowAccountSettings", "tap AccountAddressCommand",
                 "set FirstName", "tap SaveData", "back",
                 "set FirstName Anna", "set City Leeds", "set Language German", "tap SaveData",
@@ -56,8 +47,8 @@ namespace Tests.Jobs
                 "tap UpdatePassword", "back", "set PasswordNew Secret123", "set PasswordNewConfirm Secret123", "tap UpdatePassword",
                 "tap AccountAddressCommand", "show");
 
-            Assert.Contains("Please enter a first name", output);
-            Assert.Contains("AlertPasswordsFormatError", output);
+            Assert.Contains("Please enter a first name", output.ToString());
+            Assert.Contains("AlertPasswordsFormatError", output.ToString());
             var address = Assert.IsType<AccountSettingsAddressViewModel>(session.Screen);
             Assert.Equal(("Anna", "Leeds"), (address.FirstName, address.City));
             Assert.Equal(Lantalia.DataServices.Facades.Models.Enums.UserLanguage.German, address.Language);

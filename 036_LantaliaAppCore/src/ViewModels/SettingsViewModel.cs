@@ -60,7 +60,6 @@ namespace Lantalia.App.Core.ViewModels
         private string _locationName;
         private TypeOfBuilding _locationType;
         private bool _hasGateway;
-        private bool _hasTempControlSystem;
         private OperatingMode _mode;
         private string _alertCommFailedTime;
         private string _status = "GenericOn".Local();
@@ -404,14 +403,6 @@ namespace Lantalia.App.Core.ViewModels
             }
         }
 
-        public ICommand EcoWattCommand => new MvxCommand(() => ShowViewModel<EcoWattViewModel>());
-
-        public ICommand ComfortSettingsCommand => new MvxCommand(() => ShowViewModel<SettingsComfortViewModel>(new SettingsComfortViewModel.Parameters
-        {
-            LocationId = _locationId, LocationName = _locationName, LocationType = _locationType, HasGateway = _hasGateway,
-            HasTempControlSystem = _hasTempControlSystem
-        }));
-
         public ICommand ShowZonesEditableCommand
         {
             get { return new MvxCommand(() => ShowZoneListViewModel(true)); }
@@ -543,7 +534,6 @@ namespace Lantalia.App.Core.ViewModels
             LocationName = parameters.LocationName;
             LocationType = parameters.LocationType;
             HasGateway = parameters.HasGateway;
-            _hasTempControlSystem = parameters.HasTempControlSystem;
 
             if (!HasGateway)
             {
