@@ -8,6 +8,7 @@ using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.ViewModels.Security;
 using Lantalia.Host;
 using Xunit;
+using static Tests.Jobs.Launch;
 
 namespace Tests.Jobs
 {
@@ -19,29 +20,6 @@ namespace Tests.Jobs
     [Collection("Mvx")]
     public class DemoErrorScreensTests
     {
-        /// <summary>A fresh install started, the demo button pressed, then the given lines typed.</summary>
-        static (Session Session, StringWriter Output) Demo(params string[] lines)
-        {
-            FreshInstall();
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            session.Run(new StringReader(string.Join("\n", new[] { "tap UseDemoData", "back" }.Concat(lines))));
-            return (session, output);
-        }
-
-        static void FreshInstall() =>
-            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Jallavik.LocalDataStore.LocalDataStoreCore.DatabaseName));
-
-        /// <summary>The app started on a fresh install and the seed account signed in.</summary>
-        static (Session Session, StringWriter Output) SignIn()
-        {
-            FreshInstall();
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            session.Run(new StringReader("set Username alex@example.com\nset Password Warm-Home-1\ntap ValidateUser\n"));
-            return (session, output);
-        }
-
         /// <summary>
         /// The temperature screen's help opens the three-step guide; back from the first step stays
         /// there, next walks to the last step, whose button finishes the guide.
@@ -88,15 +66,15 @@ namespace Tests.Jobs
         [Fact]
         public void TheActivityFeedRefreshesToShowTheArmingJustSent()
         {
-            var (session, output) = Launch.Demo("tap SECURITY", "tap SecurityTab.SecurityDashboardModel.SecurityModeTypes.0.ItemPressed");
+            var (session, output) = Demo("tap SECURITY", "tap SecurityTab.SecurityDashboardModel.SecurityModeTypes.0.ItemPressed");
             var dashboard = ((LocationTabBarControllerViewModel)session.Screen).SecurityTab.SecurityDashboardModel;
-            Launch.Until(session, () => dashboard.SystemModeText == "ARM");
+            Until(session, () => dashboard.SystemModeText == "ARM");
 
             // The status read the refresh checks for, set once the dashboard's own has ended (its
             // end would clear the flag).
-            Launch.Until(session, () => !SecurityDashboardViewModel.IsRetrievingSystemStatus);
+            Until(session, () => !SecurityDashboardViewModel.IsRetrievingSystemStatus);
             SecurityDashboardViewModel.IsRetrievingSystemStatus = true;
-            Launch.Run(session, "tap RightMenuViewModel.ReloadCommand", "tap OK");
+            Run(session, "tap RightMenuViewModel.ReloadCommand", "tap OK");
             SecurityDashboardViewModel.IsRetrievingSystemStatus = false;
             Assert.Contains("dialog: Actions busy Unable to proceed", output.ToString());
 
@@ -105,14 +83,14 @@ namespace Tests.Jobs
             string Feed()
             {
                 output.GetStringBuilder().Clear();
-                Launch.Run(session, "show RightMenuViewModel.ActivityFeedItems.GroupedList.0.Key", "show RightMenuViewModel.ActivityFeedItems.GroupedList.0");
+                Run(session, "show RightMenuViewModel.ActivityFeedItems.GroupedList.0.Key", "show RightMenuViewModel.ActivityFeedItems.GroupedList.0");
                 return output.ToString();
             }
-            Launch.Until(session, () =>
+            Until(session, () =>
             {
                 if (Feed().Contains("MessageText=\"arm\""))
                     return true;
-                Launch.Run(session, "tap OK", "tap RightMenuViewModel.ReloadCommand");
+                Run(session, "tap OK", "tap RightMenuViewModel.ReloadCommand");
                 return false;
             });
             var feed = Feed();
