@@ -290,11 +290,13 @@ namespace Lantalia.App.Core.ViewModels.Security
 
         /// <summary>
         /// When initialDelay is true the first poll waits the full 20 seconds. It is used after a
-        /// successful status fetch, where an immediate repeat would be redundant.
+        /// successful status fetch, where an immediate repeat would be redundant. Nothing starts
+        /// while polling is stopped (no heartbeat), so a fetch that ends after StopPolling leaves
+        /// it stopped until the dashboard shows again.
         /// </summary>
         public void PollForSystemStatus(bool initialDelay = false)
         {
-            if (_systemStatusTimer == null)
+            if (_systemStatusTimer == null && _heartBeatTimer != null)
             {
                 // A timer that already exists is left untouched, so a later call cannot change its
                 // schedule.
