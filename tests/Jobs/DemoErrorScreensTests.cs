@@ -176,8 +176,10 @@ namespace Tests.Jobs
 
                 session.Run(new StringReader("tap ClickedRetry\n"));
                 Assert.IsType<MaintenanceModeViewModel>(session.Screen);
-                lock (cloud.Requests)
-                    Assert.Equal(2, cloud.Requests.Count(r => r == "POST /OAuth/Token -> 503"));
+                // The stand-in prints a request once it has answered it.
+                int Refusals() { lock (cloud.Requests) return cloud.Requests.Count(r => r == "POST /OAuth/Token -> 503"); }
+                Until(session, () => Refusals() >= 2);
+                Assert.Equal(2, Refusals());
             }
         }
 

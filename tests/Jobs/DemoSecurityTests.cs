@@ -23,12 +23,14 @@ namespace Tests.Jobs
 
         /// <summary>
         /// Lets the app's timers and the demo panel's delayed answers come in, as a user waits on the
-        /// screen, until the dashboard shows the mode.
+        /// screen, until the dashboard shows the mode and lights its tile alone (a status poll sets
+        /// the text first, then the tiles, on its own thread).
         /// </summary>
         static SecurityDashboardViewModel WaitForMode(Session session, string mode)
         {
             var dashboard = ((LocationTabBarControllerViewModel)session.Screen).SecurityTab.SecurityDashboardModel;
-            Until(session, () => dashboard.SystemModeText == mode);
+            Until(session, () => dashboard.SystemModeText == mode && dashboard.SecurityModeTypes != null
+                && string.Join(",", dashboard.SecurityModeTypes.Where(m => m.IsActive).Select(m => m.Name)) == mode);
             return dashboard;
         }
 
@@ -48,7 +50,6 @@ namespace Tests.Jobs
             Assert.True(security.SecurityDashboardModel.IsActive);
             var dashboard = WaitForMode(session, "DISARM");
             Assert.Equal(new[] { "ARM", "PARTIALLY ARM", "DISARM" }, dashboard.SecurityModeTypes.Select(m => m.Name));
-            Assert.Equal("DISARM", dashboard.SecurityModeTypes.Single(m => m.IsActive).Name);
         }
 
         /// <summary>
@@ -71,7 +72,6 @@ namespace Tests.Jobs
             session.Execute($"tap {Dashboard}.SecurityModeTypes.0.ItemPressed");
             WaitForMode(session, "ARM");
             Assert.Equal(new[] { "ARM", "DISARM" }, dashboard.SecurityModeTypes.Select(m => m.Name));
-            Assert.True(dashboard.SecurityModeTypes[0].IsActive);
         }
 
         /// <summary>

@@ -22,9 +22,11 @@ namespace Tests.Jobs
         [Fact]
         public void TheWeatherTabShowsTodaysAndTheFiveDayForecast()
         {
-            var (session, _) = Demo("tap WEATHER", "show");
+            var (session, _) = Demo("tap WEATHER");
 
             var forecast = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).WeatherTab;
+            // The tab reads today's weather and the five days on a worker thread of its own.
+            Until(session, () => forecast.HasWeather && forecast.CurrentTempTitle != null);
             Assert.Equal("GLASGOW", forecast.LocationName);
             Assert.Equal("18°", forecast.CurrentTemperature);
             Assert.Equal(new[] { "14°", "15°", "16°", "17°", "18°" }, forecast.FutureForecast.Select(d => d.HighTemperature));
