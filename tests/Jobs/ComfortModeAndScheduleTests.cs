@@ -61,7 +61,7 @@ namespace Tests.Jobs
                 "tap CopyButtonClicked", "tap DayButtonClicked 1", "tap SaveClicked",
                 "tap SaveClicked");
 
-            Assert.Contains("dialog: GenericWarning AddEditDuplicateSwitchPointErrorMessage", output);
+            Assert.Contains("dialog: WARNING A duplicate schedule point cannot be created", output);
             var times = new[] { "06:30", "07:00", "16:00" };
             var schedule = session.Loaded.OfType<NaScheduleZoneDetailViewModel>().Single();
             Assert.Equal(times, ((Lantalia.App.Core.Models.NaDayModel)schedule.ScheduleData.DaysBase[3]).SetPoints.Select(p => p.SetPointTime.ToString("HH:mm")));

@@ -32,7 +32,7 @@ namespace Tests.Jobs
             var (session, text) = Run("set Username someone@example.com\nshow\ntap UseDemoData\nback\n");
 
             Assert.Contains("  AllowLogin = False", text);
-            Assert.Contains("dialog: LoginDemoModeButton", text);
+            Assert.Contains("dialog: Demo mode The app will use sample information.", text);
             var site = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
             Assert.Equal("EVOHOME SYSTEM", site.ComfortSingleZoneTab.LocationName);
             var menu = session.Loaded.OfType<LeftMenuViewModel>().Last();

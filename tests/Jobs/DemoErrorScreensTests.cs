@@ -117,7 +117,7 @@ namespace Tests.Jobs
                 Assert.IsType<ErrorNoLocationsViewModel>(session.Screen);
 
                 session.Run(new StringReader("tap ClickedSupportLink\ntap ClickedLogout\n"));
-                Assert.Contains("dialog: GenericOpenInBrowserMessageTitle GenericOpenBrowserMessage", output.ToString());
+                Assert.Contains("dialog: Open link in browser? Requested URL would be loaded in the browser. [OK] [Cancel]", output.ToString());
                 Assert.IsType<LoginViewModel>(session.Screen);
             }
         }

@@ -51,7 +51,7 @@ namespace Tests.Jobs
                 "set CurrentLocationTimeZone @TimeZoneItems.1", "set LocationName lake house", "set City Utrecht", "tap SaveData",
                 "tap SettingsTab.LocationInformationCommand", "show");
 
-            Assert.Contains("dialog: GenericWarning Please enter a location name", output.ToString());
+            Assert.Contains("dialog: WARNING Please enter a location name", output.ToString());
             var details = Assert.IsType<SettingsLocationInfoViewModel>(session.Screen);
             Assert.Equal(("Lake House", "Utrecht"), (details.LocationName, details.City));
             Assert.Equal((Country.NL, TypeOfBuilding.Commercial), (details.Country, details.LocationType));

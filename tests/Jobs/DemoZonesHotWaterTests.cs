@@ -40,7 +40,7 @@ namespace Tests.Jobs
             Assert.Equal("9", rooms.ZoneId);
             Assert.Equal("VOICE THERMOSTAT", rooms.ZoneName);
             Assert.Equal("VOICE THERMOSTAT", Assert.Single(rooms.Rooms).RoomName);
-            Assert.Contains("dialog: LocationQuickActionActivePopupMessageTitle LocationHeatingOffActivePopupMessage", output);
+            Assert.Contains("dialog: QUICK ACTION The Heating Off mode is currently active.", output);
             Assert.DoesNotContain(session.Loaded, v => v is SetTemperatureViewModel);
         }
 

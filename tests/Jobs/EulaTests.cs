@@ -28,7 +28,7 @@ namespace Tests.Jobs
                 Assert.EndsWith("/eula?locale=en-EN", eula.EulaUrl);
 
                 session.Run(new StringReader("tap RejectLatestEula\ntap OK\n"));
-                Assert.Contains("dialog: GenericErrorUpdating EulaRejectedMessageText [OK]", output.ToString());
+                Assert.Contains("dialog: Error updating To continue using the app, you must accept the EULA. [OK]", output.ToString());
                 Assert.IsType<LoginViewModel>(session.Screen);
 
                 session.Run(new StringReader("tap ValidateUser\ntap AcceptLatestEula\n"));

@@ -174,7 +174,7 @@ namespace Tests.Jobs
                 session.Run(new StringReader("tap LeftMenuViewModel.MenuItems.GroupedList.1.0.ShowSelectedMenuItem\ntap AccountPasswordCommand\n" +
                     "set PasswordOld Wrong-Pass-9\nset PasswordNew Cosy-Home-2\nset PasswordNewConfirm Cosy-Home-2\ntap UpdatePassword\n"));
                 Assert.IsType<AccountSettingsPasswordViewModel>(session.Screen);
-                Assert.Contains("dialog: GenericWarning AccountSettingsCurrentPasswordError", output.ToString());
+                Assert.Contains("dialog: WARNING Current password is incorrect", output.ToString());
 
                 session.Run(new StringReader("back\nset PasswordOld Warm-Home-1\ntap UpdatePassword\n"));
                 Assert.IsType<AccountSettingsViewModel>(session.Screen);

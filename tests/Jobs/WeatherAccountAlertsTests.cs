@@ -57,11 +57,30 @@ namespace Tests.Jobs
                 "tap AccountAddressCommand", "show");
 
             Assert.Contains("Please enter a first name", output);
-            Assert.Contains("AlertPasswordsFormatError", output);
+            Assert.Contains("oops, it looks like your password contains an invalid character", output);
             var address = Assert.IsType<AccountSettingsAddressViewModel>(session.Screen);
             Assert.Equal(("Anna", "Leeds"), (address.FirstName, address.City));
             Assert.Equal(Lantalia.DataServices.Facades.Models.Enums.UserLanguage.German, address.Language);
-            Assert.Contains("UK", address.CountriesList.Keys);
+            Assert.Equal(("United Kingdom", "German"), (address.CountriesList[address.Country.ToString()], address.LanguagesList[address.Language.ToString()]));
+        }
+
+        /// <summary>
+        /// A prompt's OK runs its follow-up: the login screen's forgotten-password and
+        /// create-account prompts open their links, and discarding an edited schedule closes it.
+        /// </summary>
+        [Fact]
+        public void APromptsOkOpensItsLinkOrDiscardsTheEditedSchedule()
+        {
+            var (session, output) = Launch.Start("tap OpenPasswordResetUrl", "tap OK", "tap CreateAccount", "tap OK",
+                "tap UseDemoData", "back", "tap ComfortSingleZoneTab.ShowScheduleDetail", "set CurrentDay 1",
+                "tap AddButtonClicked", "set SetUntilTime 06:30", "tap SaveClicked", "tap CloseView", "tap OK");
+
+            var config = ExternalConfigurations.SharedConfig.Instance;
+            Assert.Contains("dialog: Open link in browser? Requested URL would be loaded in the browser. [OK] [Cancel]", output.ToString());
+            Assert.Contains("intent: android.intent.action.VIEW " + config.ForgottenPasswordLink, output.ToString());
+            Assert.Contains("intent: android.intent.action.VIEW " + config.CreateAccountLink, output.ToString());
+            Assert.Contains("dialog: Leaving unsaved Any unsaved changes will be lost. Are you sure you would like to cancel? [OK] [Cancel]", output.ToString());
+            Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
         }
     }
 }

@@ -12,6 +12,8 @@ using Lantalia.App.Core.Resources.LocalStrings;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Droid.Services;
 using Java.Lang;
+using ExternalConfigurations;
+using Jallavik.Localisation;
 
 
 namespace Lantalia.App.Droid.Views
@@ -113,16 +115,39 @@ namespace Lantalia.App.Droid.Views
             {
 
                 var builder = new AlertDialog.Builder(_parentActivity);
-                builder.SetTitle(title);
+                // Both are localisation keys; a text already built comes back unchanged.
+                builder.SetTitle(title.Local());
                 if (!string.IsNullOrEmpty(msg))
                 {
-                    builder.SetMessage(msg);
+                    builder.SetMessage(msg.Local());
                 }
-                // Types other than these three get a dialog with no buttons.
+                // Every other type gets an OK that closes the dialog.
                 switch (type)
                 {
                     case AlertPopupType.AlertDialogMainActivity:
+                    default:
                         builder.SetPositiveButton(ok, OkClicked);
+                        break;
+                    case AlertPopupType.OKCancelForgottenPassword:
+                        builder.SetPositiveButton(ok, (s, e) => OpenLink(SharedConfig.Instance.ForgottenPasswordLink));
+                        builder.SetNegativeButton(cancel, CancelClicked);
+                        break;
+                    case AlertPopupType.OKCreateAccount:
+                        builder.SetPositiveButton(ok, (s, e) => OpenLink(SharedConfig.Instance.CreateAccountLink));
+                        break;
+                    case AlertPopupType.OKCancelSupportLink:
+                    case AlertPopupType.OKCancelSettings:
+                        builder.SetPositiveButton(ok, (s, e) => OpenLink(SharedConfig.Instance.WebPortalLink));
+                        builder.SetNegativeButton(cancel, CancelClicked);
+                        break;
+                    case AlertPopupType.OKCancelScheduleEdit:
+                        // Discards the edits: the schedule closes as it does when nothing was changed.
+                        builder.SetPositiveButton(ok, (s, e) => Mvx.Resolve<IMvxMessenger>().Publish(new CloseViewMessage(this, true)));
+                        builder.SetNegativeButton(cancel, CancelClicked);
+                        break;
+                    case AlertPopupType.YesNoCancelVacationModeText:
+                        builder.SetPositiveButton(LocalStrings.GenericYes, (s, e) => Mvx.Resolve<IMvxMessenger>().Publish(new VacationModeMessages.VacationModeCancelMessage(this)));
+                        builder.SetNegativeButton(LocalStrings.GenericNo, CancelClicked);
                         break;
                     case AlertPopupType.OKEulaRejected:
                         builder.SetPositiveButton(ok, (s, e) => Mvx.Resolve<IMvxMessenger>().Publish(new RejectedEulaMessage(this)));
@@ -147,6 +172,11 @@ namespace Lantalia.App.Droid.Views
                 }
                 alert.Show();
             });
+        }
+
+        void OpenLink(string link)
+        {
+            _parentActivity.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(link)));
         }
 
         void OkClicked(object sender, DialogClickEventArgs e)

@@ -20,6 +20,7 @@ namespace Android.Content
     {
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionSend = "android.intent.action.SEND";
+        public const string ActionView = "android.intent.action.VIEW";
         public const string ActionChooser = "android.intent.action.CHOOSER";
         public const string ActionMediaScannerScanFile = "android.intent.action.MEDIA_SCANNER_SCAN_FILE";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
@@ -36,6 +37,8 @@ namespace Android.Content
         }
 
         public Intent(string action) => Action = action;
+
+        public Intent(string action, Android.Net.Uri uri) : this(action) => Data = uri;
 
         public Intent(Context packageContext, Type type)
         {
