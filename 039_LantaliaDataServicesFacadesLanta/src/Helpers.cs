@@ -638,6 +638,12 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                     return Lantalia.DataServices.Facades.Models.Enums.QuickActionType.Auto;
                 case LantaliaSystemMode.Eco:
                     return Lantalia.DataServices.Facades.Models.Enums.QuickActionType.Eco;
+                case LantaliaSystemMode.DayOff:
+                    return Lantalia.DataServices.Facades.Models.Enums.QuickActionType.DayOff;
+                case LantaliaSystemMode.HeatingOff:
+                    return Lantalia.DataServices.Facades.Models.Enums.QuickActionType.HeatingOff;
+                case LantaliaSystemMode.Custom:
+                    return Lantalia.DataServices.Facades.Models.Enums.QuickActionType.Custom;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(systemMode));
             }
@@ -666,8 +672,8 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                     return LantaliaSystemMode.Heat;
                 case Lantalia.DataServices.Facades.Models.Enums.QuickActionType.Off:
                     return LantaliaSystemMode.Off;
-                case Lantalia.DataServices.Facades.Models.Enums.QuickActionType.CustomMode:
-                    return LantaliaSystemMode.CustomMode;
+                case Lantalia.DataServices.Facades.Models.Enums.QuickActionType.Custom:
+                    return LantaliaSystemMode.Custom;
                 case Lantalia.DataServices.Facades.Models.Enums.QuickActionType.EmergencyHeat:
                     return LantaliaSystemMode.EmergencyHeat;
                 case Lantalia.DataServices.Facades.Models.Enums.QuickActionType.Cool:
@@ -678,6 +684,10 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                     return LantaliaSystemMode.Auto;
                 case Lantalia.DataServices.Facades.Models.Enums.QuickActionType.Eco:
                     return LantaliaSystemMode.Eco;
+                case Lantalia.DataServices.Facades.Models.Enums.QuickActionType.DayOff:
+                    return LantaliaSystemMode.DayOff;
+                case Lantalia.DataServices.Facades.Models.Enums.QuickActionType.HeatingOff:
+                    return LantaliaSystemMode.HeatingOff;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(quickActionType));
 

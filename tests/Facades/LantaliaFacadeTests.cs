@@ -14,6 +14,8 @@ using Melralix.Status.Facade.Interfaces.Models;
 using Melralix.Status.Facade.Models;
 using RestSharp.Shim;
 using Xunit;
+using QuickActionType = Lantalia.DataServices.Facades.Models.Enums.QuickActionType;
+using SystemMode = RenleTec.WebApi.Models.EMEA.TemperatureControl.Enums.TemperatureControlSystemMode;
 
 namespace Tests.Facades
 {
@@ -75,6 +77,21 @@ namespace Tests.Facades
             Assert.Equal(21.5m, point.HeatSetpoint);
             Assert.Equal(new TimeSpan(6, 30, 0), point.TimeOfDay);
             Assert.Empty(zone.DailySchedules.Single(x => x.DayOfWeek == DayOfWeek.Sunday).SwitchPoints);
+        }
+
+        /// <summary>
+        /// A controller's DayOff, HeatingOff and Custom system modes read as the app's modes of
+        /// those names, which are sent back as the same system modes.
+        /// </summary>
+        [Fact]
+        public void DayOffHeatingOffAndCustomSystemModesConvertBothWays()
+        {
+            var systemModes = new[] { SystemMode.DayOff, SystemMode.HeatingOff, SystemMode.Custom };
+
+            var quickActions = systemModes.Select(x => Helpers.ConvertLantaliaSystemModeToQuickActionType(x)).ToArray();
+
+            Assert.Equal(new[] { QuickActionType.DayOff, QuickActionType.HeatingOff, QuickActionType.Custom }, quickActions);
+            Assert.Equal(systemModes, quickActions.Select(x => Helpers.ConvertLantaliaSystemModeToQuickActionType(x)));
         }
     }
 }

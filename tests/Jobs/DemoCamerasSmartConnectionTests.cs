@@ -84,6 +84,7 @@ namespace Tests.Jobs
             Run(session, "tap SelectQuickAction Disarmed");
             var choice = Assert.IsType<SmartConnectionSelectQuickActionViewModel>(session.Screen);
             Assert.Equal("Away", choice.QuickActionList.Single(q => q.IsCurrent).Name);
+            Assert.DoesNotContain(choice.QuickActionList, q => string.IsNullOrEmpty(q.Name));
             Run(session, "tap ClickCommand @QuickActionList.0");
             Assert.Same(rules, session.Screen);
             Assert.Null(rules.DisarmedQuickAction);

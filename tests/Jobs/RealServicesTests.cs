@@ -114,6 +114,7 @@ namespace Tests.Jobs
                 Until(() => comfort.QuickActionType == QuickActionType.Away);
                 Assert.Equal(QuickActionType.Away, comfort.QuickActionType);
                 Assert.Equal("Away mode active", comfort.QuickActionText);
+                Assert.Equal(RoomState.Away, comfort.CurrentRoomState);
             }
         }
 

@@ -77,6 +77,10 @@ namespace Lantalia.App.Core.Helpers
                     return LocalStrings.LocationCustomQuickMode;
                 case QuickActionType.HeatingOff:
                     return LocalStrings.LocationHeatingOffQuickMode;
+                case QuickActionType.Auto:
+                    return LocalStrings.LocationScheduleModeActiveMessage;
+                case QuickActionType.Off:
+                    return LocalStrings.QuickActionTypeOff;
                 default:
                     return string.Empty;
             }
