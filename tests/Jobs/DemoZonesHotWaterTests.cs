@@ -61,5 +61,22 @@ namespace Tests.Jobs
                 Assert.Equal(typeof(EulaReadOnlyViewModel), session.Loaded.OfType<LeftMenuViewModel>().Last().CurrentSubViewModel);
             }
         }
+
+        /// <summary>
+        /// A heat-and-cool room (the WIFI THERMOSTAT site's, from its room list) opens set
+        /// temperature with its zone's deadband between heat and cool; a permanent change is saved.
+        /// </summary>
+        [Fact]
+        public void AHeatAndCoolRoomsTemperatureIsSetWithItsDeadband()
+        {
+            var (session, _) = Launch.Demo("tap LeftMenuViewModel.MenuItems.GroupedList.0.5.ShowSelectedMenuItem",
+                "tap LocationViewModel.ClickCommand @LocationViewModel.Rooms.0", "tap Rooms.0.SetRoomTemperature");
+            Assert.Equal(2, Assert.IsType<SetTemperatureViewModel>(session.Screen).SetpointDeadband);
+
+            Launch.Run(session, "set TargetHeatTemperature 18", "tap PermanentClicked", "tap SaveButtonClicked");
+            var rooms = Assert.IsType<RoomListViewModel>(session.Screen);
+            Launch.Until(session, () => rooms.Rooms[0].HoldTemperaturePermanently);
+            Assert.Equal(18, rooms.Rooms[0].TargetHeatTemperature);
+        }
     }
 }

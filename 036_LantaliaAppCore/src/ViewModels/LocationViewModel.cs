@@ -376,6 +376,7 @@ namespace Lantalia.App.Core.ViewModels
 							MaxHeatPoint = Convert.ToDouble (zone.MaxHeatSetpoint),
 							MinCoolPoint = Convert.ToDouble (zone.MinCoolSetpoint),
 							MaxCoolPoint = Convert.ToDouble (zone.MaxCoolSetpoint),
+							SetpointDeadband = (double?)zone.SetpointDeadband,
 							DesiredTempTextShort = isHeatingOff
 								? LanguageExtensions.Local ("GenericOff")
 								: StringUtils.ToTempString (Convert.ToDouble (zone.TargetHeatTemperature)),

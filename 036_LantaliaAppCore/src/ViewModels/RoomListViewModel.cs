@@ -147,6 +147,7 @@ namespace Lantalia.App.Core.ViewModels
                                 MaxHeatPoint = Convert.ToDouble(zone.MaxHeatSetpoint),
                                 MinCoolPoint = Convert.ToDouble(zone.MinCoolSetpoint),
                                 MaxCoolPoint = Convert.ToDouble(zone.MaxCoolSetpoint),
+                                SetpointDeadband = (double?)zone.SetpointDeadband,
                                 DesiredTempText = location.QuickActionStatus.QuickAction == QuickActionType.HeatingOff
                                 ? LanguageExtensions.Local("RoomViewCollHeatingOffTitle")
                                 : location.QuickActionStatus.QuickAction == QuickActionType.EmergencyHeating

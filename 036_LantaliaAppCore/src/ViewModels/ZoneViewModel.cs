@@ -1123,6 +1123,8 @@ namespace Lantalia.App.Core.ViewModels
                 RaisePropertyChanged(() => MinCoolPoint);
             }
         }
+
+        public double? SetpointDeadband { get; set; }
         #endregion
         #endregion
 
@@ -1189,6 +1191,7 @@ namespace Lantalia.App.Core.ViewModels
                                 TargetCoolTemperature = _targetCoolTemperature,
                                 MinCoolSetPoint = _minCoolPoint,
                                 MaxCoolSetPoint = _maxCoolPoint,
+                                SetpointDeadband = SetpointDeadband,
                                 SetPointSetUntil = _activeUntil,
                                 SystemMode = _quickActionType,
                                 PresenterType = SetTemperatureViewModelPresenterType.RoomView
