@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Lantalia.App.Core.Enums;
+using Lantalia.App.Core.Models;
 using Lantalia.App.Core.ViewModels;
+using Lantalia.App.Core.ViewModels.NaSchedule;
 using Lantalia.App.Core.ViewModels.Security;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.Host;
@@ -94,9 +96,16 @@ namespace Tests.Jobs
             using (var cloud = new CloudServices())
             {
                 var session = SignIn();
-                session.Run(new StringReader("tap ComfortSingleZoneTab.ShowScheduleDetail\ntap ScheduleData.DaysBase.3.SetPoints.1.CellClicked\nset SetUntilTime 09:00\ntap SaveClicked\ntap SaveClicked\n"));
+                session.Run(new StringReader("tap ComfortSingleZoneTab.ShowScheduleDetail\nset CurrentDay 1\ntap ScheduleData.DaysBase.3.SetPoints.1.CellClicked\nset SetUntilTime 09:00\ntap SaveClicked\ntap SaveClicked\n"));
                 Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
                 Assert.True(cloud.Received("PUT /emea/api/v1/temperatureZone/5001/schedule -> 201"));
+                // Monday's second point, moved to 09:00, keeps its 18.0° when the schedule is read back.
+                Launch.Run(session, "tap ComfortSingleZoneTab.ShowScheduleDetail");
+                var schedule = Assert.IsType<NaScheduleZoneDetailViewModel>(session.Screen);
+                Launch.Until(session, () => schedule.ScheduleData != null);
+                var point = ((NaDayModel)schedule.ScheduleData.DaysBase[3]).SetPoints[1];
+                Assert.Equal("09:00", point.SetPointTime.ToString("HH:mm"));
+                Assert.Equal(18, point.TargetHeatTemperature);
                 SignOut(session);
             }
         }

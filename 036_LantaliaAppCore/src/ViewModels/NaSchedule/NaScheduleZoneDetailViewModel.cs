@@ -101,7 +101,7 @@ namespace Lantalia.App.Core.ViewModels.NaSchedule
                                         Index = switchNo
                                     };
                                     
-                                    if (_locationSettings.HasHeatSystemMode)
+                                    if (_locationSettings.HasHeatSystemMode || (!_locationSettings.HasHeatSystemMode && !_locationSettings.HasCoolSystemMode))
                                     {
                                         setPointModel.TargetHeatTemperature = dsp.HeatSetpoint.HasValue ? (double?)dsp.HeatSetpoint.Value : null;
                                     }
