@@ -256,7 +256,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                                         TargetHeatTemperature = (decimal?)(Dhw.StateStatus.State == DomesticHotWaterState.ON ? -273.15 : -274.15),
                                         ThermostatType = ThermostatModelType.DomesticHotWater,
                                         OverrideActive = Dhw.StateStatus.Mode == DomesticHotWaterSetpointMode.TemporaryOverride || Dhw.StateStatus.Mode == DomesticHotWaterSetpointMode.ScheduleOverride,
-                                        HoldTemperaturePermanently = Dhw.StateStatus.Mode == DomesticHotWaterSetpointMode.TemporaryOverride,
+                                        HoldTemperaturePermanently = Dhw.StateStatus.Mode == DomesticHotWaterSetpointMode.PermanentOverride,
                                         SetPointStatus = Helpers.ConvertLantaliaSetPointStatusToDhwSetPointMode(Dhw.StateStatus.Mode),
                                         NextHeatSetPointTime = Dhw.StateStatus.Until,
                                         NextHeatSetPointTimeFormatted = Dhw.StateStatus.Until == null ? string.Empty : Dhw.StateStatus.Until.Value.ToString("HH:mm"),

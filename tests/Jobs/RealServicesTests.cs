@@ -137,9 +137,10 @@ namespace Tests.Jobs
 
                 Assert.True(cloud.Received("PUT /emea/api/v1/domesticHotWater/6001/state -> 201"));
                 var hotWater = TabBar(session).ComfortTab.Rooms[3];
-                Until(() => hotWater.HotWaterStatus == DhwStatus.DhwOn);
+                Until(() => hotWater.HoldTemperaturePermanently);
                 Assert.True(hotWater.IsHotWaterCell);
                 Assert.Equal(DhwStatus.DhwOn, hotWater.HotWaterStatus);
+                Assert.True(hotWater.HoldTemperaturePermanently);
             }
         }
 
@@ -240,6 +241,23 @@ namespace Tests.Jobs
                 Until(() => SignIns() > signIns);
                 Assert.Equal(signIns + 1, SignIns());
                 Assert.DoesNotContain("error:", output.ToString());
+            }
+        }
+
+        [Fact]
+        public void HotWaterSetUntilATimeComesBackAsATemporaryOverride()
+        {
+            using (var cloud = new CloudServices(seed => seed["comfort"]["locations"][0]["installationInfo"]["Gateways"][0]["TemperatureControlSystems"][0]["ModelType"] = "EvoTouchSTRF"))
+            {
+                var (session, _) = Launch.SignIn("tap ComfortTab.Rooms.3.SetRoomTemperature", "set HotWaterStatus DhwOff", "set SetUntilTime 21:30",
+                    "tap SaveButtonClicked", "back", "tap LocationTabBarControllerViewModel.ComfortTab.ReloadCommand");
+
+                Assert.True(cloud.Received("PUT /emea/api/v1/domesticHotWater/6001/state -> 201"));
+                ZoneViewModel HotWater() => session.Loaded.OfType<LocationTabBarControllerViewModel>().Last().ComfortTab.Rooms[3];
+                Launch.Until(session, () => HotWater().OverrideActive);
+                Assert.Equal(DhwStatus.DhwOff, HotWater().HotWaterStatus);
+                Assert.False(HotWater().HoldTemperaturePermanently);
+                Assert.Equal("21:30", HotWater().ActiveUntil);
             }
         }
     }

@@ -167,14 +167,14 @@ namespace Lantalia.App.Core.ViewModels
                 ZoneId = DeviceId,
                 ThermostatType = ThermostatModelType.HeatingHotWater,
 			};
-		    // MessagePending is the default; it is replaced by TemporaryOverride only when holding
-		    // permanently, so a timed request is sent as MessagePending with NextTime set.
-		    setHotWaterRequest.Status = SetpointStatus.MessagePending;
+		    // TemporaryOverride is the default, sent with NextTime set; it is replaced by
+		    // PermanentOverride when holding permanently.
+		    setHotWaterRequest.Status = SetpointStatus.TemporaryOverride;
 		    setHotWaterRequest.ThermostatMode = HotWaterStatus == DhwStatus.DhwOn ? ThermostatMode.HotWaterOn : ThermostatMode.HotWaterOff;
 
                 if(HoldTemperaturePermanently)
                 {
-                    setHotWaterRequest.Status = SetpointStatus.TemporaryOverride;
+                    setHotWaterRequest.Status = SetpointStatus.PermanentOverride;
 		    }
 		    else
             {
