@@ -9,6 +9,7 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Droid.Support.V4;
 using MvvmCross.Plugins.Messenger;
 using Lantalia.App.Core.Helpers;
+using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Droid.Services;
 using Lantalia.DataServices.Facades.Models.Enums;
@@ -25,13 +26,19 @@ namespace Lantalia.App.Droid.Views
         private readonly Context _context;
         private readonly IMvxMessenger _messenger;
         private NumberPicker _numberPicker;
+        private MvxSubscriptionToken _saveProgressToken;
 
         public QuickActionsSettingsDialogFragment(Context context)
         {
 
             _context = context;
             _messenger = MvvmCross.Platform.Mvx.Resolve<IMvxMessenger>();
-
+            // A saved quick action closes the dialog; a failed one leaves it open behind its alert.
+            _saveProgressToken = _messenger.SubscribeOnMainThread<QuickActionSettingsMessage>(message =>
+            {
+                if (message.RequestState == QuickActionSettingsMessage.QuickActionSettingsState.Success)
+                    ViewModel.CloseView();
+            });
         }
 
         public override void OnDestroy()
@@ -39,6 +46,7 @@ namespace Lantalia.App.Droid.Views
             // Message subscriptions are dropped before the base teardown, so a destroyed dialog
             // stops receiving updates.
             ViewModel.EnsureMessageSubscriptionsRemoved();
+            _saveProgressToken.Dispose();
             base.OnDestroy();
         }
 
