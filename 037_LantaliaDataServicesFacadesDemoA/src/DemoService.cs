@@ -164,6 +164,11 @@ namespace Lantalia.DataServices.Facades.Demo.AppFacade
             // location id leaves location null, and the first assignment throws.
             location.Type = Enum<TypeOfBuilding>.Parse(request.LocationType);
             location.TimeZoneId = request.TimeZone;
+            // The zone's name and offset come from the time zone list, the offset with the demo's
+            // summer hour as its own locations have it.
+            var timeZone = GetTimeZones().First(x => x.TimeZoneId == request.TimeZone);
+            location.TimeZoneDisplayName = timeZone.DisplayName;
+            location.TimeOffset = timeZone.OffsetMinutes + (timeZone.SupportsDaylightSavingTime ? TimeOffset() : 0);
         }
 
         #region Demo user Information

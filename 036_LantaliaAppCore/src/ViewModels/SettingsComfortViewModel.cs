@@ -597,7 +597,7 @@ namespace Lantalia.App.Core.ViewModels
         {
             if (AlertTimeThermostatAlert != -20)
             {
-                NavigationService.Navigate<SettingsSelectDurationViewModel>(new
+                NavigationService.Navigate<SettingsSelectMinuteDurationViewModel>(new
                 {
                     LocationId = this.LocationId,
                     Type = SettingsNotificationsRequestType.ThermostatFaultDelay,

@@ -497,7 +497,7 @@ namespace Lantalia.App.Core.ViewModels
         {
             if (AlertTimeThermostatAlert != -20)
             {
-                ShowViewModel<SettingsSelectDurationViewModel>(new { LocationId = _locationId, 
+                ShowViewModel<SettingsSelectMinuteDurationViewModel>(new { LocationId = _locationId, 
                             Type = SettingsNotificationsRequestType.ThermostatFault, CurrentDuration = AlertTimeThermostatAlert, setCurrentDuration = AlertTimeThermostatAlert });
             }
             else
@@ -512,8 +512,8 @@ namespace Lantalia.App.Core.ViewModels
         }
 
         /// <summary>
-        /// Change-failure is the only alert that uses the minute-based picker. The others use
-        /// SettingsSelectDurationViewModel.
+        /// Change-failure and thermostat-fault use the minute-based picker. The communication-lost
+        /// alerts use SettingsSelectDurationViewModel.
         /// </summary>
         private void SetSendFailDuration()
         {
