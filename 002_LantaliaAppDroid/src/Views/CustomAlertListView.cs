@@ -16,6 +16,15 @@ namespace Lantalia.App.Droid.Views
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
     public class CustomAlertListView : MvxActivity<CustomAlertListViewModel>
     {
+        /// <summary>
+        /// Back closes the view model too, so the presenter takes the next request for this screen.
+        /// </summary>
+        public override void OnBackPressed()
+        {
+            ViewModel.CloseView();
+            base.OnBackPressed();
+        }
+
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);

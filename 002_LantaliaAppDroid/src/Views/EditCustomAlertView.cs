@@ -17,6 +17,15 @@ namespace Lantalia.App.Droid.Views
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
     public class EditCustomAlertView : MvxActivity<EditCustomAlertViewModel>
     {
+        /// <summary>
+        /// Back closes the view model too, so the presenter takes the next request for this screen.
+        /// </summary>
+        public override void OnBackPressed()
+        {
+            ViewModel.CloseView();
+            base.OnBackPressed();
+        }
+
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
