@@ -43,6 +43,7 @@ namespace Tests.Jobs
             Assert.True(settings.IsPermanentlySet);
             Assert.Equal(QuickActionType.Away, Mvx.Resolve<IDemoService>().GetEvoTouchSystem("0").QuickActionType);
             Assert.Equal(QuickActionType.Away, session.Loaded.OfType<LocationTabBarControllerViewModel>().Single().ComfortSingleZoneTab.LocalQuickActionType);
+            Launch.Until(session, () => session.Screen is LocationTabBarControllerViewModel);
         }
 
         /// <summary>
@@ -68,6 +69,15 @@ namespace Tests.Jobs
             var saved = Mvx.Resolve<IDemoService>().GetZoneSchedule("0").DailySchedules;
             foreach (var day in new[] { DayOfWeek.Monday, DayOfWeek.Tuesday })
                 Assert.Equal(times, saved.Single(d => d.DayOfWeek == day).SwitchPoints.Select(p => p.TimeOfDay.ToString(@"hh\:mm")));
+        }
+
+        /// <summary>The single-zone screen's system-mode picker opens; the mode chosen in it is set on the system.</summary>
+        [Fact]
+        public void TheSystemModePickerSetsTheMode()
+        {
+            var (session, _) = Launch.Demo("tap ComfortSingleZoneTab.EditSystemSettings", "tap ButtonClicked @ButtonData.0", "tap SaveClicked");
+
+            Launch.Until(session, () => Mvx.Resolve<IDemoService>().GetEvoTouchSystem("0").QuickActionType == QuickActionType.Eco);
         }
     }
 }

@@ -3,8 +3,10 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Lantalia.App.Core.ViewModels;
+using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.Host;
+using MvvmCross.Platform;
 using Xunit;
 
 namespace Tests.Jobs
@@ -55,7 +57,9 @@ namespace Tests.Jobs
             var details = Assert.IsType<SettingsLocationInfoViewModel>(session.Screen);
             Assert.Equal(("Lake House", "Utrecht"), (details.LocationName, details.City));
             Assert.Equal((Country.NL, TypeOfBuilding.Commercial), (details.Country, details.LocationType));
-            Assert.Equal("Rome", details.CurrentLocationTimeZone.TimeZoneId);
+            Assert.Equal(("Rome", "(UTC+01:00) Amsterdam, Berlin, Bern, Rome, Stockholm, Vienna"), (details.CurrentLocationTimeZone.TimeZoneId, details.CurrentLocationTimeZone.DisplayName));
+            // An hour ahead of the demo's London locations.
+            Assert.Equal(Mvx.Resolve<IDemoService>().GetLocation("1").TimeOffset + 60, Mvx.Resolve<IDemoService>().GetLocation("0").TimeOffset);
         }
 
         /// <summary>
@@ -126,6 +130,30 @@ namespace Tests.Jobs
 
             var recipients = Assert.IsType<SettingsAlertRecipientsViewModel>(session.Screen);
             Assert.Equal(new[] { "jane.doe@email.com", "john.doe@email.com" }, recipients.Recipients.Select(r => r.ToString()));
+        }
+
+        /// <summary>The settings tab's thermostat-fault delay, chosen from its picker, is saved; the picker reopens on it.</summary>
+        [Fact]
+        public void TheThermostatFaultDelayIsSaved()
+        {
+            var (session, _) = Launch.Demo("tap SETTINGS", "tap SettingsTab.NotificationThermostatFaultCommand", "tap ClickCommand @DurationList.3",
+                "tap SettingsTab.NotificationThermostatFaultCommand");
+
+            var picker = Assert.IsType<SettingsSelectMinuteDurationViewModel>(session.Screen);
+            Assert.Equal(SettingsNotificationsRequestType.ThermostatFault, picker.Type);
+            Launch.Until(session, () => picker.CurrentDuration == 30);
+        }
+
+        /// <summary>The custom alerts list and an alert open again after back from them.</summary>
+        [Fact]
+        public void CustomAlertsOpenAgainAfterBack()
+        {
+            var (session, _) = Launch.Demo("tap SETTINGS", "tap SettingsTab.ComfortAlertsCommand", "back", "tap SettingsTab.ComfortAlertsCommand");
+            var list = Assert.IsType<CustomAlertListViewModel>(session.Screen);
+            Launch.Until(session, () => list.Alerts?.Count == 3);
+
+            Launch.Run(session, "tap Alerts.1.ShowCommand", "back", "tap Alerts.1.ShowCommand");
+            Assert.IsType<EditCustomAlertViewModel>(session.Screen);
         }
     }
 }
