@@ -22,7 +22,7 @@ namespace Tests.Jobs
     {
         /// <summary>
         /// A comfort mode tile opens the quick action settings; saving it permanently sets the mode
-        /// on the system, and the location shows it after its reload.
+        /// on the system and closes them, and the location shows it after its reload.
         /// </summary>
         [Fact]
         public void AComfortModeTileSetsTheSystemMode()
@@ -34,7 +34,7 @@ namespace Tests.Jobs
             Assert.True(settings.IsPermanentlySet);
             Assert.Equal(QuickActionType.Away, Mvx.Resolve<IDemoService>().GetEvoTouchSystem("0").QuickActionType);
             Assert.Equal(QuickActionType.Away, session.Loaded.OfType<LocationTabBarControllerViewModel>().Single().ComfortSingleZoneTab.LocalQuickActionType);
-            Launch.Until(session, () => session.Screen is LocationTabBarControllerViewModel);
+            Until(session, () => session.Screen is LocationTabBarControllerViewModel);
         }
 
         /// <summary>
@@ -66,9 +66,9 @@ namespace Tests.Jobs
         [Fact]
         public void TheSystemModePickerSetsTheMode()
         {
-            var (session, _) = Launch.Demo("tap ComfortSingleZoneTab.EditSystemSettings", "tap ButtonClicked @ButtonData.0", "tap SaveClicked");
+            var (session, _) = Demo("tap ComfortSingleZoneTab.EditSystemSettings", "tap ButtonClicked @ButtonData.0", "tap SaveClicked");
 
-            Launch.Until(session, () => Mvx.Resolve<IDemoService>().GetEvoTouchSystem("0").QuickActionType == QuickActionType.Eco);
+            Until(session, () => Mvx.Resolve<IDemoService>().GetEvoTouchSystem("0").QuickActionType == QuickActionType.Eco);
         }
     }
 }

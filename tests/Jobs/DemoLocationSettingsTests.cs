@@ -112,23 +112,23 @@ namespace Tests.Jobs
         [Fact]
         public void TheThermostatFaultDelayIsSaved()
         {
-            var (session, _) = Launch.Demo("tap SETTINGS", "tap SettingsTab.NotificationThermostatFaultCommand", "tap ClickCommand @DurationList.3",
+            var (session, _) = Demo("tap SETTINGS", "tap SettingsTab.NotificationThermostatFaultCommand", "tap ClickCommand @DurationList.3",
                 "tap SettingsTab.NotificationThermostatFaultCommand");
 
             var picker = Assert.IsType<SettingsSelectMinuteDurationViewModel>(session.Screen);
             Assert.Equal(SettingsNotificationsRequestType.ThermostatFault, picker.Type);
-            Launch.Until(session, () => picker.CurrentDuration == 30);
+            Until(session, () => picker.CurrentDuration == 30);
         }
 
         /// <summary>The custom alerts list and an alert open again after back from them.</summary>
         [Fact]
         public void CustomAlertsOpenAgainAfterBack()
         {
-            var (session, _) = Launch.Demo("tap SETTINGS", "tap SettingsTab.ComfortAlertsCommand", "back", "tap SettingsTab.ComfortAlertsCommand");
+            var (session, _) = Demo("tap SETTINGS", "tap SettingsTab.ComfortAlertsCommand", "back", "tap SettingsTab.ComfortAlertsCommand");
             var list = Assert.IsType<CustomAlertListViewModel>(session.Screen);
-            Launch.Until(session, () => list.Alerts?.Count == 3);
+            Until(session, () => list.Alerts?.Count == 3);
 
-            Launch.Run(session, "tap Alerts.1.ShowCommand", "back", "tap Alerts.1.ShowCommand");
+            Run(session, "tap Alerts.1.ShowCommand", "back", "tap Alerts.1.ShowCommand");
             Assert.IsType<EditCustomAlertViewModel>(session.Screen);
         }
     }
