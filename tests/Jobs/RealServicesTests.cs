@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Lantalia.App.Core.Enums;
+using Lantalia.App.Core.Models;
 using Lantalia.App.Core.ViewModels;
+using Lantalia.App.Core.ViewModels.NaSchedule;
 using Lantalia.App.Core.ViewModels.Security;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.Host;
@@ -68,9 +70,16 @@ namespace Tests.Jobs
             using (var cloud = new CloudServices())
             {
                 var (session, _) = SignIn();
-                session.Run(new StringReader("tap ComfortSingleZoneTab.ShowScheduleDetail\ntap ScheduleData.DaysBase.3.SetPoints.1.CellClicked\nset SetUntilTime 09:00\ntap SaveClicked\ntap SaveClicked\n"));
+                session.Run(new StringReader("tap ComfortSingleZoneTab.ShowScheduleDetail\nset CurrentDay 1\ntap ScheduleData.DaysBase.3.SetPoints.1.CellClicked\nset SetUntilTime 09:00\ntap SaveClicked\ntap SaveClicked\n"));
                 Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
                 Assert.True(cloud.Received("PUT /emea/api/v1/temperatureZone/5001/schedule -> 201"));
+                // Monday's second point, moved to 09:00, keeps its 18.0° when the schedule is read back.
+                Run(session, "tap ComfortSingleZoneTab.ShowScheduleDetail");
+                var schedule = Assert.IsType<NaScheduleZoneDetailViewModel>(session.Screen);
+                Until(session, () => schedule.ScheduleData != null);
+                var point = ((NaDayModel)schedule.ScheduleData.DaysBase[3]).SetPoints[1];
+                Assert.Equal("09:00", point.SetPointTime.ToString("HH:mm"));
+                Assert.Equal(18, point.TargetHeatTemperature);
                 SignOut(session);
             }
         }
@@ -103,9 +112,10 @@ namespace Tests.Jobs
 
                 Assert.True(cloud.Received("PUT /emea/api/v1/domesticHotWater/6001/state -> 201"));
                 var hotWater = TabBar(session).ComfortTab.Rooms[3];
-                Until(session, () => hotWater.HotWaterStatus == DhwStatus.DhwOn);
+                Until(session, () => hotWater.HoldTemperaturePermanently);
                 Assert.True(hotWater.IsHotWaterCell);
                 Assert.Equal(DhwStatus.DhwOn, hotWater.HotWaterStatus);
+                Assert.True(hotWater.HoldTemperaturePermanently);
             }
         }
 
@@ -204,6 +214,23 @@ namespace Tests.Jobs
                 Until(session, () => SignIns() > signIns);
                 Assert.Equal(signIns + 1, SignIns());
                 Assert.DoesNotContain("error:", output.ToString());
+            }
+        }
+
+        [Fact]
+        public void HotWaterSetUntilATimeComesBackAsATemporaryOverride()
+        {
+            using (var cloud = new CloudServices(seed => seed["comfort"]["locations"][0]["installationInfo"]["Gateways"][0]["TemperatureControlSystems"][0]["ModelType"] = "EvoTouchSTRF"))
+            {
+                var (session, _) = SignIn("tap ComfortTab.Rooms.3.SetRoomTemperature", "set HotWaterStatus DhwOff", "set SetUntilTime 21:30",
+                    "tap SaveButtonClicked", "back", "tap LocationTabBarControllerViewModel.ComfortTab.ReloadCommand");
+
+                Assert.True(cloud.Received("PUT /emea/api/v1/domesticHotWater/6001/state -> 201"));
+                ZoneViewModel HotWater() => TabBar(session).ComfortTab.Rooms[3];
+                Until(session, () => HotWater().OverrideActive);
+                Assert.Equal(DhwStatus.DhwOff, HotWater().HotWaterStatus);
+                Assert.False(HotWater().HoldTemperaturePermanently);
+                Assert.Equal("21:30", HotWater().ActiveUntil);
             }
         }
     }
