@@ -22,7 +22,7 @@ namespace Tests.Jobs
     {
         /// <summary>
         /// A comfort mode tile opens the quick action settings; saving it permanently sets the mode
-        /// on the system, and the location shows it after its reload.
+        /// on the system and closes them, and the location shows it after its reload.
         /// </summary>
         [Fact]
         public void AComfortModeTileSetsTheSystemMode()
@@ -34,6 +34,7 @@ namespace Tests.Jobs
             Assert.True(settings.IsPermanentlySet);
             Assert.Equal(QuickActionType.Away, Mvx.Resolve<IDemoService>().GetEvoTouchSystem("0").QuickActionType);
             Assert.Equal(QuickActionType.Away, session.Loaded.OfType<LocationTabBarControllerViewModel>().Single().ComfortSingleZoneTab.LocalQuickActionType);
+            Until(session, () => session.Screen is LocationTabBarControllerViewModel);
         }
 
         /// <summary>
@@ -52,13 +53,22 @@ namespace Tests.Jobs
                 "tap CopyButtonClicked", "tap DayButtonClicked 1", "tap SaveClicked",
                 "tap SaveClicked");
 
-            Assert.Contains("dialog: GenericWarning AddEditDuplicateSwitchPointErrorMessage", output.ToString());
+            Assert.Contains("dialog: WARNING A duplicate schedule point cannot be created", output.ToString());
             var times = new[] { "06:30", "07:00", "16:00" };
             var schedule = session.Loaded.OfType<NaScheduleZoneDetailViewModel>().Single();
             Assert.Equal(times, ((Lantalia.App.Core.Models.NaDayModel)schedule.ScheduleData.DaysBase[3]).SetPoints.Select(p => p.SetPointTime.ToString("HH:mm")));
             var saved = Mvx.Resolve<IDemoService>().GetZoneSchedule("0").DailySchedules;
             foreach (var day in new[] { DayOfWeek.Monday, DayOfWeek.Tuesday })
                 Assert.Equal(times, saved.Single(d => d.DayOfWeek == day).SwitchPoints.Select(p => p.TimeOfDay.ToString(@"hh\:mm")));
+        }
+
+        /// <summary>The single-zone screen's system-mode picker opens; the mode chosen in it is set on the system.</summary>
+        [Fact]
+        public void TheSystemModePickerSetsTheMode()
+        {
+            var (session, _) = Demo("tap ComfortSingleZoneTab.EditSystemSettings", "tap ButtonClicked @ButtonData.0", "tap SaveClicked");
+
+            Until(session, () => Mvx.Resolve<IDemoService>().GetEvoTouchSystem("0").QuickActionType == QuickActionType.Eco);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Tests.Jobs
             var text = output.ToString();
 
             Assert.Contains("  AllowLogin = False", text);
-            Assert.Contains("dialog: LoginDemoModeButton", text);
+            Assert.Contains("dialog: Demo mode The app will use sample information.", text);
             var site = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen);
             Assert.Equal("EVOHOME SYSTEM", site.ComfortSingleZoneTab.LocationName);
             var menu = session.Loaded.OfType<LeftMenuViewModel>().Last();

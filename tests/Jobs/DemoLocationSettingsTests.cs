@@ -3,8 +3,10 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Lantalia.App.Core.ViewModels;
+using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.Host;
+using MvvmCross.Platform;
 using Xunit;
 using static Tests.Jobs.Launch;
 
@@ -31,11 +33,13 @@ namespace Tests.Jobs
                 "set CurrentLocationTimeZone @TimeZoneItems.1", "set LocationName lake house", "set City Utrecht", "tap SaveData",
                 "tap SettingsTab.LocationInformationCommand", "show");
 
-            Assert.Contains("dialog: GenericWarning Please enter a location name", output.ToString());
+            Assert.Contains("dialog: WARNING Please enter a location name", output.ToString());
             var details = Assert.IsType<SettingsLocationInfoViewModel>(session.Screen);
             Assert.Equal(("Lake House", "Utrecht"), (details.LocationName, details.City));
             Assert.Equal((Country.NL, TypeOfBuilding.Commercial), (details.Country, details.LocationType));
-            Assert.Equal("Rome", details.CurrentLocationTimeZone.TimeZoneId);
+            Assert.Equal(("Rome", "(UTC+01:00) Amsterdam, Berlin, Bern, Rome, Stockholm, Vienna"), (details.CurrentLocationTimeZone.TimeZoneId, details.CurrentLocationTimeZone.DisplayName));
+            // An hour ahead of the demo's London locations.
+            Assert.Equal(Mvx.Resolve<IDemoService>().GetLocation("1").TimeOffset + 60, Mvx.Resolve<IDemoService>().GetLocation("0").TimeOffset);
         }
 
         /// <summary>
@@ -102,6 +106,30 @@ namespace Tests.Jobs
 
             var recipients = Assert.IsType<SettingsAlertRecipientsViewModel>(session.Screen);
             Assert.Equal(new[] { "jane.doe@email.com", "john.doe@email.com" }, recipients.Recipients.Select(r => r.ToString()));
+        }
+
+        /// <summary>The settings tab's thermostat-fault delay, chosen from its picker, is saved; the picker reopens on it.</summary>
+        [Fact]
+        public void TheThermostatFaultDelayIsSaved()
+        {
+            var (session, _) = Demo("tap SETTINGS", "tap SettingsTab.NotificationThermostatFaultCommand", "tap ClickCommand @DurationList.3",
+                "tap SettingsTab.NotificationThermostatFaultCommand");
+
+            var picker = Assert.IsType<SettingsSelectMinuteDurationViewModel>(session.Screen);
+            Assert.Equal(SettingsNotificationsRequestType.ThermostatFault, picker.Type);
+            Until(session, () => picker.CurrentDuration == 30);
+        }
+
+        /// <summary>The custom alerts list and an alert open again after back from them.</summary>
+        [Fact]
+        public void CustomAlertsOpenAgainAfterBack()
+        {
+            var (session, _) = Demo("tap SETTINGS", "tap SettingsTab.ComfortAlertsCommand", "back", "tap SettingsTab.ComfortAlertsCommand");
+            var list = Assert.IsType<CustomAlertListViewModel>(session.Screen);
+            Until(session, () => list.Alerts?.Count == 3);
+
+            Run(session, "tap Alerts.1.ShowCommand", "back", "tap Alerts.1.ShowCommand");
+            Assert.IsType<EditCustomAlertViewModel>(session.Screen);
         }
     }
 }
