@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
-using System.Threading;
 using Lantalia.App.Core.HelpGuides;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.ViewModels.Security;

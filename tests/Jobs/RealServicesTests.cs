@@ -115,7 +115,6 @@ namespace Tests.Jobs
                 Until(session, () => hotWater.HoldTemperaturePermanently);
                 Assert.True(hotWater.IsHotWaterCell);
                 Assert.Equal(DhwStatus.DhwOn, hotWater.HotWaterStatus);
-                Assert.True(hotWater.HoldTemperaturePermanently);
             }
         }
 
