@@ -79,12 +79,21 @@ namespace Tests.Jobs
             return false;
         }
 
-        public void Dispose()
+        /// <summary>
+        /// Ends the stand-in while the app's configuration still points at its port, so that the
+        /// services can't be reached whatever else runs on the machine.
+        /// </summary>
+        public void Stop()
         {
-            global::Android.Content.Res.AssetManager.Folder = shipped;
             if (!process.HasExited)
                 process.Kill(true);
             process.WaitForExit(10000);
+        }
+
+        public void Dispose()
+        {
+            global::Android.Content.Res.AssetManager.Folder = shipped;
+            Stop();
             process.Dispose();
             if (Directory.Exists(assets))
                 Directory.Delete(assets, true);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
+using System.Threading;
 using Lantalia.App.Core.HelpGuides;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.App.Core.ViewModels.Security;
@@ -65,6 +66,11 @@ namespace Tests.Jobs
         [Fact]
         public void TheActivityFeedRefreshesToShowTheArmingJustSent()
         {
+            // The feed heads the entries of the phone's day "Today": a run that would cross
+            // midnight starts in the new day.
+            var untilMidnight = DateTime.Today.AddDays(1) - DateTime.Now;
+            if (untilMidnight < TimeSpan.FromMinutes(5))
+                Thread.Sleep(untilMidnight);
             var (session, output) = Demo("tap SECURITY", "tap SecurityTab.SecurityDashboardModel.SecurityModeTypes.0.ItemPressed");
             var dashboard = ((LocationTabBarControllerViewModel)session.Screen).SecurityTab.SecurityDashboardModel;
             Until(session, () => dashboard.SystemModeText == "ARM");
@@ -189,18 +195,21 @@ namespace Tests.Jobs
         [Fact]
         public void AStartWithoutTheServicesShowsTheRequestFailedScreen()
         {
-            using (new CloudServices())
+            using (var cloud = new CloudServices())
+            {
                 Assert.IsType<LocationTabBarControllerViewModel>(SignIn().Session.Screen);
+                cloud.Stop();
 
-            var output = new StringWriter();
-            var session = Session.Start(output);
-            Assert.IsType<ErrorRequestViewModel>(session.Screen);
-            session.Run(new StringReader("tap ClickedRetry\n"));
-            Assert.IsType<ErrorRequestViewModel>(session.Screen);
-            Assert.Equal(2, output.ToString().Split('\n').Count(l => l == "screen: ErrorRequestViewModel"));
+                var output = new StringWriter();
+                var session = Session.Start(output);
+                Assert.IsType<ErrorRequestViewModel>(session.Screen);
+                session.Run(new StringReader("tap ClickedRetry\n"));
+                Assert.IsType<ErrorRequestViewModel>(session.Screen);
+                Assert.Equal(2, output.ToString().Split('\n').Count(l => l == "screen: ErrorRequestViewModel"));
 
-            session.Run(new StringReader("tap ClickedLogout\n"));
-            Assert.IsType<LoginViewModel>(session.Screen);
+                session.Run(new StringReader("tap ClickedLogout\n"));
+                Assert.IsType<LoginViewModel>(session.Screen);
+            }
         }
 
         /// <summary>A kept sign-in that the service no longer accepts takes the next start to login, with nothing kept.</summary>
@@ -212,7 +221,8 @@ namespace Tests.Jobs
             using (new CloudServices())
             {
                 var session = Session.Start(new StringWriter());
-                Assert.IsType<LoginViewModel>(session.Screen);
+                // The new stand-in's first answer may come after the start has settled.
+                Until(session, () => session.Screen is LoginViewModel);
                 Assert.False(MvvmCross.Platform.Mvx.Resolve<LocalDataStore.Interfaces.ILocalDataStore>().HasCredentialsOAuth());
             }
         }

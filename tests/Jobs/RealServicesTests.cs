@@ -36,7 +36,13 @@ namespace Tests.Jobs
         [Fact]
         public void SignInRefusesAWrongPasswordAndTakesTheSeedAccountToItsLocation()
         {
-            using (new CloudServices())
+            // The living room held at 21° (it would follow its schedule, which gives 21° only at some hours).
+            using (new CloudServices(seed =>
+            {
+                var livingRoom = seed["comfort"]["locations"][0]["status"]["Gateways"][0]["TemperatureControlSystems"][0]["Zones"][0];
+                livingRoom["HeatSetpointStatus"]["SetpointMode"] = "PermanentOverride";
+                livingRoom["SetpointStatus"]["SetpointMode"] = "PermanentOverride";
+            }))
             {
                 var (session, output) = Start();
                 session.Run(new StringReader("set Username alex@example.com\nset Password wrong\ntap ValidateUser\n"));
