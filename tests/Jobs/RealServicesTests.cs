@@ -36,7 +36,8 @@ namespace Tests.Jobs
         [Fact]
         public void SignInRefusesAWrongPasswordAndTakesTheSeedAccountToItsLocation()
         {
-            // The living room held at 21° (it would follow its schedule, which gives 21° only at some hours).
+            // The living room held at 21° (it would follow its schedule, which gives 21° only at
+            // some hours).
             using (new CloudServices(seed =>
             {
                 var livingRoom = seed["comfort"]["locations"][0]["status"]["Gateways"][0]["TemperatureControlSystems"][0]["Zones"][0];
