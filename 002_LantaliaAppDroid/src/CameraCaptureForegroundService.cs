@@ -238,6 +238,12 @@ namespace Lantalia.App.Droid
 
         private async Task GetMostRecentRecordings(Camera camera)
         {
+            if ((DateTime.Now - _serviceStartedTime).TotalMinutes > MinutesToContinueTheServiceFor)
+            {
+                StopThisService();
+                return;
+            }
+
             var camerasList = new List<Camera>
             {
                 camera
