@@ -67,9 +67,24 @@ namespace Lantalia.App.Droid.Controls
             if (timer != null)
             {
                 timer.Stop();
+                timer.Dispose();
                 // Setting timer to null lets a later Start create a fresh timer.
                 timer = null;
             }            
+        }
+
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+
+            if (Visibility == ViewStates.Visible)
+                Start();
+        }
+
+        protected override void OnDetachedFromWindow()
+        {
+            Stop();
+            base.OnDetachedFromWindow();
         }
 
         public override ViewStates Visibility

@@ -177,6 +177,15 @@ namespace Android.Views
 
         public void DestroyDrawingCache() => DrawingCache = null;
 
+        /// <summary>No window here: nothing calls these two.</summary>
+        protected virtual void OnAttachedToWindow()
+        {
+        }
+
+        protected virtual void OnDetachedFromWindow()
+        {
+        }
+
         public View RootView => Parent is View parent ? parent.RootView : this;
 
         public ViewTreeObserver ViewTreeObserver => observer ??= new ViewTreeObserver();
