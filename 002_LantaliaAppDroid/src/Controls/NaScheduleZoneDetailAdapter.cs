@@ -118,6 +118,7 @@ namespace Lantalia.App.Droid.Controls
 
             // Each gradient binding is made only when its target exists, so an absent value is
             // never bound.
+            boundView.ClearBindings(tempGradient);
             if (zone.TargetHeatTemperature.HasValue)
             {
                 boundView.CreateBinding(tempGradient).For("Temperature1").To("TargetHeatTemperature").Apply();

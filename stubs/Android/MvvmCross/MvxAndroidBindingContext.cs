@@ -79,6 +79,15 @@ namespace MvvmCross.Binding.Droid.BindingContext
             binding.Bind(_dataContext);
         }
 
+        public void ClearBindings(object target)
+        {
+            foreach (var binding in _bindings.FindAll(b => b.Target == target))
+            {
+                binding.Bind(null);
+                _bindings.Remove(binding);
+            }
+        }
+
         public void ClearAllBindings()
         {
             _bindings.ForEach(b => b.Bind(null));
@@ -119,6 +128,8 @@ namespace MvvmCross.Binding.Droid.BindingContext
             _target = target;
             _description = description;
         }
+
+        public object Target => _target;
 
         public void Bind(object source)
         {

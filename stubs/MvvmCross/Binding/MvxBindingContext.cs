@@ -14,6 +14,7 @@ namespace MvvmCross.Binding.BindingContext
     {
         void DelayBind(Action action);
         void RegisterBinding(object target, MvxBindingDescription description);
+        void ClearBindings(object target);
         void ClearAllBindings();
     }
 
@@ -58,6 +59,8 @@ namespace MvvmCross.Binding.BindingContext
 
         public void RegisterBinding(object target, MvxBindingDescription description)
             => _bindings.Add(new KeyValuePair<object, MvxBindingDescription>(target, description));
+
+        public void ClearBindings(object target) => _bindings.RemoveAll(b => b.Key == target);
 
         public void ClearAllBindings()
         {
@@ -215,6 +218,8 @@ namespace MvvmCross.Binding.BindingContext
             => new MvxInlineBindingTarget<TViewModel>(owner);
 
         public static void DelayBind(this IMvxBindingContextOwner owner, Action action) => owner.BindingContext.DelayBind(action);
+
+        public static void ClearBindings(this IMvxBindingContextOwner owner, object target) => owner.BindingContext.ClearBindings(target);
 
         public static void ClearAllBindings(this IMvxBindingContextOwner owner) => owner.BindingContext.ClearAllBindings();
 
