@@ -69,10 +69,10 @@ namespace Lantalia.App.Droid.Controls.ScrollWheel
             // In reverse order, index 0 holds the maximum and the last index holds the minimum.
             if (value < GetValue(lastIndex))
             {
-                return 0;
+                return lastIndex;
             }
 
-            return value > GetValue(0) ? lastIndex : lastIndex - calculatedIndex;
+            return value > GetValue(0) ? 0 : lastIndex - calculatedIndex;
         }
 
         protected override String getItemText(int index)
