@@ -107,7 +107,7 @@ namespace Lantalia.App.Droid.Controls
                 // Fades only when animation is on, there was a previous value, this temperature is
                 // shown and its colour really changes; otherwise the colour jumps. The fade starts
                 // from the colour on screen, which may be mid-fade.
-                if (AnimateChanges && _temperature1 != null &&
+                if (AnimateChanges && _temperature1 != null && value != null &&
                     !_showTemperature2Only && TemperatureColorService.ColorsAreDifferent(
                         (Double)value, (Double)_temperature1))
                 {
@@ -137,7 +137,7 @@ namespace Lantalia.App.Droid.Controls
             get { return _temperature2; }
             set
             {
-                if (AnimateChanges && _temperature2 != null &&
+                if (AnimateChanges && _temperature2 != null && value != null &&
                     !_showTemperature1Only && TemperatureColorService.ColorsAreDifferent(
                         (Double)value, (Double)_temperature2))
                 {
