@@ -90,11 +90,11 @@ namespace Lantalia.App.Droid.Controls
                             maxLineWidthCeiling = totalWidthPadded;
                         }
 
-                        var recursiveSpanCeiling = (int)Math.Ceiling(recursiveSpan);
+                        var recursiveSpanCeiling = (int)Math.Ceiling(recursiveSpan) + CompoundPaddingLeft + CompoundPaddingRight;
 
                         // Re-measures only when narrower; AtMost lets the text re-wrap inside the
                         // new width. Lines of 180.3 and 142 px measured at 240 are re-measured at
-                        // most 181.
+                        // most 181 plus the side paddings.
                         if (recursiveSpanCeiling < MeasuredWidth)
                         {
                             base.OnMeasure(MeasureSpec.MakeMeasureSpec(recursiveSpanCeiling, MeasureSpecMode.AtMost), heightMeasureSpec);

@@ -115,6 +115,11 @@ namespace Android.Widget
 
         public Layout Layout => new Layout(text, TextSize);
 
+        /// <summary>No compound drawables here, so these are the plain paddings.</summary>
+        public int CompoundPaddingLeft => PaddingLeft;
+
+        public int CompoundPaddingRight => PaddingRight;
+
         public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
         public event EventHandler<EditorActionEventArgs> EditorAction;
