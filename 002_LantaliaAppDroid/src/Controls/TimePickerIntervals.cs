@@ -64,7 +64,7 @@ namespace Lantalia.App.Droid.Controls
 			try
 			{
 				// The platform minute spinner is looked up by its internal "android" id; if it is
-				// not found, null is returned and MinuteInterval does nothing.
+				// not found, null is returned and the picker keeps steps of one minute.
 				var minuteNumberPicker = FindViewById<NumberPicker>(Resources.GetIdentifier("minute", "id", "android"));
 				return minuteNumberPicker;
 			}
@@ -129,6 +129,7 @@ namespace Lantalia.App.Droid.Controls
                     // be mapped onto the new steps.
                     var minute = Minute;
                     _minuteInterval = value;
+                    minuteSpinner.SetDisplayedValues(null);
                     minuteSpinner.MaxValue = (60 / _minuteInterval) - 1;
                     var displayedValues = new List<string>();
                     for (var i = 0; i < 60; i += _minuteInterval)
@@ -136,6 +137,10 @@ namespace Lantalia.App.Droid.Controls
                     minuteSpinner.SetDisplayedValues(displayedValues.ToArray());
                     if (!Minute.Equals(minute))
                         Minute = minute;
+                }
+                else
+                {
+                    _minuteInterval = 1;
                 }
             }
 		}
