@@ -27,8 +27,8 @@ namespace Lantalia.App.Droid.CustomElements
 
                 var set =
                     this.CreateBindingSet<CustomAlertStringElement, AlertListItemViewModel>();
-                // The target is the element's own Caption, not a view model property.
-                set.Bind().For(me => me.Caption).To(vm => Caption);
+                // The view model has no caption of its own: the row shows its text, ToString.
+                set.Bind().For(me => me.Caption).To(vm => vm);
                 set.Bind().For(me => me.SelectedCommand).To(vm => vm.ShowCommand);
                 set.Apply();
             });
