@@ -40,9 +40,9 @@ namespace Lantalia.App.Droid
 					Mvx.Trace(MvxTraceLevel.Error, "=======App crashed! Unhandled Exception details: " + args.Exception.Message);
 
 					TraceWriter.WriteTrace(args.Exception);
-					// Marking the exception handled keeps the Xamarin.Android runtime from ending
+					// Leaving the exception unhandled lets the Xamarin.Android runtime end
 					// the process on it.
-					args.Handled = true;
+					args.Handled = false;
 				};
 
 				// Non-Xamarin.Android unhandled exceptions
