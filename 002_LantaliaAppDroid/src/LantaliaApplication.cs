@@ -209,8 +209,8 @@ namespace Lantalia.App.Droid
 			}
 			else
 			{
-				// Each non-demo message adds the handler again, so repeated messages give repeated
-				// alerts per change.
+				// Removed first, so repeated messages keep a single handler that unregistering removes.
+				Connectivity.ConnectivityChanged -= HandleInternetConnectionDisplay;
 				Connectivity.ConnectivityChanged += HandleInternetConnectionDisplay;
 				_unregNetworkReciverToken = _mvxMessenger.Subscribe<UnRegsiterNetworkReceiverMessage>(UnregisterNetworkStateReceiverIfRequired);
 			}
@@ -218,6 +218,8 @@ namespace Lantalia.App.Droid
 
 		void UnregisterNetworkStateReceiverIfRequired(UnRegsiterNetworkReceiverMessage unregsiterNetworkReceiverMessage)
 		{
+			Connectivity.ConnectivityChanged -= HandleInternetConnectionDisplay;
+
 			if (_unregNetworkReciverToken == null)
 				return;
 
