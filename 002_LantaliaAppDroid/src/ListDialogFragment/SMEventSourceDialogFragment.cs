@@ -70,15 +70,15 @@ namespace Lantalia.App.Droid.ListDialogFragment
         }
 
         /// <summary>
-        /// The base view is created and the event is raised so listeners run, but null is returned,
-        /// so this fragment provides no view of its own.
+        /// The base view is created and the event is raised so listeners run, then the base view
+        /// is returned as this fragment's view.
         /// </summary>
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var createView = base.OnCreateView(inflater, container, savedInstanceState);
             OnCreateViewCalled.Raise(this, new MvxCreateViewParameters(inflater, container, savedInstanceState));
 
-            return null;
+            return createView;
         }
 
         /// <summary>
