@@ -19,7 +19,7 @@ using Uri = Android.Net.Uri;
 namespace Lantalia.App.Droid
 {
     [Activity(Name = "lantalia.app.droid.SaveImageActivity", Label = "Save image to device",
-        Theme = "@style/Theme.Transparent", NoHistory = true, ExcludeFromRecents = true, Exported = false)]
+        Theme = "@style/Theme.Transparent", NoHistory = true, ExcludeFromRecents = true, Exported = true)]
     [IntentFilter(new[] { Intent.ActionSend }, Categories = new[] { Intent.CategoryDefault }, DataMimeType = "image/*")]
     public class SaveImageActivity : Activity, ActivityCompat.IOnRequestPermissionsResultCallback
     {
