@@ -205,6 +205,7 @@ namespace Lantalia.App.Droid
                 // The reordered list is handed back to the view model; nothing is saved until the
                 // save button is tapped.
                 parent.ViewModel.Cameras = parent.CameraItems;
+                parent._listView.ItemsSource = parent.CameraItems;
             }
 
             public void OnItemDrag(int from, int to)
