@@ -76,6 +76,9 @@ namespace Lantalia.App.Droid
 
             if (_animator != null)
             {
+                _animator.RemoveAllUpdateListeners();
+                _animator.RemoveAllListeners();
+                _animator.Cancel();
             }
 
             _animator = null;

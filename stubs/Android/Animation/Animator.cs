@@ -49,6 +49,8 @@ namespace Android.Animation
         {
         }
 
+        public void RemoveAllListeners() => AnimationEnd = null;
+
         protected abstract void RunToEnd();
     }
 
@@ -88,6 +90,8 @@ namespace Android.Animation
         protected virtual void OnAnimatedValue()
         {
         }
+
+        public void RemoveAllUpdateListeners() => Update = null;
 
         public new ValueAnimator SetDuration(long duration)
         {
