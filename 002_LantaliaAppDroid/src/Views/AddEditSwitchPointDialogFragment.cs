@@ -254,8 +254,8 @@ namespace Lantalia.App.Droid.Views
 				if(ViewModel.SwitchPointHeatTemperature.HasValue)
 				{
 					// Heat before cool: in auto changeover, SetupHeatWheel may push the cool
-					// setpoint through _coolWheelAdapter, which is still null at that point on
-					// first creation.
+					// setpoint before _coolWheelAdapter exists on first creation; SetupCoolWheel
+					// then positions the cool wheel from that pushed value.
 					SetupHeatWheel ();
 					SetupCoolWheel ();
 					// The shared value display copies the heat wheel's text size, so this must
@@ -375,8 +375,11 @@ namespace Lantalia.App.Droid.Views
                     decimal newCoolValue = value + (decimal)ViewModel.SetpointDeadband.Value;
                     // GetIndex receives the pushed value even when it lies outside the cool range;
                     // how that is handled is up to the adapter.
-                    int coolIndex = _coolWheelAdapter.GetIndex(newCoolValue);
-                    _coolWheelSelect.SetCurrentItem(coolIndex);
+                    if (_coolWheelAdapter != null)
+                    {
+                        int coolIndex = _coolWheelAdapter.GetIndex(newCoolValue);
+                        _coolWheelSelect.SetCurrentItem(coolIndex);
+                    }
 
                     ViewModel.SwitchPointCoolTemperature = (double)newCoolValue;
                 }
