@@ -117,7 +117,7 @@ namespace Lantalia.App.Droid.Views
         /// Moves the time to a later step boundary. Example with a 15 step: 10:07 rounds to 15, so
         /// it becomes 10:15. 10:47 rounds to 60, which is above 45, so it becomes 11:00. At 10:00
         /// or 10:30 exactly, a full step is added, giving 10:15 or 10:45. A minute that rounds to
-        /// 30 from below, such as 10:20, also adds a full 15 and gives 10:35.
+        /// 30 from below, such as 10:20, becomes 10:30.
         /// </summary>
         protected DateTime GetSetUntilTimeRounded(DateTime dateTime, int minutesOffSet)
         {
@@ -132,7 +132,7 @@ namespace Lantalia.App.Droid.Views
                 int diff = 60 - dateTime.Minute;
                 dateTime = dateTime.AddMinutes(diff);
             }
-            else if (roundMinutesBase == 30 || roundMinutesBase == 0)
+            else if (dateTime.Minute == 30 || dateTime.Minute == 0)
             {
                 dateTime = dateTime.AddMinutes(minutesOffSet);
             }
