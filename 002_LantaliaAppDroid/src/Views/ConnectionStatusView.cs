@@ -68,9 +68,15 @@ namespace Lantalia.App.Droid.Views
 
         protected override void OnDestroy()
         {
-            // The retry timer is disposed only once a connection is found; this method leaves it
-            // running.
+            // The retry timer is disposed once a connection is found, or here when the screen
+            // goes away.
             base.OnDestroy();
+
+            if (_retryTimer != null)
+            {
+                _retryTimer.Dispose();
+                _retryTimer = null;
+            }
 
             ConnectionStatusViewModel.isShowing = false;
 
