@@ -37,8 +37,8 @@ namespace Lantalia.App.Droid.Views
       var buttonInstallSys = view.FindViewById<Button>(Resource.Id.buttonInstallSystem);
       var buttonMoreInfo = view.FindViewById<Button>(Resource.Id.buttonMoreInformation);
 
-      buttonInstallSys.Text = ViewModel.MoreInformationButtonText;
-      buttonMoreInfo.Text = ViewModel.InstallSystemButtonText;
+      buttonInstallSys.Text = ViewModel.InstallSystemButtonText;
+      buttonMoreInfo.Text = ViewModel.MoreInformationButtonText;
 
 
       return view;
