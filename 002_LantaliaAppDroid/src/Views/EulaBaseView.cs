@@ -51,6 +51,8 @@ namespace Lantalia.App.Droid.Views
         {
             OverridePendingTransition(Resource.Animation.slide_in_from_right, Resource.Animation.slide_out_to_left);
             ViewModel.IsVisible = true;
+            if (_displayEulaUrl == null)
+                _displayEulaUrl = _messenger.SubscribeOnMainThread<HaveEulaUrlMessage>(LoadEula);
             base.OnResume();
         }
 
@@ -59,9 +61,10 @@ namespace Lantalia.App.Droid.Views
             base.OnPause();
             ViewModel.IsVisible = false;
             OverridePendingTransition(0, Resource.Animation.slide_out_to_right);
-            // Unsubscribed on pause but subscribed only in OnCreate, so a URL message sent after
-            // the screen returns from pause is not received.
+            // Unsubscribed on pause; OnResume subscribes again so a URL message sent after
+            // the screen returns from pause is received.
             _messenger.Unsubscribe<HaveEulaUrlMessage>(_displayEulaUrl);
+            _displayEulaUrl = null;
         }
 
         protected override void OnStart()
