@@ -73,17 +73,22 @@ namespace Lantalia.App.Droid.Views
         {
             base.OnResume();
             ViewModel.IsVisible = true;
+            if (_displayEulaUrl == null)
+            {
+                _displayEulaUrl = _messenger.SubscribeOnMainThread<HaveEulaUrlMessage>(LoadEula);
+            }
         }
 
         /// <summary>
-        /// The subscription is dropped on pause and renewed only when the view is created again, so
-        /// a message sent after a resume without a new view is not received.
+        /// The subscription is dropped on pause and renewed on resume, so a message sent while
+        /// paused is not received.
         /// </summary>
         public override void OnPause()
         {
             base.OnPause();
             ViewModel.IsVisible = false;
             _messenger.Unsubscribe<HaveEulaUrlMessage>(_displayEulaUrl);
+            _displayEulaUrl = null;
         }
 
         /// <summary>
