@@ -38,8 +38,16 @@ namespace Lantalia.App.Droid.Views.HelpGuides
 
             VideoView.SetOnPreparedListener(this);
             VideoView.SeekTo(0);
-            VideoView.Start();
             return _view;
+        }
+
+        /// <summary>
+        /// The pager resumes only the page on screen, so an offscreen page does not start playing.
+        /// </summary>
+        public override void OnResume()
+        {
+            base.OnResume();
+            VideoView?.Start();
         }
 
         /// <summary>
