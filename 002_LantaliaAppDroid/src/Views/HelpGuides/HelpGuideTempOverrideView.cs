@@ -62,7 +62,7 @@ namespace Lantalia.App.Droid.Views.HelpGuides
         }
 
         /// <summary>
-        /// Stops the page before the selected one and restarts the selected video from the
+        /// Pauses the pages on either side of the selected one and restarts the selected video from the
         /// beginning. GetFragment returns null for pages the adapter has not created or has
         /// destroyed.
         /// </summary>
@@ -71,11 +71,18 @@ namespace Lantalia.App.Droid.Views.HelpGuides
             if (position > 0)
             {
                 var prevFragment = (HelpGuideTempOverrideFragmentView)_adapter.GetFragment(position - 1);
-                prevFragment.OnStop();
+                prevFragment?.VideoView?.Pause();
+            }
+
+            if (position + 1 < _adapter.Count)
+            {
+                var nextFragment = (HelpGuideTempOverrideFragmentView)_adapter.GetFragment(position + 1);
+                nextFragment?.VideoView?.Pause();
             }
 
             SetupPageIndicator(position);
             var curFragment = (HelpGuideTempOverrideFragmentView)_adapter.GetFragment(position);
+            if (curFragment == null) return;
             curFragment.VideoView.SeekTo(0);
             curFragment.VideoView.Start();
         }
