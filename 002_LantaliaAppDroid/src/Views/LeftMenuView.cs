@@ -488,11 +488,11 @@ namespace Lantalia.App.Droid.Views
             _mainFragmentFrame = FindViewById<FrameLayout>(Resource.Id.main_content);
 
             _drawer = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
-            // Opening a drawer locks it closed and closing unlocks it, both through
-            // SetDrawerLockMode so the right-menu rule still holds.
+            // Opening and closing a drawer both leave it unlocked, through SetDrawerLockMode so
+            // the right-menu rule still holds.
             _drawer.DrawerOpened += (sender, e) =>
             {
-                SetDrawerLockMode(e.DrawerView.Id, (int)DrawerLockMode.LockedClosed);
+                SetDrawerLockMode(e.DrawerView.Id, (int)DrawerLockMode.Unlocked);
                 _mvxMessage.Publish(new InitialLoadSecurityActivityFeedMessage(this));
                 ViewModel.IsVisible = true;
             };
