@@ -116,8 +116,8 @@ namespace Lantalia.App.Droid.Views
                 // Attached on every resume and detached on every pause, so exactly one handler is
                 // active while the fragment is visible.
                 _scheduleButton.Click += _onClick;
-                // Starts invisible; the IsUnprogrammable binding is what may show it.
-                _scheduleButton.Visibility = ViewStates.Invisible;
+                // Restored from IsUnprogrammable, matching what the binding shows.
+                _scheduleButton.Visibility = ViewModel.IsUnprogrammable ? ViewStates.Gone : ViewStates.Visible;
             }
         }
 
