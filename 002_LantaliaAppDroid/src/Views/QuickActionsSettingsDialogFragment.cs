@@ -28,6 +28,10 @@ namespace Lantalia.App.Droid.Views
         private NumberPicker _numberPicker;
         private MvxSubscriptionToken _saveProgressToken;
 
+        public QuickActionsSettingsDialogFragment() : this(null)
+        {
+        }
+
         public QuickActionsSettingsDialogFragment(Context context)
         {
 
@@ -56,9 +60,9 @@ namespace Lantalia.App.Droid.Views
 
             var view = this.BindingInflate(Resource.Layout.fragment_dialog_quickactions, null);
 
-            // The dialog is built from the context given to the constructor, not from the
-            // fragment's own context.
-            Dialog dialog = new Dialog(_context, Resource.Style.DialogTheme) { };
+            // The dialog is built from the context given to the constructor, or from the
+            // fragment's activity when none was given.
+            Dialog dialog = new Dialog(_context ?? Activity, Resource.Style.DialogTheme) { };
             // -1 is MATCH_PARENT for both width and height, so the content fills the dialog
             // window.
             dialog.AddContentView(view, new Android.Views.ViewGroup.LayoutParams(-1, -1));
