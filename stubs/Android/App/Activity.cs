@@ -33,6 +33,9 @@ namespace Android.App
 
         public bool IsFinishing { get; private set; }
 
+        /// <summary>True once OnDestroy has run.</summary>
+        public bool IsDestroyed { get; private set; }
+
         /// <summary>True between OnResume and OnPause.</summary>
         public bool Resumed { get; private set; }
 
@@ -174,7 +177,11 @@ namespace Android.App
             OnStop();
         }
 
-        internal void PerformDestroy() => OnDestroy();
+        internal void PerformDestroy()
+        {
+            IsDestroyed = true;
+            OnDestroy();
+        }
 
         /// <summary>Finishes the activity from whatever state it is in, without resuming another.</summary>
         internal void TearDown()

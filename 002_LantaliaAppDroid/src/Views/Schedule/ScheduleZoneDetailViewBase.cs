@@ -130,7 +130,13 @@ namespace Lantalia.App.Droid.Views.Schedule
             {
                 // Save becomes clickable 1.4 s after every resume.
                 await Task.Delay(1400);
-                _zoneDetailSaveBtn.Clickable = true;
+                RunOnUiThread(() =>
+                {
+                    if (!IsDestroyed)
+                    {
+                        _zoneDetailSaveBtn.Clickable = true;
+                    }
+                });
             });
             ViewModel.IsVisible = true;
         }
