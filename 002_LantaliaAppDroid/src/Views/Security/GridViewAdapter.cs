@@ -101,8 +101,7 @@ namespace Lantalia.App.Droid.Views.Security
         {
             var view = base.GetView(position, convertView, parent);
             var imageView = view?.FindViewById<ImageView>(Resource.Id.security_recordings_item_image);
-            // A null view is also stored under its position; Dispose calls methods on every stored
-            // view.
+            // A null view is also stored under its position; Dispose skips null entries.
             _imageViews[position] = imageView;
 
             if (GetRawItem(position) is CameraImageModel camera && imageView != null)
@@ -141,8 +140,12 @@ namespace Lantalia.App.Droid.Views.Security
         {
             if (disposing)
             {
-                foreach (var imageView in _imageViews.Values)
+                foreach (var imageView in new HashSet<ImageView>(_imageViews.Values))
                 {
+                    if (imageView == null)
+                    {
+                        continue;
+                    }
                     imageView.Drawable?.Dispose();
                     imageView.Dispose();
                 }
