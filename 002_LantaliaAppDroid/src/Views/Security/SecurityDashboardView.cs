@@ -57,8 +57,8 @@ namespace Lantalia.App.Droid.Views.Security
 
             _onClick = (sender, args) => { ViewModel.ShowActivityFeedView(); };
             // The feed button lives in the activity layout, not in this fragment, so it is looked
-            // up from the root view and may be absent.
-            _feedButton = ignore.RootView.FindViewById<ImageView>(Resource.Id.share_security_activityFeedImage);
+            // up from the activity and may be absent.
+            _feedButton = Activity.FindViewById<ImageView>(Resource.Id.share_security_activityFeedImage);
             if (_feedButton != null)
             {
                 _feedButton.Click += _onClick;
