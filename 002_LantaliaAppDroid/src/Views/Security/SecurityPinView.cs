@@ -126,6 +126,7 @@ namespace Lantalia.App.Droid.Views.Security
                 // handled; a null PIN is not checked.
                 if (ViewModel.Pin != null && ViewModel.Pin.Length < 4)
                 {
+                    e.Handled = true;
                     var message = string.Format(LocalStrings.SecurityPinLengthMessage, 4);
                     await MvvmCross.Platform.Mvx.Resolve<Jallavik.Plugin.Alert.Abstractions.IAlert>().ShowAsync(LocalStrings.SecurityPinEnterTitle, message, LocalStrings.GenericOK);
                     
