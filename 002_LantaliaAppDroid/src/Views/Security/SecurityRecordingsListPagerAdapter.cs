@@ -47,9 +47,13 @@ namespace Lantalia.App.Droid.Views.Security
         {
             base.NotifyDataSetChanged();
 
-            // Every tracked position must still exist in the new list; a shorter list throws here.
+            // Tracked positions beyond the end of the new list are skipped.
             foreach (var position in _fragmentPositionMap)
             {
+                if (position.Key >= Count)
+                {
+                    continue;
+                }
                 ((MvxFragment)position.Value).DataContext = ViewModels[position.Key];
             }
         }
@@ -63,6 +67,14 @@ namespace Lantalia.App.Droid.Views.Security
             _fragmentPositionMap[i] = SecurityRecordingsListPageFragmentView.NewInstance();
             ((MvxFragment)_fragmentPositionMap[i]).DataContext = ViewModels[i];
             return _fragmentPositionMap[i];
+        }
+        
+        public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
+        {
+            var fragment = (Fragment)base.InstantiateItem(container, position);
+            _fragmentPositionMap[position] = fragment;
+            ((MvxFragment)fragment).DataContext = ViewModels[position];
+            return fragment;
         }
         
         public override void DestroyItem (ViewGroup container, int position, Java.Lang.Object @object)
