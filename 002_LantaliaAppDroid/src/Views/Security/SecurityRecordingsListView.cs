@@ -157,7 +157,7 @@ namespace Lantalia.App.Droid.Views.Security
                     _pager.SetCurrentItem(ViewModel.StartPage, false);
                     // Only marked done after an actual jump, so a refresh before the pages exist
                     // can try again later.
-                    _startPageSet = true;
+                    _startPageSet = _pager.CurrentItem == ViewModel.StartPage;
                 }
             }
         }
