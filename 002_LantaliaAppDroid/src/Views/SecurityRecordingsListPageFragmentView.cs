@@ -111,10 +111,8 @@ namespace Lantalia.App.Droid.Views
                                 // Scaled to 160 by 88 before display to keep demo bitmaps small.
                                 using(var drawable = new BitmapDrawable(Context.Resources, Bitmap.CreateScaledBitmap(demoDrawable.Bitmap, 160, 88, true)))
                                 {
-                                    // The lookup runs on the list view passed in, so it finds the
-                                    // first matching image view in the list rather than the one in
-                                    // row i.
-                                    var recordingImage = view?.FindViewById<ImageView>(Resource.Id.recordings_list_item_image);
+                                    // The lookup runs on the on-screen row view for position i.
+                                    var recordingImage = view?.GetChildAt(i - firstVisibleItem)?.FindViewById<ImageView>(Resource.Id.recordings_list_item_image);
                                     recordingImage?.SetImageDrawable(drawable);
                                 }
                             }
