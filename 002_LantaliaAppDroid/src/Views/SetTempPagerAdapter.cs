@@ -42,6 +42,15 @@ namespace Lantalia.App.Droid.Views
                     return null;
             }
         }
+        public override Object InstantiateItem(ViewGroup container, int position)
+        {
+            var item = base.InstantiateItem(container, position);
+            if (item is Fragment fragment)
+            {
+                _fragmentPositionMap[position] = fragment;
+            }
+            return item;
+        }
         public override void DestroyItem(ViewGroup container, int position, Object @object)
         {
             base.DestroyItem(container, position, @object);
