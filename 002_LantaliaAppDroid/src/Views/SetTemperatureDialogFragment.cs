@@ -223,8 +223,11 @@ namespace Lantalia.App.Droid.Views
                 if (ret > ret2)
                 {
                     var val = value + (decimal)ViewModel.SetpointDeadband.Value;
-                    var newCoolIndex = _coolWheelAdapter.GetIndex(val);
-                    _coolWheelSelect.SetCurrentItem(newCoolIndex);
+                    if (_coolWheelAdapter != null)
+                    {
+                        var newCoolIndex = _coolWheelAdapter.GetIndex(val);
+                        _coolWheelSelect.SetCurrentItem(newCoolIndex);
+                    }
                     ViewModel.TargetCoolTemperature = (double)val;
                 }
             }
@@ -245,8 +248,11 @@ namespace Lantalia.App.Droid.Views
                 if (ret < ret2)
                 {
                     var val = value - (decimal)ViewModel.SetpointDeadband.Value;
-                    var newHeatingIndex = _heatWheelAdapter.GetIndex(val);
-                    _heatWheelSelect.SetCurrentItem(newHeatingIndex);
+                    if (_heatWheelAdapter != null)
+                    {
+                        var newHeatingIndex = _heatWheelAdapter.GetIndex(val);
+                        _heatWheelSelect.SetCurrentItem(newHeatingIndex);
+                    }
                     ViewModel.TargetHeatTemperature = (double)val;
                 }
             }
