@@ -39,7 +39,7 @@ namespace Lantalia.App.Droid.Views
         }
 
         /// <summary>
-        /// Sets fonts, binds three of the alert-time labels, subscribes to alert-time change
+        /// Sets fonts, binds the four alert-time labels, subscribes to alert-time change
         /// messages and then asks the view model to load the address and alert settings.
         /// </summary>
         protected override void OnCreate(Bundle bundle)
@@ -75,8 +75,12 @@ namespace Lantalia.App.Droid.Views
             set.Bind(FindViewById<TextView>(Resource.Id.settings_comfort_title))
                 .To(vm => vm.Title);
 
-            // The thermostat alert label is given a font but not bound here, so a change to
-            // AlertTimeThermostatAlert does not update a label through this binding set.
+            // The thermostat alert label is bound like the other alert-time labels, so a change to
+            // AlertTimeThermostatAlert updates its label through this binding set.
+            set.Bind(FindViewById<TextView>(Resource.Id.settings_comfort_alert_time_thermostat_alert))
+                .To(vm => vm.AlertTimeThermostatAlert)
+                .WithConversion(new AlertMinuteDurationUpperValueConverter(), null);
+
             set.Bind(FindViewById<TextView>(Resource.Id.settings_comfort_alert_time_comm_lost))
                 .To(vm => vm.AlertTimeGatewayCommLost)
                 .WithConversion(new AlertMinuteDurationUpperValueConverter(), null);
