@@ -191,6 +191,7 @@ namespace Lantalia.App.Droid.Views
 				}
 				MoveItem(@from, to);
 				parent.ViewModel.Zones = parent.ZoneItems;
+				parent._listView.ItemsSource = parent.ZoneItems;
 			}
 
 			public void OnItemDrag(int from, int to)
