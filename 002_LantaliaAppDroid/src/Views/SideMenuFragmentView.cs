@@ -129,12 +129,17 @@ namespace Lantalia.App.Droid.Views
         public override void OnDestroy()
         {
             base.OnDestroy();
-            // Only the location-selection subscription is disposed here. The refresh token is
+            // Both subscriptions are disposed here. The refresh token is otherwise
             // released in RefreshComplete.
             if (_token != null)
             {
                 _token.Dispose();
                 _token = null;
+            }
+            if (_refreshCompleteToken != null)
+            {
+                _refreshCompleteToken.Dispose();
+                _refreshCompleteToken = null;
             }
         }
 
