@@ -160,7 +160,7 @@ namespace Lantalia.App.Droid.Views
 
 		private void SlidePanelDiretion(bool open)
 		{
-            direction = open ? SidePanelAnimator.Direction.SlideOut : SidePanelAnimator.Direction.SlideIn;
+            direction = open ? SidePanelAnimator.Direction.SlideIn : SidePanelAnimator.Direction.SlideOut;
 			var parentActivity = ((Activity)Context);
 		
             _slideAnimator.Slide(direction);
