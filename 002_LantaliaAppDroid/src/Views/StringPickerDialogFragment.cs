@@ -73,7 +73,7 @@ namespace Lantalia.App.Droid.Views
         private void dialog_KeyPress(object sender, DialogKeyEventArgs e)
         {
             // Back behaves like Save: the chosen index is stored before Done runs.
-            if (e.KeyCode == Keycode.Back)
+            if (e.KeyCode == Keycode.Back && e.Event.Action == KeyEventActions.Up)
             {
                 UpdateValueAndClickDoneButton();
             }
