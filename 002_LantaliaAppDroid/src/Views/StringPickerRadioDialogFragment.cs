@@ -82,7 +82,7 @@ namespace Lantalia.App.Droid.Views
 
         private void dialog_KeyPress(object sender, DialogKeyEventArgs e)
         {
-            if (e.KeyCode == Keycode.Back)
+            if (e.KeyCode == Keycode.Back && e.Event.Action == KeyEventActions.Up)
             {
                 ViewModel.CloseView.Execute();
             }
