@@ -44,6 +44,13 @@ namespace Lantalia.App.Droid.Views
             _fragmentPositionMap.Remove(position);
         }
 
+        public override global::Java.Lang.Object InstantiateItem(global::Android.Views.ViewGroup container, int position)
+        {
+            var fragment = (Fragment)base.InstantiateItem(container, position);
+            _fragmentPositionMap[position] = fragment;
+            return fragment;
+        }
+
         public override int Count => _zoneDetailViewModels.Count;
 
         /// <summary>
