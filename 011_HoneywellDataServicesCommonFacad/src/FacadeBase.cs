@@ -11,7 +11,7 @@ namespace Honeywell.DataServices.Common.Facades
     public class FacadeBase
     {
         /// <summary>
-        /// Swaps in TIMEOUT_ERROR only when ex is directly a WebException with Timeout status; a
+        /// Swaps in Timeout only when ex is directly a WebException with Timeout status; a
         /// timeout wrapped as an inner exception keeps the given code.
         /// </summary>
         private static ErrorCode CheckForWebException(ErrorCode errorCode, Exception ex)
@@ -24,7 +24,7 @@ namespace Honeywell.DataServices.Common.Facades
                 {
                     if (webException.Status == WebExceptionStatus.Timeout)
                     {
-                        errorCode = ErrorCode.TIMEOUT_ERROR;
+                        errorCode = ErrorCode.Timeout;
                     }
                 }
             }

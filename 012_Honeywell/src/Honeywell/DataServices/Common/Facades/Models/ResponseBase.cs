@@ -393,7 +393,6 @@ namespace Honeywell.DataServices.Common.Facades.Models
         SystemOffline = 324,
         SystemUnavailable = 325,
         SystemUnknown = 326,
-        TIMEOUT_ERROR = 327,
         TemperatureZoneNotFound = 328,
         TermsAndConditionsNotAccepted = 329,
         TicAccountAddressTooLong = 330,
