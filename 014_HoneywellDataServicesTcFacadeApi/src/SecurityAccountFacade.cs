@@ -284,7 +284,7 @@ namespace Honeywell.DataServices.Tc.FacadeApi
 	                            MobileDialCode = request.MobileDialCode,
 	                            MobileNumber = request.Mobile,
 	                            Language = request.Language.Substring(0,2),
-	                            PremisesCode = ""
+	                            PremisesCode = request.PremiseNumber
 	                        },
 	                        SecondContact = new SecurityAlertContactDetails(),
 	                        ThirdContact = new SecurityAlertContactDetails()
