@@ -173,8 +173,7 @@ namespace Honeywell.DataServices.Tc.FacadeApi
         }
 
         /// <summary>
-        /// Copies the account field by field. Every field comes from the reply except
-        /// MaintenanceModeStartDate.
+        /// Copies the account field by field. Every field comes from the reply.
         /// </summary>
         private Account GetPanelAccount(TelcoApiResponse.Account account)
         {
@@ -205,7 +204,7 @@ namespace Honeywell.DataServices.Tc.FacadeApi
                 Language = account.Language,
                 LastName = account.LastName,
                 MaintenanceMode = account.MaintenanceMode,
-                MaintenanceModeStartDate = DateTime.UtcNow.AddDays(10),
+                MaintenanceModeStartDate = account.MaintenanceModeStartDate,
                 Park = account.Park,
                 PhoneHome = account.PhoneHome,
                 PhoneLabel = account.PhoneLabel,
