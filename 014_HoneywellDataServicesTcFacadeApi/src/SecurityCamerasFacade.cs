@@ -86,8 +86,8 @@ namespace Honeywell.DataServices.Tc.FacadeApi
                             if (getPitcuresResult != null && getPitcuresResult.StatusCode == 200)
                             {
                                 var picturesApiData = JsonConvert.DeserializeObject<Pictures>(getPitcuresResult.Content);
-                                // First() throws if the set list is empty. The outer catch then
-                                // turns the whole camera list into a general error.
+                                // A camera with no picture sets is listed without an image.
+                                if (picturesApiData.PictureSet == null || !picturesApiData.PictureSet.Any()) { cameraList.Add(cam); continue; }
                                 var lastImage = picturesApiData.PictureSet.OrderByDescending(ps => ps.ShotDate).First();
                                 var lastImageInSet = lastImage.Picture.FirstOrDefault();
                                 cam.LatestSetId = lastImage.SetId.ToString();
@@ -370,10 +370,10 @@ namespace Honeywell.DataServices.Tc.FacadeApi
                     var imageItem = new ImageItem();
 
                     result = await _pictureApi.GetPictureByNameAsync(recordingsRequest.AccessToken, item.Name);
-                    // This runs on every response, including 200s. A null result means "keep
+                    // This runs on every non-200 response. A null result means "keep
                     // going", and the image is then filled in or left empty depending on the
                     // status.
-                    var error = CheckIfGetPictureHasError<CameraRecordingResponse>(responseData, result, false);
+                    var error = result.StatusCode == 200 ? null : CheckIfGetPictureHasError<CameraRecordingResponse>(responseData, result, false);
                     if (error != null)
                     {
                         return error;
@@ -605,7 +605,7 @@ namespace Honeywell.DataServices.Tc.FacadeApi
                     }
                     else
                     {
-                        return CheckIfGetPictureHasError<CameraRecordingsResponse>(responseData, result);
+                        return CheckIfGetPictureHasError<CameraRecordingsResponse>(responseData, result) ?? ReturnErrorResponseData(responseData, ErrorCode.API_GENERAL_ERROR);
                     }
                 }
                 else
@@ -651,7 +651,7 @@ namespace Honeywell.DataServices.Tc.FacadeApi
                     }
                     else
                     {
-                        return CheckIfGetPictureHasError<CameraRecordingsResponse>(responseData, result);
+                        return CheckIfGetPictureHasError<CameraRecordingsResponse>(responseData, result) ?? ReturnErrorResponseData(responseData, ErrorCode.API_GENERAL_ERROR);
                     }
                 }
                 else
