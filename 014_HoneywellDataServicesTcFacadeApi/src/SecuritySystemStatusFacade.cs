@@ -52,8 +52,8 @@ namespace Honeywell.DataServices.Tc.FacadeApi
                 if (response.StatusCode == 200)
                 {
                     PanelStatus panelStatus = Newtonsoft.Json.JsonConvert.DeserializeObject<PanelStatus>(response.Content);
-                    // Any status code other than 0, 1 or 2 falls through and still returns true,
-                    // leaving the alarm status from an earlier call.
+                    // Any status code other than 0, 1 or 2 is treated as a failed poll and
+                    // returns false.
                     switch (panelStatus.statusCode)
                     {
                         case 0: // waiting
@@ -82,6 +82,8 @@ namespace Honeywell.DataServices.Tc.FacadeApi
                                     break;
                             }
                             break;
+                        default:
+                            return false;
                     }
                     return true;
                 }
