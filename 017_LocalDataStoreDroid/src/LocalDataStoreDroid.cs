@@ -107,6 +107,9 @@ namespace LocalDataStore.Droid
 				{
 					using (var con = GetConnection ("datastore.db", "DATABASE_PASSWORD_PLACEHOLDER")) 
 					{
+						// Every step runs in one transaction, so a failure part way leaves the
+						// original table untouched.
+						con.BeginTransaction ();
 						// The variable name says drop, but this statement renames the existing
 						// table. Its rows are kept so they can be copied into the rebuilt table.
 						string dropTEMPComfortTable = string.Format("ALTER TABLE {0} RENAME TO TempOldComfortTable", "UserAccount");
@@ -125,10 +128,11 @@ namespace LocalDataStore.Droid
 						// copy all the data from the old table to the new one.
 						string insertAllDataFromTEMPComfortTable = string.Format ("INSERT INTO {0} (Username, Password, UserID, AccessToken, RefreshToken) SELECT Username, Password, UserID, AccessToken, RefreshToken FROM TempOldComfortTable", "UserAccount");
 						// The copy names every column explicitly. The old table must already have
-						// all five, or the insert fails and TempOldComfortTable is left behind.
+						// all five, or the insert fails and the whole change is rolled back.
 						con.Execute (insertAllDataFromTEMPComfortTable);
 						// The temporary table is dropped only after the copy has succeeded.
 						con.Execute("DROP TABLE TempOldComfortTable");
+						con.Commit ();
 					}
 				} 
 				catch (Exception e)
@@ -325,7 +329,7 @@ namespace LocalDataStore.Droid
         {
             var cred = GetStoredCredentialsOAuth();
             // An empty dictionary gives an empty string instead of a missing-key exception.
-            return cred.Any() ? cred["refreshtoken"] : string.Empty;
+            return cred.ContainsKey("refreshtoken") ? cred["refreshtoken"] : string.Empty;
         }
 
         /// <summary>
@@ -390,9 +394,11 @@ namespace LocalDataStore.Droid
                     // This opens a second connection to the same file while conn is still open.
                     var lastCred = GetStoredCredentialsOAuth();
                     CreateComfortDatabase(conn);
-                    // Username is the key, so a new name inserts a second row and leaves the old
-                    // one in place. After that, readers take whichever row comes last.
+                    // Username is the key, so a new name inserts a second row. The row under the
+                    // old name is then removed so only one remains.
                     conn.InsertOrReplace( new UserAccount { Username = userName, Password = "", UserID = lastCred["userid"], AccessToken = lastCred["accesstoken"], RefreshToken = lastCred["refreshtoken"] } );
+                    if (lastCred["username"] != userName)
+                        conn.Execute("DELETE FROM UserAccount WHERE Username = ?", lastCred["username"]);
                 }
             } 
             catch (Exception e) 
