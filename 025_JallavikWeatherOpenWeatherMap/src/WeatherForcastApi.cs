@@ -61,7 +61,7 @@ namespace Jallavik.Weather.OpenWeatherMap
                 Description = rawForecast.weather[0].description,
                 Temperature = Math.Round(rawForecast.main.temp),
                 Icon = UnitConvertor.GetIcon(rawForecast.weather[0].id, rawForecast.weather[0].icon),
-                WindSpeedUnit = "mph",
+                WindSpeedUnit = "m/s",
                 WindSpeed = Math.Round(rawForecast.wind.speed),
                 WindDirection = UnitConvertor.GetWindDirection(rawForecast.wind.deg, forcastRequest.LanguageCode),
                 Humidity = rawForecast.main.humidity
