@@ -17,9 +17,6 @@ namespace Jallavik.LocalDataStore
 		string GetCurrentRefreshToken();
 		bool UpdateUserName(string userName);
 		bool UpdateTokens(string refreshToken, string accessToken);
-		/// <summary>
-		/// userName must parse as an integer, or false is returned.
-		/// </summary>
 		bool DeleteUserComfortCredentials(string userName);
 		// Security
 		bool UpdateSecurityDatabaseColumns(string currentPin = "null");

@@ -306,13 +306,12 @@ namespace Jallavik.LocalDataStore
 					CreateComfortDatabase(comfortDatabaseConn);
 					// Currently ony one comfort user is supported so check for it
 					var tableQuery = comfortDatabaseConn.Table<UserAccount>();
-					// userName must parse as an integer; otherwise FormatException is caught and
-					// false is returned.
+					// userName is bound as a query parameter.
 					var query = $@"{LocalDataStoreCore.SecurityDeleteUserQuery}"
 						.Replace($@"{{0}}", tableQuery.Table.TableName)
 						.Replace($@"{{1}}", tableQuery.Table.Columns[0].Name)
-						.Replace($@"{{2}}", Convert.ToInt32(userName).ToString());
-					var userList = comfortDatabaseConn.Query<UserAccount>(query);
+						.Replace($@"{{2}}", "?");
+					var userList = comfortDatabaseConn.Query<UserAccount>(query, userName);
 					if (userList != null && numberOfUsers == userList.Count)
 					{
 						Debug("Error deleting user account");
@@ -342,14 +341,19 @@ namespace Jallavik.LocalDataStore
 					// With nothing stored the indexers below throw, which gives false.
 					var credentials = GetStoredCredentialsOAuth();
 					CreateComfortDatabase(comfortDatabaseConn);
+					var oldUserName = credentials[LocalDataStoreCore.UsernameKey];
 					// Update the username
-					comfortDatabaseConn.InsertOrReplace(new UserAccount
+					comfortDatabaseConn.RunInTransaction(() =>
 					{
-						Username = userName,
-						Password = string.Empty,
-						UserID = credentials[LocalDataStoreCore.UserIDKey],
-						AccessToken = credentials[LocalDataStoreCore.AccessTokenKey],
-						RefreshToken = credentials[LocalDataStoreCore.RefreshTokenKey]
+						comfortDatabaseConn.Table<UserAccount>().Delete(x => x.Username == oldUserName);
+						comfortDatabaseConn.InsertOrReplace(new UserAccount
+						{
+							Username = userName,
+							Password = string.Empty,
+							UserID = credentials[LocalDataStoreCore.UserIDKey],
+							AccessToken = credentials[LocalDataStoreCore.AccessTokenKey],
+							RefreshToken = credentials[LocalDataStoreCore.RefreshTokenKey]
+						});
 					});
 				}
 			}

@@ -6,7 +6,7 @@ namespace Jallavik.LocalDataStore
 	/// queries takes the table name. The temp table names must match between rename, insert and
 	/// drop. Column names in the create queries must match the entity properties; SQLite compares
 	/// them case-insensitively, so LanguageID maps to LanguageId. SecurityDeleteUserQuery is filled
-	/// with string Replace, and {2} receives an integer rendered as text. In
+	/// with string Replace, and {2} receives an integer rendered as text or a bound "?". In
 	/// SecurityInserDataFromTempQuery, {1} becomes a bound "?" for the PIN. The old table needs
 	/// every column named in that SELECT. PanelSerial is not copied, so it starts NULL in every
 	/// copied row.
