@@ -38,7 +38,7 @@ namespace Obdalia.ApiWrapper
 			if (deviceTokens != null)
 				content.Add("deviceTokens", deviceTokens);
 			if (deviceNames != null)
-				content.Add("deivceNames", deviceNames);
+				content.Add("deviceNames", deviceNames);
 
 			if (content.Count > 0)
 				unsubscribeNotificationRequest.AddBody(content);
