@@ -121,7 +121,7 @@ namespace Lantalia.ApiWrapper
             /// </summary>
             public void DeleteVendorData (string accessToken, System.String userId, System.String vendorPrefix, System.String key, Action<DataResponseBase> success, Action<DataResponse<Exception>> ex)
             {
-                var _request = _restSharpSingletonBase.Factory.Create("emea/api/v1/userAccount/" + userId + "/vendorData?vendorPrefix=" + vendorPrefix + "&key=" + key, Method.DELETE);
+                var _request = _restSharpSingletonBase.Factory.Create("emea/api/v1/userAccount/" + userId + "/vendorData?vendorPrefix=" + Uri.EscapeDataString(vendorPrefix ?? string.Empty) + "&key=" + Uri.EscapeDataString(key ?? string.Empty), Method.DELETE);
                 _request.DateFormat("yyyy-MM-ddTHH:mm:ssZzzzz");
                 _request.AddHeader(new KeyValuePair<string, string>("Authorization", "bearer " + accessToken));
                 _request.AddHeader(new KeyValuePair<string, string>("applicationId", ExternalConfigurations.SharedConfig.Instance.ApplicationId));
@@ -134,7 +134,7 @@ namespace Lantalia.ApiWrapper
             /// </summary>
             public async Task<IRestResponse> DeleteVendorDataAsync (string accessToken, System.String userId, System.String vendorPrefix, System.String key)
             {
-                var _request = _restSharpSingletonBase.Factory.Create("emea/api/v1/userAccount/" + userId + "/vendorData?vendorPrefix=" + vendorPrefix + "&key=" + key, Method.DELETE);
+                var _request = _restSharpSingletonBase.Factory.Create("emea/api/v1/userAccount/" + userId + "/vendorData?vendorPrefix=" + Uri.EscapeDataString(vendorPrefix ?? string.Empty) + "&key=" + Uri.EscapeDataString(key ?? string.Empty), Method.DELETE);
                 _request.DateFormat("yyyy-MM-ddTHH:mm:ssZzzzz");
                 _request.AddHeader(new KeyValuePair<string, string>("Authorization", "bearer " + accessToken));
                 _request.AddHeader(new KeyValuePair<string, string>("applicationId", ExternalConfigurations.SharedConfig.Instance.ApplicationId));
