@@ -202,13 +202,25 @@ namespace Lantalia.App.Core.CacheManager
                     string cachedDataSetJson = _localFileManagerService.ReadTextFile(path);
                     if (string.IsNullOrEmpty(cachedDataSetJson) == false)
                     {
-                        CachedDataSet cachedDataSet = JsonConvert.DeserializeObject<CachedDataSet>(cachedDataSetJson);
-                        if (cachedDataSet.CachedDataLocations.ContainsKey(cacheKey))
+                        try
                         {
-                            cachedDataSet.CachedDataLocations.TryGetValue(cacheKey, out CachedDataLocation cachedDataLocation);
-                            lastActivityDate = cachedDataLocation?.LastActivityDate;
-                            cacheDate = cachedDataLocation?.DataCachedDate;
-                            storedRecordingsResponse = cachedDataLocation?.Response;
+                            CachedDataSet cachedDataSet = JsonConvert.DeserializeObject<CachedDataSet>(cachedDataSetJson);
+                            if (cachedDataSet.CachedDataLocations.ContainsKey(cacheKey))
+                            {
+                                cachedDataSet.CachedDataLocations.TryGetValue(cacheKey, out CachedDataLocation cachedDataLocation);
+                                lastActivityDate = cachedDataLocation?.LastActivityDate;
+                                cacheDate = cachedDataLocation?.DataCachedDate;
+                                storedRecordingsResponse = cachedDataLocation?.Response;
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            _appAnalyticsService.TrackException(ex);
+                            lastActivityDate = null;
+                            cacheDate = null;
+                            storedRecordingsResponse = null;
+                            // Replaces the unreadable file with a blank one so later saves work.
+                            ClearRecordings();
                         }
                     }
                 }
