@@ -20,7 +20,7 @@ namespace Lantalia.App.Core.Converters
         {
             _countryCode = value.Item2;
             // For postcode countries, an empty string or a lone "." is shown as empty.
-            var cleanString = CountryPostcodeFormat.PostCodeRequired(value.Item2.ToString()) && (value.Item1 == string.Empty || value.Item1 == ".") ? string.Empty : value.Item1;
+            var cleanString = CountryPostcodeFormat.PostCodeRequired(value.Item2.ToString()) && (string.IsNullOrEmpty(value.Item1) || value.Item1 == ".") ? string.Empty : value.Item1;
             // Countries with no postcode requirement always show an empty string, whatever Item1
             // holds.
             return CountryPostcodeFormat.PostCodeRequired(value.Item2.ToString()) ? cleanString.ToUpper() : string.Empty;
