@@ -8,9 +8,9 @@ namespace Lantalia.App.Core.Converters
     {
         protected override string Convert(DateTime dateTime, Type targetType, object parameter, CultureInfo culture)
         {
-            // The format is fixed and ignores the culture argument; "hh" is the 12-hour clock with
-            // no AM/PM marker, so 14:05 shows as 02:05.
-            return dateTime.ToString("dd/MM/yy hh:mm");
+            // The format is fixed and ignores the culture argument; "HH" is the 24-hour clock,
+            // so 14:05 shows as 14:05.
+            return dateTime.ToString("dd/MM/yy HH:mm");
         }
     }
 }
