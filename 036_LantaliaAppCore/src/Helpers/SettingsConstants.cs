@@ -6,10 +6,10 @@ namespace Lantalia.App.Core.Helpers
         public const string DurationListKey = "DurationList";
         public const string CurrentDurationKey = "CurrentDuration";
         /// <summary>
-        /// This key has the same value as CurrentDurationKey, so the two settings share one stored
-        /// entry.
+        /// This key names the stored entry for the current location type, separate from
+        /// CurrentDurationKey.
         /// </summary>
-        public const string CurrentLocationTypeKey = "CurrentDuration";
+        public const string CurrentLocationTypeKey = "CurrentLocationType";
         public const string ZoneListKey = "Zones";
     }
 }
