@@ -56,16 +56,20 @@ namespace Lantalia.App.Core
 
 
 		/// <summary>
-		/// PostApiCall runs only if the awaited call returns; an exception from
-		/// MakeCallForAddressInfo skips it.
+		/// PostApiCall runs whether the awaited call returns or MakeCallForAddressInfo throws.
 		/// </summary>
 		public virtual async Task GetAddressInfo()
 		{
 			PreApiCall(false);
 
-			await MakeCallForAddressInfo();
-
-			PostApiCall();
+			try
+			{
+				await MakeCallForAddressInfo();
+			}
+			finally
+			{
+				PostApiCall();
+			}
 		}
 
 		public virtual async Task MakeCallForAddressInfo()
@@ -78,9 +82,14 @@ namespace Lantalia.App.Core
 		{
 			PreApiCall(false);
 
-			await MakeCallToSaveAddressInfo();
-
-			PostApiCall();
+			try
+			{
+				await MakeCallToSaveAddressInfo();
+			}
+			finally
+			{
+				PostApiCall();
+			}
 		}
 
 		public virtual async Task MakeCallToSaveAddressInfo()
