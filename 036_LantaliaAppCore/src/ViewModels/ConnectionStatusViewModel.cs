@@ -8,7 +8,7 @@ namespace Lantalia.App.Core.ViewModels
 {
     /// <summary>
     /// Connection error screen; the static flags are shared across instances and reset when the
-    /// close command is read.
+    /// close command is executed.
     /// </summary>
     public class ConnectionStatusViewModel : MvxViewModel
     {
@@ -42,11 +42,13 @@ namespace Lantalia.App.Core.ViewModels
 
             get
             {
-                // The flags are cleared when the getter runs, which happens on binding, not only
-                // when the command executes.
-                ConnectionStatusViewModel.isShowing = false;
-                ConnectionStatusViewModel.willShow = false;
-                return new MyCommand(() => Close(this));
+                // The flags are cleared when the command executes, not when the getter runs on binding.
+                return new MyCommand(() =>
+                {
+                    ConnectionStatusViewModel.isShowing = false;
+                    ConnectionStatusViewModel.willShow = false;
+                    Close(this);
+                });
             }
         }
     }
