@@ -118,7 +118,7 @@ namespace Lantalia.App.Core.ViewModels
             // The loading runs in the background and its result is never awaited, so PostInit
             // returns at once and the placeholders stay until each part arrives. Property changes
             // are then raised from whichever thread the awaits continue on.
-            Task.Run( async () => { bool success = await GetWeatherAsync( locationRequest ); } );
+            Task.Run( async () => { try { bool success = await GetWeatherAsync( locationRequest ); } catch( Exception ) { HasError = true; } } );
         }
 
         private async Task<bool> GetWeatherAsync( LocationRequest locationRequest )
