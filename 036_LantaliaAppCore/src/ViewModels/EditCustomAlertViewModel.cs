@@ -185,12 +185,17 @@ namespace Lantalia.App.Core.ViewModels
                 {
                     // The selected index is turned back into a room name for the saved model.
                     // Rooms must be loaded before Save runs.
+                    if (_rooms == null)
+                    {
+                        return;
+                    }
                     var toSave = new CustomAlertModel()
                     {
                         CustomAlertId = AlertId,
                         IsHigherThan = IsHigherThan,
                         Hours = Hours,
-                        SelectedRoomName = _rooms[SelectedRoomIndex],
+                        SelectedRoomName = SelectedRoomIndex >= 0 && SelectedRoomIndex < _rooms.Count
+                            ? _rooms[SelectedRoomIndex] : null,
                         Temperature = Temperature
                     };
                     // Only -1 creates, matching the value CustomAlertListViewModel passes for a
