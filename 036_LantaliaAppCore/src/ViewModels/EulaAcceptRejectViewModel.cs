@@ -147,6 +147,11 @@ namespace Lantalia.App.Core.ViewModels
 			var response = await _eulaFacade.AcceptEula(request);
 			NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, false);
 
+			if (response.Status != ResponseStatus.Success)
+			{
+				IsLoading = false;
+			}
+
 			if (response.Status == ResponseStatus.Success)
 			{
 				// Tokens are refreshed before anything else reads them.
@@ -165,8 +170,8 @@ namespace Lantalia.App.Core.ViewModels
 			{
 				Mvx.Trace("AcceptEula() failed");
 
-				// Only Error shows an alert; any other non-success status does nothing and
-				// IsLoading stays true.
+				// Only Error shows an alert; any other non-success status only clears
+				// IsLoading.
 				_alert.ShowAlert("GenericErrorUpdating", "EulaAcceptedFaileMessageText", AlertPopupType.OKEulaRejected);
 			}
 		}
