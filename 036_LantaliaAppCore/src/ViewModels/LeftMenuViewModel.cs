@@ -322,6 +322,7 @@ namespace Lantalia.App.Core.ViewModels
                         break;
                     default:
                         _alert.ShowAlert("GenericServerErrorMessageTitle", "GenericServerErrorMessage", AlertPopupType.OK);
+                        IsBusy = false;
                         break;
                 }
             }
