@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -59,7 +60,7 @@ namespace Lantalia.App.Core.ViewModels
         public void CloseView()
         {
             // The token is cleared after unsubscribing so OnVisibilityChanged can subscribe again
-            // when the view reappears; the vacation-cancel subscription is not restored there.
+            // when the view reappears; the vacation-cancel subscription is restored there too.
             if (_setStringChosenToken != null && MvxMessenger.HasSubscriptionsFor<StringPickerSelectionMadeMessage>())
             {
                 MvxMessenger.Unsubscribe<StringPickerSelectionMadeMessage>(_setStringChosenToken);
@@ -83,6 +84,11 @@ namespace Lantalia.App.Core.ViewModels
                     _setStringChosenToken = MvxMessenger.SubscribeOnMainThread<StringPickerSelectionMadeMessage>(StringChosen);
                 }
 
+                if (_cancelVacationModeToken == null)
+                {
+                    _cancelVacationModeToken = MvxMessenger.SubscribeOnMainThread<VacationModeCancelMessage>(CancelVacationMode);
+                }
+
                 // Each time the view becomes visible the schedule is treated as not loaded, so the
                 // room state goes back to AwaitingSchedule until it reloads.
                 IsScheduleLoaded = false;
@@ -96,7 +102,7 @@ namespace Lantalia.App.Core.ViewModels
         /// </summary>
         private async void StringChosen(StringPickerSelectionMadeMessage obj)
         {
-            // The HUD is not cleared on this path; the state refresh after success or the caller
+            // The HUD is cleared after a failure; after success the state refresh or the caller
             // is relied on to hide it.
             IsHudDisplayed = ShowHudOnSettingsChange;
             
@@ -122,6 +128,7 @@ namespace Lantalia.App.Core.ViewModels
                     else
                     {
                         Mvx.Resolve<IAlert>().ShowAlert("GenericErrorUpdating", "ZoneSystemSettingsUpdateErrorMessage", AlertPopupType.OK);
+                        IsHudDisplayed = false;
                     }
                     break;
                 case StringPickerType.FanSettings:
@@ -143,6 +150,7 @@ namespace Lantalia.App.Core.ViewModels
                     else
                     {
                         Mvx.Resolve<IAlert>().ShowAlert("GenericErrorUpdating", "ZoneFanSettingsUpdateErrorMessage", AlertPopupType.OK);
+                        IsHudDisplayed = false;
                     }
                     break;
             }
@@ -313,7 +321,7 @@ namespace Lantalia.App.Core.ViewModels
             {
                 return false;
             }
-            return Equals((ZoneViewModel)obj);
+            return base.Equals(obj);
         }
 
         public bool CopyFrom(LocationSingleZoneViewModel other)
@@ -1410,14 +1418,26 @@ namespace Lantalia.App.Core.ViewModels
                                                                 SystemMode = _quickActionType,
                                                                 PresenterType = global::Enums.SetTemperatureViewModelPresenterType.SingleZone
                                                             };
-                                                            // An ActiveUntil such as "07:30" parses to today at
-                                                            // that time; a date-only value like "05/03/24"
-                                                            // parses by the current culture; on failure TryParse
-                                                            // gives MinValue and no until time is sent.
+                                                            // An ActiveUntil such as "07:30" is taken as the next
+                                                            // such time at the location; a date like "05/03/24"
+                                                            // is read day first, as it was written; on failure
+                                                            // no until time is sent.
                                                             if (!string.IsNullOrEmpty(ActiveUntil))
                                                             {
                                                                 DateTime activeUntilDateTime;
-                                                                DateTime.TryParse(ActiveUntil, out activeUntilDateTime);
+                                                                if (DateTime.TryParseExact(ActiveUntil, "HH:mm", CultureInfo.CurrentCulture, DateTimeStyles.None, out activeUntilDateTime))
+                                                                {
+                                                                    var locationNow = DateTime.UtcNow.AddMinutes(LocationSettings.TimeOffsetMinutes);
+                                                                    activeUntilDateTime = locationNow.Date + activeUntilDateTime.TimeOfDay;
+                                                                    if (activeUntilDateTime < locationNow)
+                                                                    {
+                                                                        activeUntilDateTime = activeUntilDateTime.AddDays(1);
+                                                                    }
+                                                                }
+                                                                else
+                                                                {
+                                                                    DateTime.TryParseExact(ActiveUntil, new[] { "dd/MM/yy @ HH:mm", "dd/MM/yy" }, CultureInfo.CurrentCulture, DateTimeStyles.None, out activeUntilDateTime);
+                                                                }
                                                                 if (activeUntilDateTime != DateTime.MinValue)
                                                                 {
                                                                     parameters.SetUntilTime = activeUntilDateTime;
@@ -1576,6 +1596,9 @@ namespace Lantalia.App.Core.ViewModels
                     GenericTargetTemperatureText = "GenericTargetTemperature".Local();
 
                     RoomId = _zone.Id;
+                    // _setPointStatus is assigned before the setters below run, so the state and
+                    // status text they build use this refresh's value.
+                    _setPointStatus = _zone.SetPointStatus;
                     // QuickActionType is set before OverrideActive and HoldTemperaturePermanently;
                     // each setter rebuilds the room state and status text, so the final text
                     // reflects all three only after the last of them.
@@ -1618,10 +1641,6 @@ namespace Lantalia.App.Core.ViewModels
                         _locationSettings.FanModeStatus = _zone.CurrentFanSetting.Value;
                     }
 
-                    // _setPointStatus is assigned only after the setters above have run, so the
-                    // state and status text they built used the previous refresh's value until
-                    // CurrentRoomState is read again.
-                    _setPointStatus = _zone.SetPointStatus;
                     IsTargetTempDisplayed = IsCollCell ? CollHeatingStatus : !IsHotWaterCell;
                     if (QuickActionType == QuickActionType.SystemOff || QuickActionType == QuickActionType.HeatingOff)
                     {
@@ -1689,14 +1708,17 @@ namespace Lantalia.App.Core.ViewModels
         public override async void ToggleScheduleButtonVisibility()
         {
             var loCalScheduleCacheService = Mvx.Resolve<IScheduleCacheService>();
-            // Needs _zone from a previous UpdateZoneInformation; only the first schedule returned
-            // decides whether the zone is programmable.
-            var schedulesResponse = await loCalScheduleCacheService.GetScheduleByZoneId(_zone.Id);
-            if (schedulesResponse.Status == ResponseStatus.Success)
+            // The lookup is skipped without _zone from a previous UpdateZoneInformation; only the
+            // first schedule returned decides whether the zone is programmable.
+            if (_zone != null)
             {
-                // A failed schedule lookup leaves IsUnprogrammable as it was; Init sets it to
-                // true, so the override stays hidden until a lookup succeeds.
-                IsUnprogrammable = !schedulesResponse.Content[0].IsProgrammable;
+                var schedulesResponse = await loCalScheduleCacheService.GetScheduleByZoneId(_zone.Id);
+                if (schedulesResponse.Status == ResponseStatus.Success && schedulesResponse.Content != null && schedulesResponse.Content.Any())
+                {
+                    // A failed schedule lookup leaves IsUnprogrammable as it was; Init sets it to
+                    // true, so the override stays hidden until a lookup succeeds.
+                    IsUnprogrammable = !schedulesResponse.Content[0].IsProgrammable;
+                }
             }
             base.ToggleScheduleButtonVisibility();
         }
