@@ -106,8 +106,7 @@ namespace Lantalia.App.Core.ViewModels
         private void ReloadActivityFeed(LoadSecurityActivityFeedMessage obj)
         {
             // Nulling the list before reloading leaves ActivityFeedItems null until the response
-            // arrives. The refresh-cell helpers dereference it, so they must not run in that
-            // window.
+            // arrives. The refresh-cell helpers allow for a null list in that window.
             ActivityFeedItems = null;
             RefreshRightMenu(false);
         }
@@ -245,6 +244,9 @@ namespace Lantalia.App.Core.ViewModels
             catch (Exception ex)
             {
                 AppAnalyticsService.TrackException(ex);
+                NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, false, false);
+                _isLoading = false;
+                IsBusy = false;
                 await AlertService.ShowAsync(LocalStrings.GenericServerErrorMessageTitle,
                     LocalStrings.GenericServerErrorMessage, LocalStrings.GenericOK);
             }
@@ -264,8 +266,7 @@ namespace Lantalia.App.Core.ViewModels
                 cts = new CancellationTokenSource();
             }
 
-            // With an expired session the poll is dropped silently. The refresh cell stays in its
-            // loading state and IsBusy is not cleared here.
+            // With an expired session the poll is dropped and the refresh is marked as failed.
             if (!SecuritySessionManagerService.Instance.IsSessionValid(locationId))
             {
                 CancelNetworkRequest();
@@ -274,52 +275,77 @@ namespace Lantalia.App.Core.ViewModels
                 if (_isLoading)
                     NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, false, false);
 
+                _isLoading = false;
+                IsBusy = false;
+                ChangeRefreshLoadingActivityFeedToFailed();
+                _shouldShowRefreshErrorCell = true;
+
                 return;
             }
 
-            var response = await _securityEventLogStatusFacade.GetSecuritySystemStatusForCommandEventLog(new Honeywell.DataServices.Tc.Facade.Models.EventLog.Request.EventLogRequest
+            try
             {
-                AccessToken = CoreConfigSettings.CurrentLocationSecurityAccessTokenInMemory,
-                Id = _panelCommandEventLogId
-            }, cts.Token);
-
-            if (response.Status == ResponseStatus.Success)
-            {
-                // Logs are refetched only once the panel reports the expected status. Any other
-                // answer marks the refresh as failed.
-                if (response.Content.GotCorrectPanelStatus)
+                var response = await _securityEventLogStatusFacade.GetSecuritySystemStatusForCommandEventLog(new Honeywell.DataServices.Tc.Facade.Models.EventLog.Request.EventLogRequest
                 {
-                    UpdatePanelLogs(locationId);
+                    AccessToken = CoreConfigSettings.CurrentLocationSecurityAccessTokenInMemory,
+                    Id = _panelCommandEventLogId
+                }, cts.Token);
+
+                if (response.Status == ResponseStatus.Success)
+                {
+                    // Logs are refetched only once the panel reports the expected status. Any other
+                    // answer marks the refresh as failed.
+                    if (response.Content.GotCorrectPanelStatus)
+                    {
+                        UpdatePanelLogs(locationId);
+                    }
+                    else
+                    {
+                        StopUpdateSystemStatus();
+                    }
                 }
                 else
                 {
+                    await DealWithFailedStatus(locationId, false, response.ErrorResponse?.Any() == true ? response.ErrorResponse[0].Code : ErrorCode.GenericError);
                     StopUpdateSystemStatus();
                 }
             }
-            else
+            catch (Exception ex)
             {
-                await DealWithFailedStatus(locationId, false, response.ErrorResponse[0].Code);
+                AppAnalyticsService.TrackException(ex);
                 StopUpdateSystemStatus();
             }
         }
 
         private async void UpdatePanelLogs(string locationId)
         {
-            var locale = SecurityHelpers.ConvertLantaliaLanguageEnumToTcLocale(LanguageService.GetValidLanguageCodeExtended());
-            // Uses the same cumulative size as LoadCurrentPage, so refreshing keeps the current
-            // page depth.
-            var response = await _securityPanelFacade.GetPanelLogsAsync(CoreConfigSettings.CurrentLocationSecurityAccessTokenInMemory, 0, _currentPage * 20, "home.events.filter.all", locale);
+            try
+            {
+                var locale = SecurityHelpers.ConvertLantaliaLanguageEnumToTcLocale(LanguageService.GetValidLanguageCodeExtended());
+                // Uses the same cumulative size as LoadCurrentPage, so refreshing keeps the current
+                // page depth.
+                var response = await _securityPanelFacade.GetPanelLogsAsync(CoreConfigSettings.CurrentLocationSecurityAccessTokenInMemory, 0, _currentPage * 20, "home.events.filter.all", locale);
 
-            if (response.Status == ResponseStatus.Success)
-            {
-                // Cleared before LoadNewPanelLogs so that the rebuild removes the refresh cell
-                // instead of re-adding it as failed.
-                _shouldShowRefreshErrorCell = false;
-                LoadNewPanelLogs(response.Content);
+                if (response.Status == ResponseStatus.Success)
+                {
+                    // Cleared before LoadNewPanelLogs so that the rebuild removes the refresh cell
+                    // instead of re-adding it as failed.
+                    _shouldShowRefreshErrorCell = false;
+                    LoadNewPanelLogs(response.Content);
+                }
+                else if (response.Status == ResponseStatus.Failure)
+                {
+                    await DealWithFailedStatus(locationId, true, response.ErrorResponse[0].Code);
+                }
+                else
+                {
+                    await DealWithFailedStatus(locationId);
+                }
             }
-            else if (response.Status == ResponseStatus.Failure)
+            catch (Exception ex)
             {
-                await DealWithFailedStatus(locationId, true, response.ErrorResponse[0].Code);
+                AppAnalyticsService.TrackException(ex);
+                StopUpdateSystemStatus();
             }
         }
 
@@ -545,6 +571,7 @@ namespace Lantalia.App.Core.ViewModels
             // it.
             _refreshLoadingActivityFeedSection ??= new ActivityFeedMenuViewModel.SectionGroup(LocalStrings.TimeJustNow, itemList);
 
+            ActivityFeedItems ??= new ActivityFeedMenuViewModel();
             ActivityFeedItems.GroupedList.Insert(0, _refreshLoadingActivityFeedSection);
             // Assigning the same instance back is meant to re-raise the change notification after
             // the in-place insert. Whether SetProperty raises it for an equal reference depends on
@@ -568,7 +595,7 @@ namespace Lantalia.App.Core.ViewModels
         {
             if (_refreshLoadingActivityFeedSection != null)
             {
-                ActivityFeedItems.GroupedList.Remove(_refreshLoadingActivityFeedSection);
+                ActivityFeedItems?.GroupedList.Remove(_refreshLoadingActivityFeedSection);
                 ActivityFeedItems = ActivityFeedItems;
             }
 
