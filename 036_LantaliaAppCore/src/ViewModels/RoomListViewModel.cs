@@ -64,10 +64,11 @@ namespace Lantalia.App.Core.ViewModels
 
         public async void ShowScheduleViewModel()
         {
-            // The schedule screen opens only when the cache reports schedules for the zone;
-            // otherwise an error popup is shown.
+            // The schedule screen opens only when the cache reports schedules for the zone and
+            // the zone is in Rooms; otherwise an error popup is shown.
             var hasSchedules = await Mvx.Resolve<IScheduleCacheService>().LocationHasSchedules(ZoneId);
-            if (hasSchedules)
+            var zoneRoom = Rooms.FirstOrDefault(r => r.RoomId == ZoneId);
+            if (hasSchedules && zoneRoom != null)
             {
                 // Track 
                 if (IsHotWaterCell)
@@ -80,15 +81,14 @@ namespace Lantalia.App.Core.ViewModels
                 }
 
                 // ZoneName and both heat points come from the entry in Rooms whose RoomId equals
-                // ZoneId. If no entry matches, FirstOrDefault returns null and reading its members
-                // throws.
+                // ZoneId.
                 ShowViewModel<ScheduleZoneDetailViewModel>(new ScheduleZoneDetailViewModel.Parameters
                 {
                     ZoneId = ZoneId,
-                    ZoneName = Rooms.FirstOrDefault(r => r.RoomId == ZoneId).RoomName,
+                    ZoneName = zoneRoom.RoomName,
                     IsHotWaterDevice = IsHotWaterCell,
-                    MinHeatPoint = Rooms.FirstOrDefault(r => r.RoomId == ZoneId).MinHeatPoint,
-                    MaxHeatPoint = Rooms.FirstOrDefault(r => r.RoomId == ZoneId).MaxHeatPoint,
+                    MinHeatPoint = zoneRoom.MinHeatPoint,
+                    MaxHeatPoint = zoneRoom.MaxHeatPoint,
                     SystemMode = QuickAction
                 });
             }
