@@ -53,6 +53,6 @@ namespace Lantalia.App.Core.ViewModels.Security
         /// property is computed and raises no change notification of its own, so bound views must
         /// re-read it after Image or IsLoading changes.
         /// </summary>
-        public bool HasError => !_demoDetector.IsDemoActive() && !IsLoading && Image.Length == 0;
+        public bool HasError => !_demoDetector.IsDemoActive() && !IsLoading && (Image == null || Image.Length == 0);
     }
 }
