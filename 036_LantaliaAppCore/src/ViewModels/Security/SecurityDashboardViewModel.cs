@@ -320,9 +320,6 @@ namespace Lantalia.App.Core.ViewModels.Security
             // The subscription is made once and its handler runs on the main thread.
             if (_systemModeSelectedToken == null)
                 _systemModeSelectedToken = MvxMessenger.SubscribeOnMainThread<SecuritySystemModeItemSelectedMessage>(SystemStatusSelected);
-
-            // Both subscribe and unsubscribe finish by asking navigation to close this view model.
-            NavigationService.Close(this);
         }
 
         public void UnsubscribeToMessages()
@@ -583,23 +580,27 @@ namespace Lantalia.App.Core.ViewModels.Security
                 switch (result.ErrorResponse[0].Code)
                 {
                     case ErrorCode.Error:
+                        _dismissType = DismissType.Error;
                         _dismissText = LocalStrings.GenericFailed;
                         IsHudDisplayed = false;
                         await AlertService.ShowAsync(LocalStrings.GenericServerErrorMessageTitle, LocalStrings.GenericServiceTimeOutMessage, LocalStrings.GenericOK);
                         break;
                     case ErrorCode.InputInvalid:
+                        _dismissType = DismissType.Error;
                         _dismissText = LocalStrings.GenericFailed;
                         IsHudDisplayed = false;
                         await AlertService.ShowAsync(LocalStrings.SecurityCommandBusyTitle, LocalStrings.SecurityCommandBusyMessage, LocalStrings.GenericOK);
                         break;
-                    // The HUD is not dismissed on this path and _dismissText is left as it was.
+                    // The HUD is dismissed as failed before asking for the PIN.
                     case ErrorCode.AccessTokenExpired:
+                        _dismissType = DismissType.Error;
+                        _dismissText = LocalStrings.GenericFailed;
+                        IsHudDisplayed = false;
                         SecuritySessionManagerService.Instance.InvalidateSession(locationId);
                         ParentViewModel.ReauthenticatePin();
                         break;
                     default:
-                        // Only this branch sets _dismissType to Error. The other failure branches
-                        // keep the earlier dismiss type, possibly Success.
+                        // Every failure branch sets _dismissType to Error.
                         _dismissType = DismissType.Error;
                         _dismissText = LocalStrings.GenericFailed;
                         IsHudDisplayed = false;
@@ -1378,9 +1379,9 @@ namespace Lantalia.App.Core.ViewModels.Security
                 }
                 else
                 {
-                    // The dismiss label is always GenericSuccess. Only _dismissType, set before
-                    // this call, changes how the dismiss looks.
-                    Hud.Dismiss(LocalStrings.GenericSuccess, _dismissType);
+                    // The dismiss label is _dismissText and its look is _dismissType, both set
+                    // before this call.
+                    Hud.Dismiss(_dismissText, _dismissType);
                 }
             }
         }
@@ -1718,11 +1719,11 @@ namespace Lantalia.App.Core.ViewModels.Security
 
         Dictionary<string, string> GetSecurityDashboardViewEventParameters()
         {
-            // Throws if Cameras is still null, which is the case before the first successful
-            // camera fetch.
+            // Reports zero cameras while Cameras is still null, which is the case before the
+            // first successful camera fetch.
             Dictionary<string, string> parameters = new Dictionary<string, string>
             {
-                { "No. of Cameras", Cameras.Count.ToString() },
+                { "No. of Cameras", (Cameras?.Count ?? 0).ToString() },
                 { "View", "SecurityDashboard"},
                 { "Language", Shared.Values.Language }
             };
