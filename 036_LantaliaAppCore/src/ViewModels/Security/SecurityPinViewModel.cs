@@ -319,6 +319,13 @@ namespace Lantalia.App.Core.ViewModels.Security
 
                     ShowSecuritySystem();
                 }
+                else
+                {
+                    Pin = string.Empty;
+                    ConfirmPin = string.Empty;
+
+                    ParentViewModel.ReauthenticationRequred();
+                }
             }
             else
             {
