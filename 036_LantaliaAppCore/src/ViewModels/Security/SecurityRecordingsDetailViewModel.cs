@@ -163,10 +163,10 @@ namespace Lantalia.App.Core.ViewModels.Security
                     tempImageList = tempImageList2;
                 }
                 // The detail view expects exactly five slots, so missing snapshots are padded with
-                // empty byte arrays. The loop only adds, so a list that already holds more than
-                // five never reaches five and never ends. For example, three loaded images gain
+                // empty byte arrays. The loop only adds, so a list that already holds five or
+                // more is left as it is. For example, three loaded images gain
                 // two empty placeholders.
-                while (tempImageList != null && tempImageList.Count != 5)
+                while (tempImageList != null && tempImageList.Count < 5)
                 {
                     var cameraImage2 = Mvx.IocConstruct<CameraImageModel>();
                     cameraImage2.Image = new byte[0];
@@ -537,9 +537,9 @@ namespace Lantalia.App.Core.ViewModels.Security
                         tempImageList.Add(cameraImage);
                     }
 
-                    // Pads to five slots again. A response with more than five images makes this
-                    // loop never end.
-                    while (tempImageList.Count != 5)
+                    // Pads to five slots again. A response with more than five images is kept
+                    // as it is.
+                    while (tempImageList.Count < 5)
                     {
                         var cameraImage = Mvx.IocConstruct<CameraImageModel>();
                         cameraImage.Image = new byte[0];
@@ -552,14 +552,14 @@ namespace Lantalia.App.Core.ViewModels.Security
             }
 
             // On failure the spinners on empty slots are cleared. An image whose Image is null
-            // would throw here, because the null check at the top of the method is not repeated.
+            // counts as empty, as at the top of the method.
             if (response.Status == Honeywell.DataServices.Common.Facades.Models.ResponseStatus.Failed)
             {
                 foreach (var image in Recording.Images)
                 {
                     // On a successful reload the first image is activated again without clearing
                     // the others, so the active image may not be unique afterwards.
-                    if (image.Image.Length == 0)
+                    if (image.Image == null || image.Image.Length == 0)
                     {
                         image.IsLoading = false;
                     }
@@ -572,9 +572,8 @@ namespace Lantalia.App.Core.ViewModels.Security
                 RaisePropertyChanged(() => CurrentImage);
             }
 
-            // Unlike GetRecording, this count has no null guards, so every image must hold a
-            // non-null byte array.
-            int count = Recording.Images.Where(x => x.Image.Length > 0).ToList().Count();
+            // Like GetRecording, this count skips images whose byte array is null.
+            int count = Recording.Images.Where(x => x.Image != null && x.Image.Length > 0).ToList().Count();
 
             HasAllImages = DemoDetector.IsDemoActive() || count == 5;
             RefreshVisible = !DemoDetector.IsDemoActive() && count != 5;
