@@ -336,6 +336,17 @@ namespace Lantalia.App.Core.ViewModels.Security
 
 	        DateTime timeOfCheck = DateTime.Now;
 
+	        var initialResponse = await _securityCameraFacade.GetIndividualCameraRecordings(
+		        new Honeywell.DataServices.Tc.Facade.Models.Cameras.Request.CameraRecordingsRequest()
+		        {
+			        AccessToken = CoreConfigSettings.CurrentLocationSecurityAccessTokenInMemory,
+			        DeviceId = camera.Id,
+			        DateFrom = timeOfCheck.AddHours(-2),
+			        DateTo = timeOfCheck
+		        });
+	        if (initialResponse != null && initialResponse.Status == Honeywell.DataServices.Common.Facades.Models.ResponseStatus.OK && initialResponse.Content != null)
+		        initialRecordings.AddRange(initialResponse.Content.CameraRecordings.Select(rec => new Tuple<int, DateTime>(rec.SetId, timeOfCheck)));
+
 	        NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, true, false);
             bool captureDetected = false;
             // The loop ends only when a capture is detected, or through the return on
