@@ -218,6 +218,11 @@ namespace Lantalia.App.Core.ViewModels.Security
             }
 
             IsLoading = false;
+
+            if (CurrentRecordingListPage != null && CurrentRecordingListPage.RecordingsList != null && !CurrentRecordingListPage.RecordingsList.Any())
+            {
+                IsCalendarEnabled = false;
+            }
         }
 
         public ICommand Close => new MvxCommand(() =>
@@ -368,15 +373,18 @@ namespace Lantalia.App.Core.ViewModels.Security
                     SetupCameras(false);
                 });
 
-                // Reads CurrentRecordingListPage and its RecordingsList, so it expects a page to
-                // have been set by an earlier successful load.
-                var eventParams = new Dictionary<string, string>
+                // Reads CurrentRecordingListPage and its RecordingsList, so the event is only
+                // tracked once a page has been set by an earlier successful load.
+                if (CurrentRecordingListPage != null && CurrentRecordingListPage.RecordingsList != null)
                 {
-                    { "CameraName", CurrentRecordingListPage.Name },
-                    { "No. of Recordings", CurrentRecordingListPage.RecordingsList.Count.ToString()}
-                };
+                    var eventParams = new Dictionary<string, string>
+                    {
+                        { "CameraName", CurrentRecordingListPage.Name },
+                        { "No. of Recordings", CurrentRecordingListPage.RecordingsList.Count.ToString()}
+                    };
 
-                TrackSecurityRecordingsListViewEvent("Refresh Recording List", eventParams);
+                    TrackSecurityRecordingsListViewEvent("Refresh Recording List", eventParams);
+                }
             }
         }
 
