@@ -192,8 +192,9 @@ namespace Lantalia.App.Core.ViewModels.Security
         }
 
         /// <summary>
-        /// async void: exceptions from InvalidateAuthorisation are not observed by any caller. The
-        /// login view is shown first so the UI changes even while the server call is pending.
+        /// async void: a failed InvalidateAuthorisation is caught, so the local credentials are
+        /// still deleted. The login view is shown first so the UI changes even while the server call
+        /// is pending.
         /// </summary>
         public async void ReauthenticationRequred()
         {
@@ -207,7 +208,14 @@ namespace Lantalia.App.Core.ViewModels.Security
 
                 // The token is invalidated server-side before local credentials are deleted,
                 // because the delete removes the token this call needs.
-                await _securityAuthorisationFacade.InvalidateAuthorisation(dictionary["securityaccesstoken"]);
+                try
+                {
+                    await _securityAuthorisationFacade.InvalidateAuthorisation(dictionary["securityaccesstoken"]);
+                }
+                catch (Exception)
+                {
+                    // Local credentials are still removed below when the server call fails.
+                }
 
                 LocalDataStore.DeleteUserSecurityCredentials(LocationSettings.CurrentLocationID, userId);
                 // After deletion the next PIN entry must create a new PIN, so the PIN model is
