@@ -166,7 +166,7 @@ namespace Lantalia.App.Core.ViewModels
             }
             else if (response.Status == ResponseStatus.Error)
             {
-                await HandleAPIErrors(response, nameof(LocalStrings.LocalStrings.LocationZoneOrderErrorSavingMessage));
+                await HandleAPIErrors(response, LocalStrings.LocalStrings.LocationZoneOrderErrorSavingMessage);
             }
             PostSavingApiCall(false);
         }
@@ -268,7 +268,7 @@ namespace Lantalia.App.Core.ViewModels
             }
             else if (response.Status == ResponseStatus.Error)
             {
-                await HandleAPIErrors(response, nameof(LocalStrings.LocalStrings.LocationZoneOrderErrorRetrievalMessage));
+                await HandleAPIErrors(response, LocalStrings.LocalStrings.LocationZoneOrderErrorRetrievalMessage);
             }
             PostLoadingApiCall(false);
         }
@@ -288,8 +288,7 @@ namespace Lantalia.App.Core.ViewModels
             }
             else
             {
-                // The string passed in is a resource key name built with nameof, not the localized
-                // text, and it is shown exactly as given.
+                // The string passed in is the localized text, and it is shown exactly as given.
                 await AlertService.ShowAsync(LocalStrings.LocalStrings.SecuritySettingsChangeCameraOrder, msg, LocalStrings.LocalStrings.GenericOK);
             }
         }
