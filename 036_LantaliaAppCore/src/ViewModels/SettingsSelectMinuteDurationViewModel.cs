@@ -89,7 +89,7 @@ namespace Lantalia.App.Core.ViewModels
         }
 
         /// <summary>
-        /// Converts the server's minutes into a list value. A disabled alert selects value 0.
+        /// Converts the server's minutes into a list value. A disabled alert selects the off entry.
         /// </summary>
         protected override void GetSettingsSuccessfulResponse(ResponseData<SystemNotificationResponse> result)
         {
@@ -159,8 +159,8 @@ namespace Lantalia.App.Core.ViewModels
             else
             {
                 // On Android, 0 is the "0 minutes" entry, not off, so a disabled alert loads as
-                // that entry there.
-                CurrentDurationNoSave = 0;
+                // -1 there.
+                CurrentDurationNoSave = Mvx.CanResolve<IIsAndroidService>() ? -1 : 0;
             }
         }
 
@@ -194,7 +194,7 @@ namespace Lantalia.App.Core.ViewModels
             MvxTrace.Trace("SettingsSelectDurationViewModel.CurrentDuration.SendFailed - {0}", _tempDuration);
 
             // On Android, off is list value -1. Elsewhere list value 0 becomes -1 after the shift.
-            isAlertRequestViable = duration != -1;
+            isAlertRequestViable = duration >= 0;
 
             SetIsEnabledSetting(isAlertRequestViable);
 
