@@ -534,7 +534,7 @@ namespace Lantalia.App.Core.ViewModels
 
             _zone = Zones.First(x => x.Model.ZoneId == obj.Index.ToString());
 
-            var newName = obj.NewTextValue.Trim();
+            var newName = obj.NewTextValue == null ? null : obj.NewTextValue.Trim();
             // The comparison uses the trimmed text and exact casing, so "Hall " clashes with
             // "Hall", but "hall" does not.
             var exists = Zones.Any(x => x.Name == newName);
