@@ -91,24 +91,24 @@ namespace Lantalia.App.Core.ViewModels.SmartHome
             if (locationData?.Config?.SmartConnections != null)
             {
                 // SmartConnections is a list of single-key dictionaries, and the first one holding
-                // the key wins. Enum.Parse ignores case and throws on text that is not a
-                // QuickActionType name.
+                // the key wins. Enum.TryParse ignores case, and text that is not a
+                // QuickActionType name is skipped.
                 var get = locationData.Config.SmartConnections.FirstOrDefault(x => x.ContainsKey("armed"));
-                if (get != null)
+                if (get != null && Enum.TryParse(get["armed"], true, out QuickActionType armed))
                 {
                     // Assigning through the property also runs UpdateVendorData, so loading sends
                     // an update to the service for each key found.
-                    ArmedQuickAction = (QuickActionType)Enum.Parse(typeof(QuickActionType), get["armed"], true);
+                    ArmedQuickAction = armed;
                 }
                 var getPartialArmed = locationData.Config.SmartConnections.FirstOrDefault(x => x.ContainsKey("partialArmed"));
-                if (getPartialArmed != null)
+                if (getPartialArmed != null && Enum.TryParse(getPartialArmed["partialArmed"], true, out QuickActionType partialArmed))
                 {
-                    PartiallyArmedQuickAction = (QuickActionType)Enum.Parse(typeof(QuickActionType), getPartialArmed["partialArmed"], true);
+                    PartiallyArmedQuickAction = partialArmed;
                 }
                 var getDisarmed = locationData.Config.SmartConnections.FirstOrDefault(x => x.ContainsKey("disarmed"));
-                if (getDisarmed != null)
+                if (getDisarmed != null && Enum.TryParse(getDisarmed["disarmed"], true, out QuickActionType disarmed))
                 {
-                    DisarmedQuickAction = (QuickActionType)Enum.Parse(typeof(QuickActionType), getDisarmed["disarmed"], true);
+                    DisarmedQuickAction = disarmed;
                 }
             }
             // Published whether or not the fetch succeeded.
@@ -316,6 +316,10 @@ namespace Lantalia.App.Core.ViewModels.SmartHome
             }
             // The request carries the whole multi-location cache, not only the current location.
             // On failure only a trace is logged, and the local cache keeps the change.
+            if (LocationSettings.AllLocationsVendorData == null)
+            {
+                return;
+            }
             var send = new UpdateSmartConnectionVendorDataRequest
             {
                 UserId = CoreConfigSettings.UserId,
