@@ -57,6 +57,7 @@ namespace Lantalia.App.Core.ViewModels
             }
             RoomStates = roomStates;
             StartIndex = parameters.SelectedRoomIndex;
+            _currentIndex = StartIndex;
             CurrentRoomName = RoomStates[StartIndex].RoomName;
         }
 
