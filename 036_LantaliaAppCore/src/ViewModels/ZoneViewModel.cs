@@ -94,10 +94,10 @@ namespace Lantalia.App.Core.ViewModels
         }
 
         /// <summary>
-        /// This constructor resolves no services, so _locationSettings stays null here and
-        /// UpdateDesiredText does nothing for such an instance.
+        /// This constructor resolves the services through the default constructor, then applies
+        /// the given state.
         /// </summary>
-        public ZoneViewModel(RoomViewModelState roomState)
+        public ZoneViewModel(RoomViewModelState roomState) : this()
         {
             Init(roomState);
         }
@@ -309,6 +309,8 @@ namespace Lantalia.App.Core.ViewModels
           MaxCoolPoint = other.MaxCoolPoint;
           MinCoolPoint = other.MinCoolPoint;
           IsCollCell = other.IsCollCell;
+          HasSchedule = other.HasSchedule;
+          IsTargetTempDisplayed = other.IsTargetTempDisplayed;
           CollHeatingStatus = other.CollHeatingStatus;
           IsAlive = other.IsAlive;
           IsSystemOff = other.IsSystemOff;
