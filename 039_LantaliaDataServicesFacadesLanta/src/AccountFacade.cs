@@ -684,6 +684,8 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
             responseData.Status = ResponseStatus.Success;
             return responseData;
           }
+          var deleteErrorCode = Helpers.GetBasicErrorCodes(deleteResponse.StatusCode, deleteResponse.Content);
+          return ReturnErrorResponseData(responseData, deleteErrorCode);
         }
         // An Error status from credential exchange is always reported as a wrong password,
         // whatever the underlying cause.
@@ -700,8 +702,8 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
         responseData.ErrorResponse = new List<ErrorResponse> { new ErrorResponse { Code = ErrorCode.G_DATASERVICES_SYSTEM_ERROR } };
         return responseData;
       }
-      // Reached when credentials succeeded but the delete call did not return 204, or the status
-      // was neither Success nor Error. The authorisation result is returned as the response.
+      // Reached when the status was neither Success nor Error. The authorisation result is
+      // returned as the response.
       return result;
 
     }
