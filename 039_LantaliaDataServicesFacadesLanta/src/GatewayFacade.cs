@@ -65,8 +65,12 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
 
                 // The call is wrapped in a lambda so the Reauthenticator can run it again with a
                 // renewed access token.
+                string usedAccessToken = request.AccessToken;
                 Func<string, Task<RestSharp.Shim.IRestResponse>> function = (accessToken =>
-                    _gatewayApi.PostGatewayAsync(accessToken, request.LocationId, requestModel));
+                {
+                    usedAccessToken = accessToken;
+                    return _gatewayApi.PostGatewayAsync(accessToken, request.LocationId, requestModel);
+                });
                 var reauthOut = await Reauthenticator(function, request.RefreshToken, request.AccessToken);
 
                 response = reauthOut.Response;
@@ -81,7 +85,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 {
                     var responseCreated = _serialisationService.DeserializeObject<RecordCreatedResponse>(response.Content);
 
-                    var commTaskResult = await PollCommTask(responseCreated.Id, request.AccessToken,
+                    var commTaskResult = await PollCommTask(responseCreated.Id, usedAccessToken,
                         CommTaskMaximumAttempts, CommTaskRetryDelay);
 
                     if (commTaskResult == CommTaskResult.Successful)
@@ -270,8 +274,12 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
             RestSharp.Shim.IRestResponse response = null;
             try
             {
+                string usedAccessToken = request.AccessToken;
                 Func<string, Task<RestSharp.Shim.IRestResponse>> function = (accessToken =>
-                    _gatewayApi.DeleteGatewayAsync(accessToken, request.Gateway.Id));
+                {
+                    usedAccessToken = accessToken;
+                    return _gatewayApi.DeleteGatewayAsync(accessToken, request.Gateway.Id);
+                });
                 var reauthOut = await Reauthenticator(function, request.RefreshToken, request.AccessToken);
 
                 response = reauthOut.Response;
@@ -283,7 +291,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 {
                     var responseCreated = _serialisationService.DeserializeObject<RecordCreatedResponse>(response.Content);
 
-                    var commTaskResult = await PollCommTask(responseCreated.Id, request.AccessToken,
+                    var commTaskResult = await PollCommTask(responseCreated.Id, usedAccessToken,
                         CommTaskMaximumAttempts, CommTaskRetryDelay);
 
                     if (commTaskResult == CommTaskResult.Successful)
@@ -291,7 +299,8 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                         // attempt to register gateway at requested location
                         var registerRequest = new RegisterGatewayRequest()
                         {
-                            AccessToken = request.AccessToken,
+                            AccessToken = usedAccessToken,
+                            RefreshToken = reauthOut.Result == ReauthenticationResult.Reauthenticated ? reauthOut.RefreshToken : request.RefreshToken,
                             Crc = request.Gateway.Crc,
                             MacId = request.Gateway.MacId,
                             LocationId = request.LocationId
