@@ -58,10 +58,10 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                         // part.
                         if (location.Gateways.Any(x => x.TemperatureControlSystems.Any(y => y.DHW != null)))
                         {
-                            // The id is taken from the first gateway, using its first system that
-                            // has hot water. It is not drawn from whichever gateway matched the
-                            // check above.
-                            var dhw = location.Gateways.Select(x => x.TemperatureControlSystems.First(y => y.DHW != null).DHW).First();
+                            // The id is taken from the first system, across all gateways, that
+                            // has hot water, so it comes from a gateway that matched the check
+                            // above.
+                            var dhw = location.Gateways.SelectMany(x => x.TemperatureControlSystems).First(y => y.DHW != null).DHW;
 
                             items.Add(new IftttDropdownOption { label = location.LocationInfo.Name, value = dhw.DhwId });
                         }
@@ -190,10 +190,9 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                                 // least 6 modes for Zone, exactly 4 for Hotwater.
                                 if (location.Gateways.Any(x => x.TemperatureControlSystems.Any(y => y.ModelType == GatewayModelType.RoundModulation && y.AllowedSystemModes.Count >= 6)))
                                 {
-                                    // The zones listed come from the first gateway's first control
-                                    // system only. The system that passed the check above may be a
-                                    // different one.
-                                    var zones = location.Gateways.First().TemperatureControlSystems.First().Zones.ToList();
+                                    // The zones listed come from the first control system that
+                                    // passed the check above.
+                                    var zones = location.Gateways.SelectMany(x => x.TemperatureControlSystems).First(y => y.ModelType == GatewayModelType.RoundModulation && y.AllowedSystemModes.Count >= 6).Zones.ToList();
                                     // Homes with no zones are skipped, so the response never holds
                                     // an empty category.
                                     if (zones.Any())
@@ -215,7 +214,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                                 // differ only in the mode count they require.
                                 if (location.Gateways.Any(x => x.TemperatureControlSystems.Any(y => y.ModelType == GatewayModelType.RoundModulation && y.AllowedSystemModes.Count == 4)))
                                 {
-                                    var zones = location.Gateways.First().TemperatureControlSystems.First().Zones.ToList();
+                                    var zones = location.Gateways.SelectMany(x => x.TemperatureControlSystems).First(y => y.ModelType == GatewayModelType.RoundModulation && y.AllowedSystemModes.Count == 4).Zones.ToList();
                                     if (zones.Any())
                                     {
                                         items.Add(new IftttDropdownCategory
