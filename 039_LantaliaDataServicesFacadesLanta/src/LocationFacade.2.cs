@@ -39,6 +39,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
         {
             var response = new ResponseData<LocationSystemResponse>();
             RestSharp.Shim.IRestResponse locationStatus;
+            RestSharp.Shim.IRestResponse locInstallationInfoResposne;
 
             try
             {
@@ -65,10 +66,17 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 // This call uses the request tokens, which may have just been replaced by the
                 // status call.
                 var reauthedLocationInstallationInfo = await Reauthenticator(getLocationInstallationInfo, request.RefreshToken, request.AccessToken);
-                var locInstallationInfoResposne = reauthedLocationInstallationInfo.Response;
+                locInstallationInfoResposne = reauthedLocationInstallationInfo.Response;
+
+                if (reauthedLocationInstallationInfo.Result == ReauthenticationResult.Reauthenticated)
+                {
+                    response.ReauthenticatedResponseBuilder(reauthedLocationInstallationInfo.AccessToken, reauthedLocationInstallationInfo.RefreshToken);
+                    request.AccessToken = reauthedLocationInstallationInfo.AccessToken;
+                    request.RefreshToken = reauthedLocationInstallationInfo.RefreshToken;
+                }
 
                 // Both responses must be 200. If not, control leaves the try block and the error
-                // is built from the location status response.
+                // is built from the response that failed.
                 if (locationStatus.StatusCode == 200 && locInstallationInfoResposne.StatusCode == 200)
                 {
                     response.Status = ResponseStatus.Success;
@@ -303,6 +311,11 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                             var reauthedCommunicationControls = await Reauthenticator(getUserConfiguration, request.RefreshToken, request.AccessToken);
                             var commResponse = reauthedCommunicationControls.Response;
 
+                            if (reauthedCommunicationControls.Result == ReauthenticationResult.Reauthenticated)
+                            {
+                                response.ReauthenticatedResponseBuilder(reauthedCommunicationControls.AccessToken, reauthedCommunicationControls.RefreshToken);
+                            }
+
                             // If the order cannot be read, zones keep their status-response order
                             // and the call still succeeds.
                             if (commResponse.StatusCode == 200)
@@ -410,9 +423,10 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 return await ReturnErrorResponseDataAsync(response, ErrorCode.InternalServerError, ex);
             }
 
-            // Reached when either call did not return 200. The error is built from the location
-            // status code and body.
-            var err = Helpers.GetBasicErrorCodes(locationStatus.StatusCode, locationStatus.Content);
+            // Reached when either call did not return 200. The error is built from the code and
+            // body of the call that failed.
+            var failedResponse = locationStatus.StatusCode != 200 ? locationStatus : locInstallationInfoResposne;
+            var err = Helpers.GetBasicErrorCodes(failedResponse.StatusCode, failedResponse.Content);
             return await ReturnErrorResponseDataAsync(response, err);
         }
     }
