@@ -386,14 +386,13 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
         public int GetTimeOffset(LocationResponse location)
         {
             // Zones that observe daylight saving report their live offset, and zones that do not
-            // use the fixed offset. The null check covers only the first branch, so a null
-            // TimeZone throws on the return below.
+            // use the fixed offset. A location without a TimeZone gives an offset of zero.
             if (location.TimeZone != null && location.TimeZone.SupportsDaylightSaving)
             {
                 return location.TimeZone.CurrentOffsetMinutes;
             }
 
-            return location.TimeZone.OffsetMinutes;
+            return location.TimeZone != null ? location.TimeZone.OffsetMinutes : 0;
         }
 
         public async Task<ResponseData<GetTimeZonesResponse>> GetTimeZones(string culture)
