@@ -325,15 +325,15 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
             // access token is not refreshed for them.
             var deleteLocationTask = _locationApi.DeleteLocationAsync(request.AccessToken, request.Id); //we need to run this call in parallel so that it doesn't have a dependency on the gateway delete
             // True only when a gateway id was supplied. It is cleared once the gateway delete
-            // returns 201, and only then is the location task awaited for success.
+            // returns 201, or when there is no gateway to delete, and only then is the location task awaited for success.
             var relaunchLocationTask = !string.IsNullOrEmpty(request.GatewayId);
             var responseData = new ResponseBase();
 
             //delete the gateway
             try
             {
-                var result = await _gatewayApi.DeleteGatewayAsync(request.AccessToken, request.GatewayId);
-                if (result.StatusCode == 0xC9)
+                var result = relaunchLocationTask ? await _gatewayApi.DeleteGatewayAsync(request.AccessToken, request.GatewayId) : null;
+                if (result == null || result.StatusCode == 0xC9)
                 {
                     relaunchLocationTask = false;
                 }
