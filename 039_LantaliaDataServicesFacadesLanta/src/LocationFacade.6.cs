@@ -40,12 +40,12 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
 
             try
             {
-                // The lambda ignores its accessToken argument and always sends
-                // request.AccessToken. Reauthenticator is handed the refresh and access tokens
+                // The lambda sends the accessToken it is given, so a retry uses the refreshed
+                // token. Reauthenticator is handed the refresh and access tokens
                 // separately.
                 var result = await Reauthenticator(
                    async (accessToken) => await _locationStatusApi.GetStatusAsync(
-                       request.AccessToken,
+                       accessToken,
                        request.LocationId,
                        true),
                     request.RefreshToken,
@@ -56,6 +56,8 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 if (result.Result == ReauthenticationResult.Reauthenticated)
                 {
                     response.ReauthenticatedResponseBuilder(result.AccessToken, result.RefreshToken);
+                    request.AccessToken = result.AccessToken;
+                    request.RefreshToken = result.RefreshToken;
                 }
 
                 // The installation info is fetched after the status, even when the status call
@@ -63,7 +65,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 // calls to succeed.
                 var systemResult = await Reauthenticator(
                     async (accessToken) => await _locationInstallationInfoApi.GetInstallationInfoByLocationIdAndIncludeTemperatureControlSystemsAsync(
-                        request.AccessToken,
+                        accessToken,
                         request.LocationId,
                         true),
                     request.RefreshToken,
@@ -74,6 +76,8 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 if (systemResult.Result == ReauthenticationResult.Reauthenticated)
                 {
                     response.ReauthenticatedResponseBuilder(systemResult.AccessToken, systemResult.RefreshToken);
+                    request.AccessToken = systemResult.AccessToken;
+                    request.RefreshToken = systemResult.RefreshToken;
                 }
 
                 // If either call is not OK, the code falls through to the error below. That error
@@ -288,7 +292,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                             // tolerated; other failures go to the outer catch.
                             var result2 = await Reauthenticator(
                                 async (accessToken) => await _vendorDataApi.GetVendorDataByUserIdAndVendorPrefixAndKeyAsync(
-                                    request.AccessToken,
+                                    accessToken,
                                     request.UserId,
                                     "lantalia.emea.honeywell",
                                     request.LocationId),
