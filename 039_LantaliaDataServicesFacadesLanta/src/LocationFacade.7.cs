@@ -170,11 +170,11 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
 
                         // The security-system link data is deserialized again for each location; a
                         // non-OK response simply leaves every location without a security system.
-                        if (volanteResponse.StatusCode == (int)HttpStatusCode.OK)
+                        if (volanteResponse.StatusCode == (int)HttpStatusCode.OK && !string.IsNullOrEmpty(volanteResponse.Content))
                         {
                             var vendorData = JsonConvert.DeserializeObject<VendorDataResponse>(volanteResponse.Content);
-                            var volante = JsonConvert.DeserializeObject<LocationToSecuritySystemLinks>(vendorData.Value);
-                            var details = volante.Locations.FirstOrDefault(x => x.LocationId == item.Id);
+                            var volante = vendorData != null && !string.IsNullOrEmpty(vendorData.Value) ? JsonConvert.DeserializeObject<LocationToSecuritySystemLinks>(vendorData.Value) : null;
+                            var details = volante?.Locations.FirstOrDefault(x => x.LocationId == item.Id);
                             if (details != null)
                             {
                                 item.SecuritySystemId = details.SecurityUsername;
