@@ -150,7 +150,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
         /// <summary>
         /// Live status gives the zone list, while the installation info gives the setpoint limits.
         /// Both use only the first gateway and first temperature control system, so a home with no
-        /// gateway or system throws here.
+        /// gateway or system gets an empty zone list.
         /// </summary>
         private List<ZoneItemModel> ZonesToZoneItemList(LocationInstallationInfoResponse locationInstallationInfo,
             LocationStatusResponse locationStatus)
@@ -162,6 +162,12 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                                        && locationInstallationInfo.Gateways[0].TemperatureControlSystems[0].Zones.Count == 1;
 
             var heatingSytem = locationInstallationInfo.Gateways.Any() ? locationInstallationInfo.Gateways[0].GetSystemTypeFromGateway() : HeatingSystemType.None;
+
+            if (!locationStatus.Gateways.Any() || !locationStatus.Gateways[0].TemperatureControlSystems.Any()
+                || !locationInstallationInfo.Gateways.Any() || !locationInstallationInfo.Gateways[0].TemperatureControlSystems.Any())
+            {
+                return new List<ZoneItemModel>();
+            }
 
             // Each zone's limits are looked up by ZoneId in the installation info. A live zone
             // with no installation match gives null and throws. Heat limits use
