@@ -139,7 +139,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                                     BoilerBrandId = boilerMetaData.Brand != null ? boilerMetaData.Brand : null,
                                     BoilerFamilyId = boilerMetaData.Family != null ? boilerMetaData.Family : null,
                                     BoilerModelId = boilerMetaData.Model != null ? boilerMetaData.Model : null,
-                                    HasBoiler = boilerMetaData != null
+                                    HasBoiler = boilerMetaDataResponse.StatusCode == 200 && boilerMetaData != null
 
                                 });
                             }
