@@ -215,7 +215,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                     var maximumAttempts = CommTaskMaximumAttempts;
                     var waitTime = CommTaskRetryDelay;
 
-                    var pollResult = await PollCommTask(recordCreatedResponse.Id, request.AccessToken, maximumAttempts, waitTime);
+                    var pollResult = await PollCommTask(recordCreatedResponse.Id, authResult.Result == ReauthenticationResult.Reauthenticated ? authResult.AccessToken : request.AccessToken, maximumAttempts, waitTime);
 
                     // Failed, NotFound and Pending all map to FailedToSaveSchedule. Only a
                     // confirmed Succeeded is reported as OK.
@@ -455,7 +455,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                     var maximumAttempts = CommTaskMaximumAttempts;
                     var waitTime = CommTaskRetryDelay;
 
-                    var pollResult = await PollCommTask(recordCreatedResponse.Id, request.AccessToken, maximumAttempts, waitTime);
+                    var pollResult = await PollCommTask(recordCreatedResponse.Id, authResult.Result == ReauthenticationResult.Reauthenticated ? authResult.AccessToken : request.AccessToken, maximumAttempts, waitTime);
 
                     if (pollResult == CommTaskResult.Succeeded)
                     {
@@ -625,7 +625,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                                 DailySchedules = scheduleResponseBody.DailySchedules.Select(d => new ScheduleZoneDay
                                 {
                                     DayOfWeek = Helpers.ConvertLantaliaDayOfWeekToDayOfWeek(d.DayOfWeek),
-                                    SwitchPoints = d.Switchpoints.Where(x => x.CoolSetpoint != null || x.HeatSetpoint != null).Select(s => new ScheduleZoneSwitchPoint
+                                    SwitchPoints = d.Switchpoints.Where(x => x.CoolSetpoint != null || x.HeatSetpoint != null || x.Temperature != null).Select(s => new ScheduleZoneSwitchPoint
                                     {
                                         HeatSetpoint = s.Temperature != null ? s.Temperature : s.HeatSetpoint,
                                         CoolSetpoint = s.CoolSetpoint,
