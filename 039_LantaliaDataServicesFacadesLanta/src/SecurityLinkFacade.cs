@@ -129,11 +129,15 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 }
 
                 // A non-200 read, such as a missing record, leaves linkResponse empty, so the
-                // write below creates a fresh list.
+                // write below creates a fresh list. A server error ends the call instead.
                 if (response.StatusCode == 200)
                 {
                     var existingVendorData = JsonConvert.DeserializeObject<VendorDataResponse>(response.Content);
                     linkResponse = JsonConvert.DeserializeObject<LocationToSecuritySystemLinks>(existingVendorData.Value);
+                }
+                else if (response.StatusCode >= 500)
+                {
+                    return base.ReturnErrorResponseData(responseData, Helpers.GetBasicErrorCodes(response.StatusCode, response.Content));
                 }
 
                 // Locations is null when nothing was stored yet. A new list is started with just
@@ -176,9 +180,11 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 };
 
                 var response2 = new ResponseBase();
-                // The PUT uses request.AccessToken, not a token refreshed by Reauthenticator, and
-                // it is not retried.
-                var vendorDataResponse = await _vendorDataApi.PutVendorDataAsync(request.AccessToken, request.UserId, requestData);
+                // The PUT uses the token refreshed by Reauthenticator when there is one, and it is
+                // not retried.
+                var vendorDataResponse = await _vendorDataApi.PutVendorDataAsync(
+                    result.Result == ReauthenticationResult.Reauthenticated ? result.AccessToken : request.AccessToken,
+                    request.UserId, requestData);
 
                 if (vendorDataResponse.StatusCode == 204)
                 {
@@ -255,7 +261,9 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                         VendorPrefix = "lantalia.emea.honeywell"
                     };
 
-                    var vendorDataResponse = await _vendorDataApi.PutVendorDataAsync(request.AccessToken, request.UserId, linkRequest);
+                    var vendorDataResponse = await _vendorDataApi.PutVendorDataAsync(
+                        result.Result == ReauthenticationResult.Reauthenticated ? result.AccessToken : request.AccessToken,
+                        request.UserId, linkRequest);
 
                     if (vendorDataResponse.StatusCode == 204)
                     {
