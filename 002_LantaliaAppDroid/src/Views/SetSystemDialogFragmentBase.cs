@@ -225,7 +225,7 @@ namespace Lantalia.App.Droid.Views
                 var subtractDifference = 60 - dateTime.Minute;
                 dateTime = dateTime.AddMinutes(subtractDifference);
             }
-            else if (rounded == 30 || rounded == 0)
+            else if (dateTime.Minute == 30 || dateTime.Minute == 0)
             {
                 dateTime = dateTime.AddMinutes(minutesOffSet);
             }
