@@ -45,6 +45,13 @@ namespace Lantalia.App.Droid.Views.HelpGuides
             _fragmentPositionMap.Remove(position);
         }
 
+        public override Java.Lang.Object InstantiateItem(Android.Views.ViewGroup container, int position)
+        {
+            var fragment = (Fragment)base.InstantiateItem(container, position);
+            _fragmentPositionMap[position] = fragment;
+            return fragment;
+        }
+
         public override int Count => _helpVideoCellViewModels.Count;
 
         /// <summary>
