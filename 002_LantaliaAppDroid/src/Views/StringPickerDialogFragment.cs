@@ -23,6 +23,10 @@ namespace Lantalia.App.Droid.Views
             set => base.ViewModel = value;
         }
 
+        public StringPickerDialogFragment() : this(null)
+        {
+        }
+
         public StringPickerDialogFragment(Context context)
         {
             _context = context;
@@ -34,7 +38,7 @@ namespace Lantalia.App.Droid.Views
 
             var view = this.BindingInflate(Resource.Layout.dialog_string_picker, null);
 
-            Dialog dialog = new Dialog(_context);
+            Dialog dialog = new Dialog(_context ?? Activity);
             dialog.SetTitle(ViewModel.Title);
             dialog.SetContentView(view);
 
