@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.Json.Nodes;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.Host;
 using Xunit;
@@ -32,6 +33,23 @@ namespace Tests.Jobs
             Assert.Equal(new[] { "14°", "15°", "16°", "17°", "18°" }, forecast.FutureForecast.Select(d => d.HighTemperature));
             Assert.Equal(new[] { "10°", "11°", "12°", "13°", "14°" }, forecast.FutureForecast.Select(d => d.LowTemperature));
             Assert.Equal(new[] { true, true, true, true, false }, forecast.FutureForecast.Select(d => d.HasRightBorder));
+        }
+
+        /// <summary>
+        /// Signed in to an account whose city the weather service does not know, the weather tab
+        /// shows its error.
+        /// </summary>
+        [Fact]
+        public void TheWeatherTabShowsAnErrorWhenTheCityHasNoWeather()
+        {
+            using (new CloudServices(seed => seed["openWeatherMap"]["cities"] = new JsonArray()))
+            {
+                var (session, _) = SignIn("tap WEATHER");
+
+                var forecast = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).WeatherTab;
+                Until(session, () => forecast.HasError);
+                Assert.False(forecast.HasWeather);
+            }
         }
 
         /// <summary>
