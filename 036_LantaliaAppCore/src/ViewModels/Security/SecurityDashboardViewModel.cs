@@ -624,11 +624,9 @@ namespace Lantalia.App.Core.ViewModels.Security
             {
                 var matchedCommand = command + "ed";
                 var smartConnection = LocationSettings.SmartConnections.FirstOrDefault(x => x.ContainsKey(matchedCommand));
-                if (smartConnection != null)
+                // Parsing ignores case. A value that matches no QuickActionType is skipped.
+                if (smartConnection != null && Enum.TryParse(smartConnection[matchedCommand], true, out QuickActionType quickAction))
                 {
-                    // Parsing ignores case. A value that matches no QuickActionType throws, and
-                    // since this is async void nothing catches the exception.
-                    var quickAction = (QuickActionType)Enum.Parse(typeof(QuickActionType), smartConnection[matchedCommand], true);
                     var smartConnectionBody = new QuickActionRequestPutBySystemId();
                     smartConnectionBody.AccessToken = CoreConfigSettings.AccessTokenInMemory;
                     smartConnectionBody.RefreshToken = LocalDataStore.GetCurrentRefreshToken();
