@@ -83,6 +83,33 @@ namespace Tests.Jobs
         }
 
         /// <summary>
+        /// Outside demo mode (the cloud services' stand-in) a rule whose quick action this app
+        /// doesn't know is passed over; the location's other rules are read.
+        /// </summary>
+        [Fact]
+        public void ARuleWithAnUnknownQuickActionIsPassedOver()
+        {
+            using (new CloudServices(seed => seed["comfort"]["account"]["vendorData"][0]["Value"] = "{\"Locations\": [{\"LocationId\": \"2001\", \"SecurityUsername\": \"alex.security\", " +
+                "\"Config\": {\"SeenSmartConnectionInfo\": true, \"SmartConnections\": [{\"armed\": \"Fireplace\"}, {\"disarmed\": \"Away\"}]}}]}"))
+            {
+                var (session, output) = SignIn("tap SECURITY",
+                    "set SecurityTab.SecurityLoginModel.Username alex.security", "set SecurityTab.SecurityLoginModel.Password Safe-Home-1",
+                    "tap SecurityTab.SecurityLoginModel.ValidateUser", "set SecurityTab.SecurityPinModel.Pin 1234");
+                var security = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).SecurityTab;
+                Until(session, () => security.SecurityPinModel.PinStatus == Lantalia.App.Core.Enums.PinViewStatus.ConfirmPin);
+                Run(session, "set SecurityTab.SecurityPinModel.Pin 1234");
+                Until(session, () => security.SecurityDashboardModel.IsActive);
+
+                Run(session, "tap SETTINGS", "tap SettingsTab.SmartConnectionNavigation 2001");
+                var rules = Assert.IsType<SmartConnectionViewModel>(session.Screen);
+                Until(session, () => rules.DisarmedQuickAction != null);
+                Assert.Equal(QuickActionType.Away, rules.DisarmedQuickAction);
+                Assert.Null(rules.ArmedQuickAction);
+                Assert.DoesNotContain("error:", output.ToString());
+            }
+        }
+
+        /// <summary>
         /// A capture started on a camera's page shows as a row that can't be opened until it ends;
         /// in edit mode a delete with nothing selected deletes nothing, and the selected recording
         /// is deleted.

@@ -120,6 +120,17 @@ namespace Tests.Jobs
             Until(session, () => picker.CurrentDuration == 30);
         }
 
+        /// <summary>The thermostat-fault alert turned off in its picker reopens on off, not on 0 minutes.</summary>
+        [Fact]
+        public void TheThermostatFaultAlertTurnedOffReopensOnOff()
+        {
+            var (session, _) = Demo("tap SETTINGS", "tap SettingsTab.NotificationThermostatFaultCommand", "tap ClickCommand @DurationList.0",
+                "tap SettingsTab.NotificationThermostatFaultCommand");
+
+            var picker = Assert.IsType<SettingsSelectMinuteDurationViewModel>(session.Screen);
+            Until(session, () => picker.CurrentDuration == -1);
+        }
+
         /// <summary>The custom alerts list and an alert open again after back from them.</summary>
         [Fact]
         public void CustomAlertsOpenAgainAfterBack()
