@@ -81,8 +81,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 }
 
                 // If either call is not OK, the code falls through to the error below. That error
-                // is built from the status response's code and content, even when it was the
-                // installation call that failed.
+                // is built from the code and content of the call that failed.
                 if (locationStatus.StatusCode == (int)HttpStatusCode.OK
                     && locationSystem.StatusCode == (int)HttpStatusCode.OK)
                 {
@@ -378,7 +377,8 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                     return response;
                 }
 
-                var basicError = Helpers.GetBasicErrorCodes(locationStatus.StatusCode, locationStatus.Content);
+                var failedResponse = locationStatus.StatusCode != (int)HttpStatusCode.OK ? locationStatus : locationSystem;
+                var basicError = Helpers.GetBasicErrorCodes(failedResponse.StatusCode, failedResponse.Content);
                 return ReturnErrorResponseData<LocationSystemResponse>(response, basicError);
             }
             catch (Exception e)
