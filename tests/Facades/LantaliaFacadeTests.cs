@@ -80,6 +80,54 @@ namespace Tests.Facades
         }
 
         /// <summary>
+        /// The location refresh: when the installation call renews the tokens and then fails, the
+        /// renewed tokens and that call's error come back.
+        /// </summary>
+        [Fact]
+        public async Task LocationRefreshReturnsTokensRenewedByTheInstallationCallAndItsError()
+        {
+            if (SharedConfig.Platform == PlatformType.Unknown)
+                SharedConfig.Platform = PlatformType.Android;
+            var installationCalls = 0;
+            var status = Fake<ILocationStatusApi>.Of((m, a) => Reply(200, "{}"));
+            var installation = Fake<ILocationInstallationInfoApi>.Of((m, a) => ++installationCalls == 1 ? Reply(401) : Reply(503));
+            var authorisation = Fake<IAuthorisationFacade>.Of((m, a) => Task.FromResult(new ResponseData<RefreshAuthorisationResponse>
+            {
+                Status = ResponseStatus.Success,
+                Content = new RefreshAuthorisationResponse { AccessToken = "new-access", RefreshToken = "new-refresh" }
+            }));
+            var facade = new LocationFacade(status, null, new SerialisationService(), null, null, null, null, null, installation, null, null, authorisation, StatusFacade);
+
+            var result = await facade.LocationSystem(new LocationSystemRequest { LocationId = "l1", AccessToken = "old", RefreshToken = "r" }, false);
+
+            Assert.Equal("new-refresh", result.ReauthenticatedRefreshToken);
+            Assert.Equal(ErrorCode.SystemUnavailable, result.ErrorResponse.Single().Code);
+        }
+
+        /// <summary>
+        /// Linking a security system while the stored links can't be read (server error) writes
+        /// nothing, so the other stored links stay.
+        /// </summary>
+        [Fact]
+        public async Task LinkingASecuritySystemWritesNothingWhenTheStoredLinksCannotBeRead()
+        {
+            var writes = 0;
+            var vendorData = Fake<IVendorDataApi>.Of((m, a) =>
+            {
+                if (!m.Name.StartsWith("Put"))
+                    return Reply(503);
+                writes++;
+                return Reply(204);
+            });
+
+            var result = await new SecurityLinkFacade(null, vendorData, StatusFacade).LinkSecurityToComfort(
+                new LinkComfortToSecurityRequest { UserId = "u1", LocationId = "l1", SecurityUsername = "s1", AccessToken = "a", RefreshToken = "r" });
+
+            Assert.Equal(0, writes);
+            Assert.NotEqual(ResponseStatus.Success, result.Status);
+        }
+
+        /// <summary>
         /// A controller's DayOff, HeatingOff and Custom system modes read as the app's modes of
         /// those names, which are sent back as the same system modes.
         /// </summary>
