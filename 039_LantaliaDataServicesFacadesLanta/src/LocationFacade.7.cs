@@ -59,15 +59,28 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                 }
 
                 // Runs with the tokens updated above, so a refresh done by the first call is not
-                // repeated here. The result of this call's own reauthentication is not copied back
-                // into the response.
+                // repeated here. A refresh done by this call is copied back the same way.
                 var volanteLinksResponse = await Reauthenticator(accessToken => _vendorDataApi.GetVendorDataByUserIdAndVendorPrefixAndKeyAsync(accessToken, request.UserId, "lantalia.emea.honeywell", "SecuritySystems"), request.RefreshToken, request.AccessToken);
 
                 IRestResponse volanteResponse = volanteLinksResponse.Response;
 
+                if (volanteLinksResponse.Result == ReauthenticationResult.Reauthenticated)
+                {
+                    responseData.ReauthenticatedResponseBuilder(volanteLinksResponse.AccessToken, volanteLinksResponse.RefreshToken);
+                    request.AccessToken = volanteLinksResponse.AccessToken;
+                    request.RefreshToken = volanteLinksResponse.RefreshToken;
+                }
+
                 var savedDefaultLocationIdResponse = await Reauthenticator(accessToken => _vendorDataApi.GetVendorDataByUserIdAndVendorPrefixAndKeyAsync(accessToken, request.UserId, "lantalia.emea.honeywell", "PrincipleLocation"), request.RefreshToken, request.AccessToken);
 
                 IRestResponse defaultLocationResponse = savedDefaultLocationIdResponse.Response;
+
+                if (savedDefaultLocationIdResponse.Result == ReauthenticationResult.Reauthenticated)
+                {
+                    responseData.ReauthenticatedResponseBuilder(savedDefaultLocationIdResponse.AccessToken, savedDefaultLocationIdResponse.RefreshToken);
+                    request.AccessToken = savedDefaultLocationIdResponse.AccessToken;
+                    request.RefreshToken = savedDefaultLocationIdResponse.RefreshToken;
+                }
 
                 if (response.StatusCode == (int)HttpStatusCode.OK)
                 {
