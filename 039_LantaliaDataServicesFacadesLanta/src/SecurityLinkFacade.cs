@@ -179,7 +179,6 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                     VendorPrefix = "lantalia.emea.honeywell"
                 };
 
-                var response2 = new ResponseBase();
                 // The PUT uses the token refreshed by Reauthenticator when there is one, and it is
                 // not retried.
                 var vendorDataResponse = await _vendorDataApi.PutVendorDataAsync(
@@ -188,10 +187,8 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
 
                 if (vendorDataResponse.StatusCode == 204)
                 {
-                    response2.Status = ResponseStatus.Success;
-                    // This success object is a new one, so reauthenticated tokens set on
-                    // responseData are not returned on this path.
-                    return response2;
+                    responseData.Status = ResponseStatus.Success;
+                    return responseData;
                 }
             }
             catch
