@@ -223,6 +223,17 @@ namespace Tests.Jobs
             }
         }
 
+        /// <summary>An empty security-link record leaves the home without a security system, not the sign-in failed.</summary>
+        [Fact]
+        public void AnEmptySecurityLinkRecordStillTakesTheAccountToItsLocation()
+        {
+            using (new CloudServices(seed => seed["comfort"]["account"]["vendorData"][0]["Value"] = ""))
+            {
+                var (session, _) = SignIn();
+                Assert.Equal("2001", Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).ComfortSingleZoneTab.LocationId);
+            }
+        }
+
         [Fact]
         public void HotWaterSetUntilATimeComesBackAsATemporaryOverride()
         {
