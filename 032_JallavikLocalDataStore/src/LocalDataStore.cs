@@ -275,7 +275,7 @@ namespace Jallavik.LocalDataStore
 		public string GetCurrentRefreshToken()
 		{
 			var credentialDict = GetStoredCredentialsOAuth();
-			if (!credentialDict.Any())
+			if (!credentialDict.ContainsKey(LocalDataStoreCore.RefreshTokenKey))
 			{
 				// No credentials found
 				return string.Empty;
