@@ -82,6 +82,19 @@ namespace Tests.Store
 		}
 
 		[Fact]
+		public void AChangedEmailAddressReplacesTheStoredUserWhichIsThenDeletedByIt()
+		{
+			Assert.True(_store.StoreCredentialsOAuth("refresh", "access", "42", "me@example.com"));
+			Assert.True(_store.UpdateUserName("new@example.com"));
+			using (var db = new SQLiteConnection(DbPath))
+				Assert.Equal("new@example.com", Assert.Single(db.Table<UserAccount>().ToList()).Username);
+			Assert.Equal("refresh", _store.GetCurrentRefreshToken());
+
+			Assert.True(_store.DeleteUserComfortCredentials("new@example.com"));
+			Assert.False(_store.HasCredentialsOAuth());
+		}
+
+		[Fact]
 		public void SecurityCredentialsAreKeptPerLocation()
 		{
 			Assert.True(_store.StoreUserSecurityCredentials("1", "u1", "user1", "a@example.com", "pw1", "en", "park", "serial1", "access1", "refresh1", "1111"));
