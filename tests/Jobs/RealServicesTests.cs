@@ -235,6 +235,23 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void ACameraWithoutPicturesIsListedBesideTheOthers()
+        {
+            using (new CloudServices(seed => seed["security"]["pictureSets"].AsArray().RemoveAt(1)))
+            {
+                var (session, _) = SignIn("tap SECURITY", "set SecurityTab.SecurityLoginModel.Username alex.security",
+                    "set SecurityTab.SecurityLoginModel.Password Safe-Home-1", "tap SecurityTab.SecurityLoginModel.ValidateUser", "set SecurityTab.SecurityPinModel.Pin 1234");
+                var security = TabBar(session).SecurityTab;
+                Until(session, () => security.SecurityPinModel.PinStatus == PinViewStatus.ConfirmPin);
+                session.Execute("set SecurityTab.SecurityPinModel.Pin 1234");
+                var dashboard = security.SecurityDashboardModel;
+                Until(session, () => dashboard.Cameras?.Count == 2);
+                Assert.Equal(new[] { "Hall camera", "Garden camera" }, dashboard.Cameras.Select(c => c.Item.Name));
+                Assert.Null(dashboard.Cameras[1].Item.LastActivity);
+            }
+        }
+
+        [Fact]
         public void HotWaterSetUntilATimeComesBackAsATemporaryOverride()
         {
             using (var cloud = new CloudServices(seed => seed["comfort"]["locations"][0]["installationInfo"]["Gateways"][0]["TemperatureControlSystems"][0]["ModelType"] = "EvoTouchSTRF"))
