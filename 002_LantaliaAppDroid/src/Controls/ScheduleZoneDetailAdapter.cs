@@ -8,6 +8,7 @@ using MvvmCross.Platform;
 using Lantalia.App.Droid.Services;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
+using ExternalConfigurations;
 
 namespace Lantalia.App.Droid.Controls
 {
@@ -73,7 +74,7 @@ namespace Lantalia.App.Droid.Controls
                         return Mvx.Resolve<IStringUtils>().ToTempString(view.TargetHeatTemperature.Value);
 
                     // The exact value -273.15 marks hot water as on; any other value shows off.
-                    return view.TargetHeatTemperature.Value == -273.15 ? LocalStrings.GenericOn : LocalStrings.GenericOff;
+                    return view.TargetHeatTemperature.Value == SharedConfig.ConstHotWaterOn ? LocalStrings.GenericOn : LocalStrings.GenericOff;
                 }
             }
             return string.Empty;

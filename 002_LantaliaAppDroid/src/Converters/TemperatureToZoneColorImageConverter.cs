@@ -7,6 +7,7 @@ using MvvmCross.Plugins.Color;
 using Lantalia.App.Core.Enums;
 using Lantalia.App.Core.Services;
 using Lantalia.App.Droid.Services;
+using ExternalConfigurations;
 
 namespace Lantalia.App.Droid.Converters {
     /// <summary>
@@ -90,11 +91,11 @@ namespace Lantalia.App.Droid.Converters {
     {
         protected override Android.Graphics.Color Convert(double value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (value == -273.15)
+            if (value == SharedConfig.ConstHotWaterOn)
             {
                 return Android.Graphics.Color.Red;
             }
-            if (value == -274.15)
+            if (value == SharedConfig.ConstHotWaterOff)
             {
                 return Android.Graphics.Color.AliceBlue;
             }

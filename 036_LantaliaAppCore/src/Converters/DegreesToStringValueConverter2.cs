@@ -2,6 +2,7 @@ using System;
 using MvvmCross.Platform.Converters;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Helpers;
+using ExternalConfigurations;
 
 namespace Lantalia.App.Core.Converters
 {
@@ -27,7 +28,7 @@ namespace Lantalia.App.Core.Converters
 
         protected override string Convert(double degrees, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            if (degrees == 128)
+            if (degrees == SharedConfig.ConstZoneCurrentTempFailed)
             {
                 return "--";
             }

@@ -4,6 +4,7 @@ using Lantalia.App.Core.Services;
 using Lantalia.App.Core.ViewModels;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
+using ExternalConfigurations;
 
 namespace Lantalia.App.Core.Helpers
 {
@@ -34,10 +35,10 @@ namespace Lantalia.App.Core.Helpers
         {
             // A missing reading becomes 128, so the view can tell "no reading" apart from a real
             // temperature.
-            zoneToSet.CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : 128;
+            zoneToSet.CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : SharedConfig.ConstZoneCurrentTempFailed;
             // Hot water has no set point; the two sentinel values below absolute zero encode only
             // whether hot water is on.
-            zoneToSet.TargetHeatTemperature = zone.DomesticHotWaterState == ThermostatMode.On ? -273.15 : -274.15;
+            zoneToSet.TargetHeatTemperature = zone.DomesticHotWaterState == ThermostatMode.On ? SharedConfig.ConstHotWaterOn : SharedConfig.ConstHotWaterOff;
             zoneToSet.RoomName = LocalStrings.GenericHotWater;
             zoneToSet.RoomId = zone.Id;
             zoneToSet.QuickActionType = location.QuickActionStatus.QuickAction;
@@ -56,13 +57,13 @@ namespace Lantalia.App.Core.Helpers
             // non hot water zone of a location gets the same value.
             zoneToSet.IsCollCell = _locationSettings.HeatingSystemType == HeatingSystemType.COL;
             zoneToSet.CollHeatingStatus = !(location.QuickActionStatus.QuickAction == QuickActionType.Disabled);
-            zoneToSet.CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : 128;
+            zoneToSet.CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : SharedConfig.ConstZoneCurrentTempFailed;
             zoneToSet.RoomName = zone.Name.ToUpper();
             // While quick actions are disabled or heating is off, the target is forced to the
             // -300.15 sentinel; otherwise a missing set point stays null.
             zoneToSet.TargetHeatTemperature =
                 location.QuickActionStatus.QuickAction == QuickActionType.Disabled || location.QuickActionStatus.QuickAction == QuickActionType.HeatingOff
-                ? -300.15 : zone.TargetHeatTemperature.HasValue ? (double)zone.TargetHeatTemperature : (double?) null;
+                ? SharedConfig.ConstSystemOff : zone.TargetHeatTemperature.HasValue ? (double)zone.TargetHeatTemperature : (double?) null;
             zoneToSet.TargetCoolTemperature = zone.TargetCoolTemperature.HasValue ? (double)zone.TargetCoolTemperature : (double?) null;
             zoneToSet.GenericTargetTemperatureText = LocalStrings.GenericTargetTemperature;
             zoneToSet.RoomId = zone.Id;

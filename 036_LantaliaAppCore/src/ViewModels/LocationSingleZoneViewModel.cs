@@ -25,6 +25,7 @@ using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Shared;
+using ExternalConfigurations;
 
 namespace Lantalia.App.Core.ViewModels
 {
@@ -1574,7 +1575,7 @@ namespace Lantalia.App.Core.ViewModels
 
                     // A zone with no temperature reading shows 128 as the current temperature, so
                     // bindings never see a null value.
-                    CurrentTemperature = _zone.Temperature.HasValue ? Convert.ToDouble(_zone.Temperature) : 128;
+                    CurrentTemperature = _zone.Temperature.HasValue ? Convert.ToDouble(_zone.Temperature) : SharedConfig.ConstZoneCurrentTempFailed;
                     
                     #region ZoneData
 
@@ -1585,7 +1586,7 @@ namespace Lantalia.App.Core.ViewModels
                     TargetHeatTemperature =
                         location.QuickActionStatus.QuickAction == QuickActionType.SystemOff ||
                         location.QuickActionStatus.QuickAction == QuickActionType.HeatingOff
-                            ? -300.15
+                            ? SharedConfig.ConstSystemOff
                             : _zone.TargetHeatTemperature.HasValue
                                 ? (double)_zone.TargetHeatTemperature.Value
                                 : default(double?);

@@ -21,6 +21,7 @@ using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
 using WeatherType = Lantalia.App.Core.Enums.WeatherType;
 using static Lantalia.App.Core.Messages.ViewUpdateMessages;
+using ExternalConfigurations;
 
 namespace Lantalia.App.Core.ViewModels
 {
@@ -363,9 +364,9 @@ namespace Lantalia.App.Core.ViewModels
 							IsHotWaterCell = false,
 							IsCollCell = LocationSettings.HeatingSystemType == HeatingSystemType.Coll,
 							CollHeatingStatus = quickAction != QuickActionType.CollHeatingOff,
-							CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble (zone.Temperature) : 128d,
+							CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble (zone.Temperature) : SharedConfig.ConstZoneCurrentTempFailed,
 							RoomName = zone.Name.ToUpper (),
-							TargetHeatTemperature = isHeatingOff ? -300.15 : (double?)zone.TargetHeatTemperature,
+							TargetHeatTemperature = isHeatingOff ? SharedConfig.ConstSystemOff : (double?)zone.TargetHeatTemperature,
 							TargetCoolTemperature = (double?)zone.TargetCoolTemperature,
 							GenericTargetTemperatureText = LanguageExtensions.Local ("GenericTargetTemperature"),
 							RoomId = zone.Id,
@@ -419,8 +420,8 @@ namespace Lantalia.App.Core.ViewModels
 						// shows a target temperature.
 						var hotWater = new ZoneViewModel {
 							IsHotWaterCell = true,
-							CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble (zone.Temperature) : 128d,
-							TargetHeatTemperature = isHotWaterOn ? -273.15 : -274.15,
+							CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble (zone.Temperature) : SharedConfig.ConstZoneCurrentTempFailed,
+							TargetHeatTemperature = isHotWaterOn ? SharedConfig.ConstHotWaterOn : SharedConfig.ConstHotWaterOff,
 							RoomName = LanguageExtensions.Local ("GenericHotWater"),
 							RoomId = zone.Id,
 							QuickActionType = quickAction,

@@ -15,6 +15,7 @@ using Lantalia.App.Core.ViewModels.Schedule;
 using Lantalia.DataServices.Facades.Models;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
+using ExternalConfigurations;
 
 namespace Lantalia.App.Core.ViewModels
 {
@@ -130,11 +131,11 @@ namespace Lantalia.App.Core.ViewModels
                                 IsHotWaterCell = false,
                                 IsCollCell = LocationSettings.HeatingSystemType == HeatingSystemType.CombiCondensingNew,
                                 CollHeatingStatus = location.QuickActionStatus.QuickAction == QuickActionType.HeatingOff ? false : true,
-                                CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : 128d,
+                                CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : SharedConfig.ConstZoneCurrentTempFailed,
                                 RoomName = zone.Name.ToUpper(),
                                 TargetHeatTemperature =
                                             location.QuickActionStatus.QuickAction == QuickActionType.HeatingOff || location.QuickActionStatus.QuickAction == QuickActionType.EmergencyHeating
-                                                ? -300.15
+                                                ? SharedConfig.ConstSystemOff
                                                 : zone.TargetHeatTemperature.HasValue ? (double)zone.TargetHeatTemperature.Value : (double?)null,
                                 TargetCoolTemperature =
                                             zone.TargetCoolTemperature.HasValue ? (double)zone.TargetCoolTemperature.Value : (double?)null,
@@ -197,8 +198,8 @@ namespace Lantalia.App.Core.ViewModels
                         var room = new ZoneViewModel
                             {
                                 IsHotWaterCell = true,
-                                CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : 128d,
-                                TargetHeatTemperature = zone.DomesticHotWaterState == ThermostatMode.On ? -273.15 : -274.15,
+                                CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : SharedConfig.ConstZoneCurrentTempFailed,
+                                TargetHeatTemperature = zone.DomesticHotWaterState == ThermostatMode.On ? SharedConfig.ConstHotWaterOn : SharedConfig.ConstHotWaterOff,
                                 RoomName = LanguageExtensions.Local("GenericHotWater"),
                                 RoomId = zone.Id,
                                 QuickActionType = location.QuickActionStatus.QuickAction,

@@ -9,6 +9,7 @@ using MvvmCross.Platform.Platform;
 using Jallavik.Localisation;
 using Lantalia.App.Core.Services;
 using global::Enums;
+using ExternalConfigurations;
 
 namespace Lantalia.App.Core.ViewModels
 {
@@ -82,7 +83,7 @@ namespace Lantalia.App.Core.ViewModels
 
                 // Hot water has no temperature, so two fixed values are passed to pick a colour
                 // for on and for off.
-                TemperatureBackgroundColor = TemperatureColorService.GetTemperatureColorFromTemperature(_hotWaterStatus.Equals(DhwStatus.DhwOn) ? -273.15 : -274.15);
+                TemperatureBackgroundColor = TemperatureColorService.GetTemperatureColorFromTemperature(_hotWaterStatus.Equals(DhwStatus.DhwOn) ? SharedConfig.ConstHotWaterOn : SharedConfig.ConstHotWaterOff);
             }
         }
 

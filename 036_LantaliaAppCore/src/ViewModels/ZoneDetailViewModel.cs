@@ -21,6 +21,7 @@ using Jallavik.Utilities;
 using Jallavik.Plugins.Hud;
 using Lantalia.App.Core.Services;
 using IQuickActionService = Lantalia.App.Core.IQuickActionService;
+using ExternalConfigurations;
 
 namespace Lantalia.App.Core.ViewModels
 {
@@ -1109,10 +1110,10 @@ namespace Lantalia.App.Core.ViewModels
             IsHotWaterCell = true;
             // A missing reading becomes 128, a value outside any room range, rather than 0 or
             // null, so the property stays a plain double.
-            CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : 128d;
+            CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : SharedConfig.ConstZoneCurrentTempFailed;
             // Hot water has no numeric target, so one of two fixed sentinel values marks on versus
             // off; HotWaterStatus, set at the end of this method, carries the state the UI shows.
-            TargetHeatTemperature = zone.DomesticHotWaterState == ThermostatMode.DomesticHotWaterOn ? -273.15 : -274.15;
+            TargetHeatTemperature = zone.DomesticHotWaterState == ThermostatMode.DomesticHotWaterOn ? SharedConfig.ConstHotWaterOn : SharedConfig.ConstHotWaterOff;
             RoomName = LocalStrings.GenericHotWater;
             RoomId = zone.Id;
             QuickActionType = location.QuickActionStatus.QuickAction;
@@ -1161,12 +1162,12 @@ namespace Lantalia.App.Core.ViewModels
             QuickActionType = location.QuickActionStatus.QuickAction;
             // As in the hot-water path, a missing temperature becomes 128 so CurrentTemperature
             // always holds a value.
-            CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : 128d;
+            CurrentTemperature = zone.Temperature.HasValue ? Convert.ToDouble(zone.Temperature) : SharedConfig.ConstZoneCurrentTempFailed;
             RoomName = zone.Name.ToUpper();
             // Off and HeatingOff force a fixed sentinel of -300.15 so the heat target never shows
             // a real setpoint; otherwise the zone's own target is copied, or null when it has
             // none.
-            TargetHeatTemperature = location.QuickActionStatus.QuickAction == QuickActionType.Off || location.QuickActionStatus.QuickAction == QuickActionType.HeatingOff ? (double?)-300.15 : zone.TargetHeatTemperature.HasValue ? (double?)zone.TargetHeatTemperature.Value : null;
+            TargetHeatTemperature = location.QuickActionStatus.QuickAction == QuickActionType.Off || location.QuickActionStatus.QuickAction == QuickActionType.HeatingOff ? (double?)SharedConfig.ConstSystemOff : zone.TargetHeatTemperature.HasValue ? (double?)zone.TargetHeatTemperature.Value : null;
             TargetCoolTemperature = zone.TargetCoolTemperature.HasValue ? (double?)zone.TargetCoolTemperature.Value : null;
             GenericTargetTemperatureText = LocalStrings.GenericTargetTemperature;
             RoomId = zone.Id;

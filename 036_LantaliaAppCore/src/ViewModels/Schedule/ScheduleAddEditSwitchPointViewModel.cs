@@ -15,6 +15,7 @@ using Lantalia.App.Core.Services;
 using Lantalia.DataServices.Facades.Models.Enums;
 using Lantalia.DataServices.Facades.Models.Models;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
+using ExternalConfigurations;
 
 namespace Lantalia.App.Core.ViewModels.Schedule
 {
@@ -91,7 +92,7 @@ namespace Lantalia.App.Core.ViewModels.Schedule
                     // The colour service is given -273.15 for on and -274.15 for off, the same
                     // pair the HotWaterStatus setter uses, so both paths give the same colour.
                     TemperatureBackgroundColor = TemperatureColorService.GetTemperatureColorFromTemperature(
-                            parameters.SwitchpointHeatTemperature == 1 ? -273.15 : -274.15, null);
+                            parameters.SwitchpointHeatTemperature == 1 ? SharedConfig.ConstHotWaterOn : SharedConfig.ConstHotWaterOff, null);
                 }
 
                 SwitchPointIndex = parameters.Index;
@@ -500,7 +501,7 @@ namespace Lantalia.App.Core.ViewModels.Schedule
                 // The hot water colour is driven by the two fixed values, not by a real
                 // temperature.
                 TemperatureBackgroundColor = TemperatureColorService.GetTemperatureColorFromTemperature(
-                         _hotWaterStatus.Equals(DhwStatus.DhwOn) ? -273.15 : -274.15, null);
+                         _hotWaterStatus.Equals(DhwStatus.DhwOn) ? SharedConfig.ConstHotWaterOn : SharedConfig.ConstHotWaterOff, null);
             }
         }
 
