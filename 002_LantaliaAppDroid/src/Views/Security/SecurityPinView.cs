@@ -10,6 +10,7 @@ using MvvmCross.Plugins.Messenger;
 using static Lantalia.App.Core.Messages.ViewUpdateMessages;
 using Lantalia.App.Core.Resources.LocalStrings;
 using Lantalia.App.Core.ViewModels.Security;
+using Lantalia.App.Config;
 
 namespace Lantalia.App.Droid.Views.Security
 {
@@ -124,10 +125,10 @@ namespace Lantalia.App.Droid.Views.Security
             {
                 // A PIN shorter than 4 characters shows an alert and marks the Done action
                 // handled; a null PIN is not checked.
-                if (ViewModel.Pin != null && ViewModel.Pin.Length < 4)
+                if (ViewModel.Pin != null && ViewModel.Pin.Length < AppConstants.PinLength)
                 {
                     e.Handled = true;
-                    var message = string.Format(LocalStrings.SecurityPinLengthMessage, 4);
+                    var message = string.Format(LocalStrings.SecurityPinLengthMessage, AppConstants.PinLength);
                     await MvvmCross.Platform.Mvx.Resolve<Jallavik.Plugin.Alert.Abstractions.IAlert>().ShowAsync(LocalStrings.SecurityPinEnterTitle, message, LocalStrings.GenericOK);
                     
                     e.Handled = true;

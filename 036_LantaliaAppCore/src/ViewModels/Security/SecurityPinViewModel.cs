@@ -11,6 +11,7 @@ using Lantalia.App.Core.Enums;
 using Honeywell.AppAnalyticsService;
 using Alert = Lantalia.App.Core.Services.Alert;
 using MvvmCross.Plugins.Messenger;
+using Lantalia.App.Config;
 
 namespace Lantalia.App.Core.ViewModels.Security
 {
@@ -45,14 +46,14 @@ namespace Lantalia.App.Core.ViewModels.Security
                             PinStatus = PinViewStatus.CreatePin;
 
                             TitleText = LocalStrings.SecurityPinCreateTitle.ToUpper();
-                            InstructionText = string.Format(LocalStrings.SecurityPinCreateInstruction, 4);
+                            InstructionText = string.Format(LocalStrings.SecurityPinCreateInstruction, AppConstants.PinLength);
                         }
                         else
                         {
                             PinStatus = PinViewStatus.EnterPin;
 
                             TitleText = LocalStrings.SecurityPinEnterTitle.ToUpper();
-                            InstructionText = string.Format(LocalStrings.SecurityPinEnterInstruction, 4);
+                            InstructionText = string.Format(LocalStrings.SecurityPinEnterInstruction, AppConstants.PinLength);
                             ForgotPinText = LocalStrings.SecurityLoginForgotPinText;
                         }
                     }
@@ -66,7 +67,7 @@ namespace Lantalia.App.Core.ViewModels.Security
                     PinStatus = PinViewStatus.CreatePin;
 
                     TitleText = LocalStrings.SecurityPinCreateTitle.ToUpper();
-                    InstructionText = string.Format(LocalStrings.SecurityPinCreateInstruction, 4);
+                    InstructionText = string.Format(LocalStrings.SecurityPinCreateInstruction, AppConstants.PinLength);
                 }
             }
             else
@@ -74,7 +75,7 @@ namespace Lantalia.App.Core.ViewModels.Security
                 PinStatus = PinViewStatus.CreatePin;
 
                 TitleText = LocalStrings.SecurityPinCreateTitle.ToUpper();
-                InstructionText = string.Format(LocalStrings.SecurityPinCreateInstruction, 4);                
+                InstructionText = string.Format(LocalStrings.SecurityPinCreateInstruction, AppConstants.PinLength);                
             }
 
 
@@ -155,7 +156,7 @@ namespace Lantalia.App.Core.ViewModels.Security
 
                 RaisePropertyChanged(() => Pin);
 
-                if (Pin.Length == 4)
+                if (Pin.Length == AppConstants.PinLength)
                 {
                     Task.Delay(250).ContinueWith(async (task) => {
                         await EnterPin();
@@ -183,7 +184,7 @@ namespace Lantalia.App.Core.ViewModels.Security
                     PinStatus = PinViewStatus.ConfirmPin;
 
                     TitleText = LocalStrings.SecurityPinConfirmTitle.ToUpper();
-                    InstructionText = string.Format(LocalStrings.SecurityPinConfirmInstruction, 4);
+                    InstructionText = string.Format(LocalStrings.SecurityPinConfirmInstruction, AppConstants.PinLength);
 
                     ConfirmPin = Pin;
                     Pin = string.Empty;
@@ -334,7 +335,7 @@ namespace Lantalia.App.Core.ViewModels.Security
                 PinStatus = PinViewStatus.CreatePin;
 
                 TitleText = LocalStrings.SecurityPinCreateTitle.ToUpper();
-                InstructionText = string.Format(LocalStrings.SecurityPinCreateInstruction, 4);
+                InstructionText = string.Format(LocalStrings.SecurityPinCreateInstruction, AppConstants.PinLength);
 
                 await AlertService.ShowAsync(LocalStrings.SecurityPinMatchErorrTitle, LocalStrings.SecurityPinMatchErorrMessage, LocalStrings.GenericOK);
             }
