@@ -1676,7 +1676,7 @@ namespace Lantalia.App.Core.ViewModels.Security
                 {
                     Title = LocalStrings.LocalNotificationCaptureCompleteHeader,
                     Text = string.Format(LocalStrings.LocalNotificationCaptureCompleteBody, cameraName),
-                    Id = 2,
+                    Id = AppConstants.CameraCaptureRecordingNotificationId,
                     NotifyTime = DateTime.Now.AddMilliseconds(1000)
                 };
 

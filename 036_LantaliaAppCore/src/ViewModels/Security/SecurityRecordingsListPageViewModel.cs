@@ -8,6 +8,7 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Localization;
 using Newtonsoft.Json;
 using Jallavik.Utilities;
+using Lantalia.App.Config;
 using Lantalia.App.Core.Messages;
 using Lantalia.App.Core.Resources.LocalStrings;
 using static Lantalia.App.Core.Resources.TrackingParams.Shared;
@@ -416,7 +417,7 @@ namespace Lantalia.App.Core.ViewModels.Security
 	                {
 		                Title = LocalStrings.LocalNotificationCaptureCompleteHeader,
 		                Text = string.Format(LocalStrings.LocalNotificationCaptureCompleteBody, camera.Name),
-		                Id = 2,
+		                Id = AppConstants.CameraCaptureRecordingNotificationId,
 		                NotifyTime = DateTime.Now.AddMilliseconds(1000)
 	                };
                     _localNotifier.Notify(localNotification);
