@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AppCenter.Crashes;
 using Jallavik.Plugin.Logger.Abstractions;
+using Lantalia.App.Config;
 
 namespace Lantalia.App.Core.Helpers
 {
@@ -23,7 +24,7 @@ namespace Lantalia.App.Core.Helpers
             {
                 // Newest messages come first, so when the cap cuts the text the oldest entries are
                 // lost.
-                byte[] logMessagesBytes = GetLogMessagesAsBytes(6501171);
+                byte[] logMessagesBytes = GetLogMessagesAsBytes(AppConstants.AppCenterCrashesAttachmentSizeLimit);
 
                 // If there are no logs, the report is sent with no attachment instead of an empty
                 // file.

@@ -1,4 +1,5 @@
 using Jallavik.Plugin.Logger.Abstractions;
+using Lantalia.App.Config;
 
 namespace Lantalia.App.Core.Helpers
 {
@@ -9,6 +10,6 @@ namespace Lantalia.App.Core.Helpers
         /// <summary>
         /// Archived log files are kept for up to 120 days.
         /// </summary>
-        public int ArchiveMaxDays => 120;
+        public int ArchiveMaxDays => AppConstants.Log.ArchiveMaxDays;
     }
 }
