@@ -90,7 +90,7 @@ namespace Lantalia.App.Droid.Views
             _editText.SetSingleLine(true);
             // The length filter runs first, capping input at 20 chars; the character filter then
             // drops any insertion containing an unsupported char.
-            _editText.SetFilters(new IInputFilter[] { new InputFilterLengthFilter(20), new AlphaNumericWhiteSpacePunctuationFilter() });
+            _editText.SetFilters(new IInputFilter[] { new InputFilterLengthFilter(SharedConfig.ZoneNameCharacterLimit), new AlphaNumericWhiteSpacePunctuationFilter() });
             _editText.Text = inputText;
             _editText.SetCursorVisible(true);
             // Puts the cursor after the pre-filled text so typing appends to it.
