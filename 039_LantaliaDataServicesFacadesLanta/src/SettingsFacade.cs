@@ -519,7 +519,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
 
                     // If no saved order is returned with 200, the zones keep the order the status
                     // call gave them, and the method still succeeds.
-                    if (deviceInfoResponse.StatusCode == 200)
+                    if (deviceInfoResponse.StatusCode == (int)Jallavik.Utilities.HttpStatusCode.OK)
                     {
                         var deviceInfoData = Newtonsoft.Json.JsonConvert.DeserializeObject<VendorDataResponse>(deviceInfoResponse.Content);
 
