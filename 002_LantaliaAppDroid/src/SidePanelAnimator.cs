@@ -4,7 +4,6 @@ using Android.Views.Animations;
 using Android.Widget;
 using Jallavik.Utilities;
 using Lantalia.App.Droid.Views;
-using AAVTP = Android.Widget.LinearLayout;
 
 namespace Lantalia.App.Droid
 {
@@ -54,8 +53,8 @@ namespace Lantalia.App.Droid
 
         public void InitControls()
         {
-            var slidingFrameParams = (AAVTP.LayoutParams) _slidingFrame.LayoutParameters;
-            var mainFrameParams = (AAVTP.LayoutParams) _mainFrame.LayoutParameters;
+            var slidingFrameParams = (LinearLayout.LayoutParams) _slidingFrame.LayoutParameters;
+            var mainFrameParams = (LinearLayout.LayoutParams) _mainFrame.LayoutParameters;
 
             // Both frames start shifted left by the panel width, which keeps the panel hidden off
             // screen.
