@@ -220,11 +220,11 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                     return responseData;
                 }
             }
-            catch (Exception ssff)
+            catch (Exception ex)
             {
                 // Unlike the other methods, this catch passes the exception on to the async error
                 // builder.
-                return await ReturnErrorResponseDataAsync(responseData, ErrorCode.SystemFailureUnableToProcessRequest, ssff);
+                return await ReturnErrorResponseDataAsync(responseData, ErrorCode.SystemFailureUnableToProcessRequest, ex);
             }
 
             ApiErrorResponse apiErrorResponseType = null;
