@@ -718,19 +718,19 @@ namespace Lantalia.App.Core.ViewModels.Security
                 // ConvertRecordingsToRecordingViewModels turns that into an empty list.
                 cameraRecordingList.TryGetValue(camera.Id, out var recordings);
 
-                var rlpvm = Mvx.IocConstruct<SecurityRecordingsListPageViewModel>();
+                var recordingsListPageViewModel = Mvx.IocConstruct<SecurityRecordingsListPageViewModel>();
 
-                rlpvm.AllCameras = false;
-                rlpvm.Cameras = new List<CameraViewModel>
+                recordingsListPageViewModel.AllCameras = false;
+                recordingsListPageViewModel.Cameras = new List<CameraViewModel>
                 {
                     camera,
                 };
-                rlpvm.RecordingsList = SortRecordingsByDateDescending(ConvertRecordingsToRecordingViewModels(recordings));
+                recordingsListPageViewModel.RecordingsList = SortRecordingsByDateDescending(ConvertRecordingsToRecordingViewModels(recordings));
                 // Matches the page index used by StartPage and MostRecentPage: camera index plus
                 // one.
-                rlpvm.PageNumber = 1 + _cameras.IndexOf(camera);
+                recordingsListPageViewModel.PageNumber = 1 + _cameras.IndexOf(camera);
 
-                recordingPages.Add(rlpvm);
+                recordingPages.Add(recordingsListPageViewModel);
             }
 
             SecurityRecordingsListPages = recordingPages;
