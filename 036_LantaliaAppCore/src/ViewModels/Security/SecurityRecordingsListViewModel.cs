@@ -754,13 +754,13 @@ namespace Lantalia.App.Core.ViewModels.Security
                     {
                         foreach (var im in recording.Images)
                         {
-                            var ivm = Mvx.IocConstruct<CameraImageModel>();
-                            ivm.Name = im.Name;
-                            ivm.Date = im.Date;
-                            ivm.Image = new byte[0];
-                            ivm.IsLoading = true;
+                            var imageModel = Mvx.IocConstruct<CameraImageModel>();
+                            imageModel.Name = im.Name;
+                            imageModel.Date = im.Date;
+                            imageModel.Image = new byte[0];
+                            imageModel.IsLoading = true;
 
-                            ims.Add(ivm);
+                            ims.Add(imageModel);
                         }
                     }
 
