@@ -127,11 +127,11 @@ namespace Lantalia.DataServices.Facades.Demo.AppFacade
         {
             // The zone order is keyed by the location id as a string, while the system is looked
             // up with the raw id; both stores must agree on that form.
-            var syste= _demoService.GetEvoTouchSystem(settingsBaseRequest.LocationId);
+            var evoTouchSystem = _demoService.GetEvoTouchSystem(settingsBaseRequest.LocationId);
             var zones = _demoService.ZoneOrderForLocations(settingsBaseRequest.LocationId.ToString());
             // Zones are reordered by the stored index list, so the index list and the system's
             // zone list must describe the same zones.
-            var zoneList = ZoneUtils.OrderListFromIndices(zones.ZoneOrder, syste.Zones);
+            var zoneList = ZoneUtils.OrderListFromIndices(zones.ZoneOrder, evoTouchSystem.Zones);
 
             // The index parameter is unused; position in the output comes from the reordering
             // above.
