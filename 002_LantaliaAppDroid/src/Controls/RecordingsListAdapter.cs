@@ -110,11 +110,11 @@ namespace Lantalia.App.Droid.Controls
                 {
                     sectionedItems.TryGetValue(section, out var value);
                     _sectionLookup.Add(items.Count);
-                    var datehHeader = GetGroupHeader(section);
+                    var dateHeader = GetGroupHeader(section);
                     // The count of positions so far equals the flat index of this header, since
                     // the reverse lookup has one entry per row.
                     headerPositionDictionary.Add(_reverseSectionLookup.Count(), section);
-                    headerList.Add(datehHeader);
+                    headerList.Add(dateHeader);
                     // The <= is deliberate: it adds one entry for the header plus one for each
                     // item, so a date with 3 recordings fills 4 rows.
                     for (var i = 0; i <= value.Count; i++)
@@ -122,7 +122,7 @@ namespace Lantalia.App.Droid.Controls
                         _reverseSectionLookup.Add(sectionCount);
                     }
 
-                    items.Add(datehHeader);
+                    items.Add(dateHeader);
                     items.AddRange(value.Select(x => (object)x));
                     sectionCount++;
                 }
