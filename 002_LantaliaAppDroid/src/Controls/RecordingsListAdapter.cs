@@ -123,7 +123,7 @@ namespace Lantalia.App.Droid.Controls
                     }
 
                     items.Add(dateHeader);
-                    items.AddRange(value.Select(x => (object)x));
+                    items.AddRange(value);
                     sectionCount++;
                 }
 

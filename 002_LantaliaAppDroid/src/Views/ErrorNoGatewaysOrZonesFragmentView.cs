@@ -40,7 +40,7 @@ namespace Lantalia.App.Droid.Views
 
             var lt = notesView.FindViewById<RelativeLayout>(Resource.Id.my_gridV);
             var gridView= lt.FindViewById<MvxGridView>(Resource.Id.grid);
-            (gridView as GridView).NumColumns = ViewModel.ToolbarViewModel.ToolbarButtons.Count();
+            gridView.NumColumns = ViewModel.ToolbarViewModel.ToolbarButtons.Count();
 			return notesView;
 		}
 

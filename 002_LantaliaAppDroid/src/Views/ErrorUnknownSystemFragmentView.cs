@@ -44,7 +44,7 @@ namespace Lantalia.App.Droid.Views
 			ViewModel.CreateLocationSettingsSubscription();
 
             var errorControlsLayout = controlsLayout.FindViewById<RelativeLayout>(Resource.Id.errorControlsLayout);
-            var gridView = ((View)errorControlsLayout).FindViewById<MvxGridView>(Resource.Id.errorMessageContainer);
+            var gridView = errorControlsLayout.FindViewById<MvxGridView>(Resource.Id.errorMessageContainer);
             // One grid column per toolbar button, so all buttons sit in a single row.
             gridView.NumColumns = ViewModel.ToolbarViewModel.ToolbarButtons.Count();
 

@@ -980,7 +980,7 @@ namespace Lantalia.App.Core.ViewModels
                         // StringChosen, so the two lists must keep the same order.
                         var systemModeSettings =
                LocationSettings.SystemModesConfiguration.Select(
-                   config => (object)new SystemModeValueConverter().Convert(config.SystemMode, null, null, null)).ToList();            
+                   config => new SystemModeValueConverter().Convert(config.SystemMode, null, null, null)).ToList();            
             ShowViewModel<StringPickerRadioViewModel>(new StringPickerRadioViewModel.Parameters
             {
                 SerializedStrings = JsonConvert.SerializeObject(systemModeSettings),
@@ -1009,7 +1009,7 @@ namespace Lantalia.App.Core.ViewModels
                         {
                             var fanModeSettings =
                                 LocationSettings.AllowedFanModes.Select(
-                                    x => (object) new FanModeValueConverter().Convert(x, null, null, null)).ToList();
+                                    x => new FanModeValueConverter().Convert(x, null, null, null)).ToList();
 
                             ShowViewModel<StringPickerRadioViewModel>(new StringPickerRadioViewModel.Parameters
                             {
