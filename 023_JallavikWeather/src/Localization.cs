@@ -21,10 +21,10 @@ namespace Jallavik.Weather
                 Assembly assembly = typeof(Localization).GetTypeInfo().Assembly;
                 // For example, language "de" becomes resource suffix "_DE.json".
                 String resourceName = "Jallavik.Weather.Weather.Resources.WindSpeed_"+languageCode.ToUpper()+".json";
-                Stream steam;
+                Stream resourceStream;
                 // The first stream is only probed for existence; a missing language falls back to
                 // the English file.
-                if ((steam = assembly.GetManifestResourceStream(resourceName)) == null)
+                if ((resourceStream = assembly.GetManifestResourceStream(resourceName)) == null)
                 {
                 resourceName = "Jallavik.Weather.Weather.Resources.WindSpeed_EN.json";
                 }
