@@ -38,8 +38,7 @@ namespace Jallavik.Weather
                 List<WindDirection> windDirections = Newtonsoft.Json.JsonConvert.DeserializeObject<List<WindDirection>>(jsonString);
 
                 // First throws InvalidOperationException when no entry has this key.
-                var lls = windDirections.Where(w => w.DataCode == key).Select(w => w.Text).First();
-                return lls;
+                return windDirections.Where(w => w.DataCode == key).Select(w => w.Text).First();
             
         }
 

@@ -277,9 +277,7 @@ namespace Lantalia.DataServices.Facades.Models.Enums
 
             // Sorted by member name through ToString, not by display text, so the displayed labels
             // may appear out of alphabetical order.
-            var z = x.OrderBy(OrderByLanguage);
-
-            return z;
+            return x.OrderBy(OrderByLanguage);
         }
     }
 }
