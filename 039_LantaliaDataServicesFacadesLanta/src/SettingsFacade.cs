@@ -66,7 +66,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                               ILocationNotificationSettingsApi locationNotificationEmailApi,
                               ITemperatureControlSystemStatusApi temperatureControlSystemStatusApi,
                               IVendorDataApi vendorDataApi,
-                              ITemperatureZoneNameApi temoZoneNameApi,
+                              ITemperatureZoneNameApi temperatureZoneNameApi,
                               ILocationNotificationSettingsApi locationNotificationSettingsApi,
                               ILocationStatusApi locationStatusApi,
                               ILanguageService languageService,
@@ -84,7 +84,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
             _languageService = languageService;
             _temperatureControlSystemStatusApi = temperatureControlSystemStatusApi;
             _vendorDataApi = vendorDataApi;
-            _temperatureZoneNameApi = temoZoneNameApi;
+            _temperatureZoneNameApi = temperatureZoneNameApi;
         }
 
         public async Task<ResponseData<SystemNotificationResponse>> GetSystemNotificationSettings(SystemNotificationRequest request)
