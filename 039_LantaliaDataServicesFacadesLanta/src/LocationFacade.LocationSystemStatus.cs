@@ -289,7 +289,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                             // keyed by the location id. This is the user's saved zone order. If it
                             // cannot be read, the natural order is kept. Only a non-OK status is
                             // tolerated; other failures go to the outer catch.
-                            var result2 = await Reauthenticator(
+                            var zoneOrderResult = await Reauthenticator(
                                 async (accessToken) => await _vendorDataApi.GetVendorDataByUserIdAndVendorPrefixAndKeyAsync(
                                     accessToken,
                                     request.UserId,
@@ -298,12 +298,12 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                                 request.RefreshToken,
                                 request.AccessToken);
 
-                            if (result2.Result == ReauthenticationResult.Reauthenticated)
+                            if (zoneOrderResult.Result == ReauthenticationResult.Reauthenticated)
                             {
-                                response.ReauthenticatedResponseBuilder(result2.AccessToken, result2.RefreshToken);
+                                response.ReauthenticatedResponseBuilder(zoneOrderResult.AccessToken, zoneOrderResult.RefreshToken);
                             }
 
-                            var indicesResponse = result2.Response;
+                            var indicesResponse = zoneOrderResult.Response;
 
                             if (indicesResponse.StatusCode == (int)System.Net.HttpStatusCode.OK)
                             {
