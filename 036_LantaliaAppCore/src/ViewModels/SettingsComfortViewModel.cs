@@ -55,16 +55,16 @@ namespace Lantalia.App.Core.ViewModels
             }
         }
 
-        private int _alertGatewayCommunicationLost;
+        private int _alertTimeEvoHomeCommunicationLost;
         public int AlertTimeEvoHomeCommunicationLost
         {
             get
             {
-                return _alertGatewayCommunicationLost;
+                return _alertTimeEvoHomeCommunicationLost;
             }
             set
             {
-                SetProperty(ref _alertGatewayCommunicationLost, value);
+                SetProperty(ref _alertTimeEvoHomeCommunicationLost, value);
             }
         }
 
@@ -81,16 +81,16 @@ namespace Lantalia.App.Core.ViewModels
             }
         }
 
-        private int _alertTimeSend;
+        private int _alertTimeCommTaskFailure;
         public int AlertTimeCommTaskFailure
         {
             get
             {
-                return _alertTimeSend;
+                return _alertTimeCommTaskFailure;
             }
             set
             {
-                SetProperty(ref _alertTimeSend, value);
+                SetProperty(ref _alertTimeCommTaskFailure, value);
             }
         }
 

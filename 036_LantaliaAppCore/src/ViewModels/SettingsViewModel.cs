@@ -47,12 +47,9 @@ namespace Lantalia.App.Core.ViewModels
         private readonly IAnalyticsService _analyticsService;
         private readonly ISettingsFacade _settingsFacade;
         
-        /// <summary>
-        /// Despite its name, this field backs AlertTimeEvoHomeCommunicationLost.
-        /// </summary>
-        private int _alertGatewayCommunicationLost;
+        private int _alertTimeEvoHomeCommunicationLost;
         private int _alertThermostatAlert;
-        private int _alertTimeSend;
+        private int _alertTimeCommTaskFailure;
         private int _alertTimeGatewayCommLost;
         private int _descNotifyConnectionLostAfter;
         private int _descNotifySendFailsAfter;
@@ -88,10 +85,10 @@ namespace Lantalia.App.Core.ViewModels
 
         public int AlertTimeEvoHomeCommunicationLost
         {
-            get { return _alertGatewayCommunicationLost; }
+            get { return _alertTimeEvoHomeCommunicationLost; }
             set
             {
-                _alertGatewayCommunicationLost = value;
+                _alertTimeEvoHomeCommunicationLost = value;
                 RaisePropertyChanged(() => AlertTimeEvoHomeCommunicationLost);
             }
         }
@@ -108,10 +105,10 @@ namespace Lantalia.App.Core.ViewModels
 
         public int AlertTimeCommTaskFailure
         {
-            get { return _alertTimeSend; }
+            get { return _alertTimeCommTaskFailure; }
             set
             {
-                _alertTimeSend = value;
+                _alertTimeCommTaskFailure = value;
                 RaisePropertyChanged(() => AlertTimeCommTaskFailure);
             }
         }
