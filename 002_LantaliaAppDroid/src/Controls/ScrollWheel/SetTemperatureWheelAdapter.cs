@@ -21,7 +21,7 @@ namespace Lantalia.App.Droid.Controls.ScrollWheel
         private readonly decimal _maxValue;
         private readonly decimal _increment;
         private readonly string _format;
-        private readonly bool _descendingOrder;
+        private readonly bool _ascendingOrder;
 
         public SetTemperatureWheelAdapter(
             Context context,
@@ -29,23 +29,22 @@ namespace Lantalia.App.Droid.Controls.ScrollWheel
             decimal maxValue,
             decimal increment,
             string format = "0.0°",
-            bool descendingOrder = true)
+            bool ascendingOrder = true)
             : base(context)
         {
             _minValue = minValue;
             _maxValue = maxValue;
             _format = format;
             _increment = increment;
-            _descendingOrder = descendingOrder;
+            _ascendingOrder = ascendingOrder;
         }
 
         public decimal GetValue(int index)
         {
             if (index >= 0 && index < getItemsCount())
             {
-                // The flag is named descending but true yields ascending values: with min 5, max
-                // 30, step 0.5, index 2 gives 6.0; false gives 29.0.
-                return _descendingOrder ? _minValue + (index * _increment) : _maxValue - (index * _increment);
+                // With min 5, max 30, step 0.5, index 2 gives 6.0; in descending order, 29.0.
+                return _ascendingOrder ? _minValue + (index * _increment) : _maxValue - (index * _increment);
             }
             return 0M;
         }
@@ -56,7 +55,7 @@ namespace Lantalia.App.Droid.Controls.ScrollWheel
             // Rounds to the nearest step, e.g. 21.3 with min 5 and step 0.5 gives index 33 (32.6
             // rounded).
             var calculatedIndex = Convert.ToInt32((value - _minValue) / _increment);
-            if (_descendingOrder)
+            if (_ascendingOrder)
             {
                 if (value < GetValue(0))
                 {
