@@ -362,7 +362,7 @@ namespace Lantalia.App.Core.ViewModels.Security
 		            {
 			            AccessToken = CoreConfigSettings.CurrentLocationSecurityAccessTokenInMemory,
 						DeviceId = camera.Id,
-			            DateFrom = timeOfCheck.AddHours(-2),		 //as per SCOTT-2277 timezones returned may not be accurate so extending polling to cover 2hrs
+			            DateFrom = timeOfCheck.AddHours(-2),		 //timezones returned may not be accurate so extending polling to cover 2hrs
 			            DateTo = DateTime.Now
 		            });
 
