@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests.ApiWrapper
 {
     /// <summary>
-    /// Runs the wrapper's requests through the real RestSharp layer (018) against a one-shot
+    /// Runs the wrapper's requests through the real RestSharp layer (RestSharp.Full) against a one-shot
     /// HttpListener on 127.0.0.1. The client factory sends to the listener and keeps the domain
     /// that Helper asked for.
     /// </summary>
