@@ -337,14 +337,18 @@ namespace Lantalia.App.Core.ViewModels.Security
 
 	        DateTime timeOfCheck = DateTime.Now;
 
-	        var initialResponse = await _securityCameraFacade.GetIndividualCameraRecordings(
-		        new Honeywell.DataServices.Tc.Facade.Models.Cameras.Request.CameraRecordingsRequest()
-		        {
-			        AccessToken = CoreConfigSettings.CurrentLocationSecurityAccessTokenInMemory,
-			        DeviceId = camera.Id,
-			        DateFrom = timeOfCheck.AddHours(-2),
-			        DateTo = timeOfCheck
-		        });
+	        // Each request asks for the whole window, from two hours before timeOfCheck up to dateTo.
+	        Task<Honeywell.DataServices.Common.Facades.Models.ResponseData<Honeywell.DataServices.Tc.Facade.Models.Cameras.Response.CameraRecordingsResponse>> GetRecordings(DateTime dateTo) =>
+		        _securityCameraFacade.GetIndividualCameraRecordings(
+		            new Honeywell.DataServices.Tc.Facade.Models.Cameras.Request.CameraRecordingsRequest()
+		            {
+			            AccessToken = CoreConfigSettings.CurrentLocationSecurityAccessTokenInMemory,
+						DeviceId = camera.Id,
+			            DateFrom = timeOfCheck.AddHours(-2),		 //timezones returned may not be accurate so extending polling to cover 2hrs
+			            DateTo = dateTo
+		            });
+
+	        var initialResponse = await GetRecordings(timeOfCheck);
 	        if (initialResponse != null && initialResponse.Status == Honeywell.DataServices.Common.Facades.Models.ResponseStatus.OK && initialResponse.Content != null)
 		        initialRecordings.AddRange(initialResponse.Content.CameraRecordings.Select(rec => new Tuple<int, DateTime>(rec.SetId, timeOfCheck)));
 
@@ -355,16 +359,8 @@ namespace Lantalia.App.Core.ViewModels.Security
             // another poll.
             while (!captureDetected)
             {
-	           // Each poll asks again for the whole window, from two hours before timeOfCheck up
-	           // to the current time.
-	           var response = await _securityCameraFacade.GetIndividualCameraRecordings(
-		            new Honeywell.DataServices.Tc.Facade.Models.Cameras.Request.CameraRecordingsRequest()
-		            {
-			            AccessToken = CoreConfigSettings.CurrentLocationSecurityAccessTokenInMemory,
-						DeviceId = camera.Id,
-			            DateFrom = timeOfCheck.AddHours(-2),		 //timezones returned may not be accurate so extending polling to cover 2hrs
-			            DateTo = DateTime.Now
-		            });
+	           // Each poll asks again for the whole window, up to the current time.
+	           var response = await GetRecordings(DateTime.Now);
 
                if (response != null)
                {
