@@ -92,12 +92,7 @@ namespace Tests.Jobs
             using (new CloudServices(seed => seed["comfort"]["account"]["vendorData"][0]["Value"] = "{\"Locations\": [{\"LocationId\": \"2001\", \"SecurityUsername\": \"alex.security\", " +
                 "\"Config\": {\"SeenSmartConnectionInfo\": true, \"SmartConnections\": [{\"armed\": \"Fireplace\"}, {\"disarmed\": \"Away\"}]}}]}"))
             {
-                var (session, output) = SignIn("tap SECURITY",
-                    "set SecurityTab.SecurityLoginModel.Username alex.security", "set SecurityTab.SecurityLoginModel.Password Safe-Home-1",
-                    "tap SecurityTab.SecurityLoginModel.ValidateUser", "set SecurityTab.SecurityPinModel.Pin 1234");
-                var security = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).SecurityTab;
-                Until(session, () => security.SecurityPinModel.PinStatus == Lantalia.App.Core.Enums.PinViewStatus.ConfirmPin);
-                Run(session, "set SecurityTab.SecurityPinModel.Pin 1234");
+                var (session, output, security) = SecuritySignIn();
                 Until(session, () => security.SecurityDashboardModel.IsActive);
 
                 Run(session, "tap SETTINGS", "tap SettingsTab.SmartConnectionNavigation 2001");
@@ -167,12 +162,7 @@ namespace Tests.Jobs
         {
             using (new CloudServices())
             {
-                var (session, output) = SignIn("tap SECURITY",
-                    "set SecurityTab.SecurityLoginModel.Username alex.security", "set SecurityTab.SecurityLoginModel.Password Safe-Home-1",
-                    "tap SecurityTab.SecurityLoginModel.ValidateUser", "set SecurityTab.SecurityPinModel.Pin 1234");
-                var security = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).SecurityTab;
-                Until(session, () => security.SecurityPinModel.PinStatus == Lantalia.App.Core.Enums.PinViewStatus.ConfirmPin);
-                Run(session, "set SecurityTab.SecurityPinModel.Pin 1234");
+                var (session, output, security) = SecuritySignIn();
                 Until(session, () => security.SecurityDashboardModel.Cameras?.Count == 2);
 
                 Run(session, $"tap {Dashboard}.AllCamerasClickCommand");

@@ -120,12 +120,7 @@ namespace Tests.Jobs
         {
             using (new CloudServices())
             {
-                var (session, output) = SignIn("tap SECURITY",
-                    "set SecurityTab.SecurityLoginModel.Username alex.security", "set SecurityTab.SecurityLoginModel.Password Safe-Home-1", "tap SecurityTab.SecurityLoginModel.ValidateUser",
-                    "set SecurityTab.SecurityPinModel.Pin 1234");
-                var security = ((LocationTabBarControllerViewModel)session.Screen).SecurityTab;
-                Until(session, () => security.SecurityPinModel.PinStatus == PinViewStatus.ConfirmPin);
-                session.Execute("set SecurityTab.SecurityPinModel.Pin 1234");
+                var (session, output, security) = SecuritySignIn();
                 Until(session, () => security.SecurityDashboardModel.IsActive);
                 // The data-sharing question the tab bar asks outside demo mode, if it is up.
                 if (output.ToString().Contains("dialog: Your privacy"))

@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Lantalia.App.Core.Enums;
+using Lantalia.App.Core.ViewModels;
+using Lantalia.App.Core.ViewModels.Security;
 using Lantalia.Host;
 using Xunit;
 
@@ -34,6 +37,21 @@ namespace Tests.Jobs
         /// <summary>A fresh install started and the stand-in's seed account signed in, then the given lines typed.</summary>
         public static (Session Session, StringWriter Output) SignIn(params string[] lines) =>
             Start(new[] { "set Username alex@example.com", "set Password Warm-Home-1", "tap ValidateUser" }.Concat(lines).ToArray());
+
+        /// <summary>
+        /// The seed account signed in, then on the security tab the stand-in's security account
+        /// logged in and the PIN 1234 made (typed, then confirmed).
+        /// </summary>
+        public static (Session Session, StringWriter Output, SecurityViewModel Security) SecuritySignIn()
+        {
+            var (session, output) = SignIn("tap SECURITY",
+                "set SecurityTab.SecurityLoginModel.Username alex.security", "set SecurityTab.SecurityLoginModel.Password Safe-Home-1",
+                "tap SecurityTab.SecurityLoginModel.ValidateUser", "set SecurityTab.SecurityPinModel.Pin 1234");
+            var security = Assert.IsType<LocationTabBarControllerViewModel>(session.Screen).SecurityTab;
+            Until(session, () => security.SecurityPinModel.PinStatus == PinViewStatus.ConfirmPin);
+            Run(session, "set SecurityTab.SecurityPinModel.Pin 1234");
+            return (session, output, security);
+        }
 
         public static void Run(Session session, params string[] lines) => session.Run(new StringReader(string.Join("\n", lines)));
 

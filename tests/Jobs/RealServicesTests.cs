@@ -239,11 +239,7 @@ namespace Tests.Jobs
         {
             using (new CloudServices(seed => seed["security"]["pictureSets"].AsArray().RemoveAt(1)))
             {
-                var (session, _) = SignIn("tap SECURITY", "set SecurityTab.SecurityLoginModel.Username alex.security",
-                    "set SecurityTab.SecurityLoginModel.Password Safe-Home-1", "tap SecurityTab.SecurityLoginModel.ValidateUser", "set SecurityTab.SecurityPinModel.Pin 1234");
-                var security = TabBar(session).SecurityTab;
-                Until(session, () => security.SecurityPinModel.PinStatus == PinViewStatus.ConfirmPin);
-                session.Execute("set SecurityTab.SecurityPinModel.Pin 1234");
+                var (session, _, security) = SecuritySignIn();
                 var dashboard = security.SecurityDashboardModel;
                 Until(session, () => dashboard.Cameras?.Count == 2);
                 Assert.Equal(new[] { "Hall camera", "Garden camera" }, dashboard.Cameras.Select(c => c.Item.Name));
