@@ -109,6 +109,28 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void AComfortModeUntilADateIsSetAtALocationWithoutDaylightSaving()
+        {
+            // A location an hour east of UTC that does not switch to summer time.
+            using (var cloud = new CloudServices(seed =>
+            {
+                var info = seed["comfort"]["locations"][0]["installationInfo"]["LocationInfo"];
+                info["UseDaylightSaveSwitching"] = false;
+                info["TimeZone"]["OffsetMinutes"] = 60;
+                info["TimeZone"]["CurrentOffsetMinutes"] = 60;
+                info["TimeZone"]["SupportsDaylightSaving"] = false;
+            }))
+            {
+                var (session, _) = SignIn();
+                session.Run(new StringReader("tap ComfortSingleZoneTab.QuickActions.1.ItemPressed\ntap SetUntilClicked\ntap SaveClick\n"));
+
+                Assert.True(cloud.Received("PUT /emea/api/v1/temperatureControlSystem/4001/mode -> 201"));
+                var comfort = TabBar(session).ComfortSingleZoneTab;
+                Until(session, () => comfort.QuickActionType == QuickActionType.Away);
+            }
+        }
+
+        [Fact]
         public void HotWaterTurnedOnComesBackFromTheService()
         {
             // An evohome touch controller: the location is a zone list with a hot water row.

@@ -557,7 +557,7 @@ namespace Lantalia.App.Core.ViewModels
                 UTCTime = DateUtils.DaylightSavingTime(localTime, Convert.ToDouble(offsetMinutes));
             }
             else {
-                UTCTime = new DateTimeOffset(localTime, TimeSpan.FromMinutes(Convert.ToDouble(offsetMinutes))).UtcDateTime;
+                UTCTime = new DateTimeOffset(DateTime.SpecifyKind(localTime, DateTimeKind.Unspecified), TimeSpan.FromMinutes(Convert.ToDouble(offsetMinutes))).UtcDateTime;
             }
 
             return UTCTime;
