@@ -321,3 +321,55 @@ namespace Tests.Core
         }
     }
 }
+
+namespace Tests.Core
+{
+    using Honeywell.DataServices.Common.Facades.Models;
+    using Lantalia.DataServices.Facades.Models.Enums;
+    using Lantalia.DataServices.Facades.Models.Models;
+    using Lantalia.DataServices.Facades.Models.RequestResponses.App;
+
+    [Collection("Mvx")]
+    public class QuickActionSaveTests
+    {
+        private readonly List<DateTime?> _sent = new List<DateTime?>();
+
+        /// <summary>Refuses the first request with a server error and takes the ones after it.</summary>
+        private class RefusingOnce : IQuickActionsFacade
+        {
+            private readonly List<DateTime?> _sent;
+            public RefusingOnce(List<DateTime?> sent) { _sent = sent; }
+            public Task<ResponseData<CommTask>> PutQuickActionByLocationId(QuickActionRequestPutBySystemId request)
+            {
+                _sent.Add(request.QuickActionNextTime);
+                return Task.FromResult(_sent.Count == 1
+                    ? new ResponseData<CommTask> { Status = ResponseStatus.Failure, ErrorResponse = new List<ErrorResponse> { new ErrorResponse { Code = ErrorCode.UnknownError } } }
+                    : new ResponseData<CommTask> { Status = ResponseStatus.Success, Content = new CommTask { Id = "1" } });
+            }
+        }
+
+        /// <summary>
+        /// At a location an hour east of UTC, Save pressed again after the server refused it sends
+        /// the same until time as the first.
+        /// </summary>
+        [Fact]
+        public void SaveAgainAfterAFailureSendsTheSameTime()
+        {
+            CoreSetup.Start();
+            Mvx.RegisterSingleton<IQuickActionsFacade>(new RefusingOnce(_sent));
+            var location = Mvx.Resolve<ILocationSettings>();
+            location.SystemModesConfiguration = new List<SystemModeConfiguration> { new SystemModeConfiguration { SystemMode = QuickActionType.DayOff, CanBePermanent = true, CanBeTemporary = true } };
+            location.TimeOffsetMinutes = 60;
+            location.UsingDayLightSaving = true;
+            var viewModel = Mvx.IocConstruct<QuickActionsSettingsViewModel>();
+            viewModel.Init(new QuickActionsSettingsViewModel.Parameters { QuickActionType = QuickActionType.DayOff });
+
+            viewModel.SetUntilClicked.Execute(null);
+            viewModel.SaveClick.Execute(null);
+            viewModel.SaveClick.Execute(null);
+
+            Assert.Equal(2, _sent.Count);
+            Assert.Equal(_sent[0], _sent[1]);
+        }
+    }
+}

@@ -381,8 +381,8 @@ namespace Lantalia.App.Core.ViewModels
                 // SetValidCultureToCurrentThread, so the text is parsed back with the same format
                 // and CurrentUICulture. AssumeUniversal together with AdjustToUniversal gives a
                 // Utc-kind value with no shift, so the chosen day stays unchanged. For example, "5
-                // March 2024" becomes 5 March 00:00 with Kind Utc. The value is still location
-                // wall-clock time until SaveClick converts it.
+                // March 2024" becomes 5 March 00:00 with Kind Utc. The value stays location
+                // wall-clock time; SaveClick sends it converted.
                 var date = DateTime.ParseExact(obj.Value, DateFormat, CultureInfo.CurrentUICulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
                 SetUntilDate = date;
                 SetUntilText = date.ToString(ShortDateFormat);
@@ -572,17 +572,19 @@ namespace Lantalia.App.Core.ViewModels
                     IsHudDisplayed = true;
                     try
                     {
-                        // After this assignment SetUntilDate holds UTC, not picker time. A null
-                        // date, meaning permanent, is sent unchanged.
+                        // SetUntilDate keeps the picker time, so Save pressed again after a
+                        // failure sends the same time. A null date, meaning permanent, is sent
+                        // unchanged.
+                        DateTime? untilDate = SetUntilDate;
                         if (SetUntilDate.HasValue)
                         {
                             // Convert the new date from local timezone to UTC 
-                           SetUntilDate = GetUTCTimeFromPickerTime(_locationSettings.TimeOffsetMinutes);
+                           untilDate = GetUTCTimeFromPickerTime(_locationSettings.TimeOffsetMinutes);
                         }
 
 					    // PutQuickAction clears the HUD itself once a Success or Failure response
 					    // arrives. This catch only covers errors thrown before its first await.
-					    PutQuickAction(QuickActionType, SetUntilDate);
+					    PutQuickAction(QuickActionType, untilDate);
                     }
                     catch (Exception ex)
                     {
