@@ -373,3 +373,25 @@ namespace Tests.Core
         }
     }
 }
+
+namespace Tests.Core
+{
+    using Lantalia.App.Core.Helpers;
+
+    [Collection("Mvx")]
+    public class DateUtilsTests
+    {
+        /// <summary>
+        /// At a location an hour east of UTC, a day after this year's October switch takes the
+        /// winter hour, an hour apart from the day before it.
+        /// </summary>
+        [Fact]
+        public void TheDaylightSavingSwitchMovesByTheOffsetInMinutes()
+        {
+            var lastOfOctober = new DateTime(DateTime.UtcNow.Year, 10, 31, 12, 0, 0);
+            var octoberSwitch = lastOfOctober.AddDays(-(int)lastOfOctober.DayOfWeek);
+
+            Assert.Equal(60, DateUtils.DayLightSavingOffset(octoberSwitch.AddDays(-1), 60) - DateUtils.DayLightSavingOffset(octoberSwitch.AddDays(1), 60));
+        }
+    }
+}

@@ -51,12 +51,11 @@ namespace Lantalia.App.Core.Helpers
         /// <param name="offsetMinutes">Offset with GMT0.</param> 
         public static int DayLightSavingOffset(DateTime setTime, double offsetMinutes)
         {
-            // Offset is given in minutes but added as hours, so 60 shifts the boundaries by 60
-            // hours.
-            DateTime start = new DateTime(DateTime.UtcNow.Year, 3, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddHours(offsetMinutes);
-            DateTime end = new DateTime(DateTime.UtcNow.Year, 10, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddHours(offsetMinutes);
-            DateTime start2 = new DateTime(DateTime.UtcNow.Year, 3, 1).AddYears(1).GetLastDayOfMonth(DayOfWeek.Sunday).AddHours(offsetMinutes);
-            DateTime testTime = DateTime.UtcNow.AddHours(offsetMinutes);
+            // The boundaries and now are moved by the offset, in minutes.
+            DateTime start = new DateTime(DateTime.UtcNow.Year, 3, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddMinutes(offsetMinutes);
+            DateTime end = new DateTime(DateTime.UtcNow.Year, 10, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddMinutes(offsetMinutes);
+            DateTime start2 = new DateTime(DateTime.UtcNow.Year, 3, 1).AddYears(1).GetLastDayOfMonth(DayOfWeek.Sunday).AddMinutes(offsetMinutes);
+            DateTime testTime = DateTime.UtcNow.AddMinutes(offsetMinutes);
 
             // Set true before the last Sunday in March, or from the last Sunday in October until
             // March of the next year, which is the winter part of the year.
@@ -85,10 +84,10 @@ namespace Lantalia.App.Core.Helpers
         {
             // Same boundaries and comparison as DayLightSavingOffset; the years come from the
             // current UTC year, not from setTime.
-            DateTime start = new DateTime(DateTime.UtcNow.Year, 3, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddHours(offsetMinutes);
-            DateTime end = new DateTime(DateTime.UtcNow.Year, 10, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddHours(offsetMinutes);
-            DateTime start2 = new DateTime(DateTime.UtcNow.Year, 3, 1).AddYears(1).GetLastDayOfMonth(DayOfWeek.Sunday).AddHours(offsetMinutes);
-            DateTime testTime = DateTime.UtcNow.AddHours(offsetMinutes);
+            DateTime start = new DateTime(DateTime.UtcNow.Year, 3, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddMinutes(offsetMinutes);
+            DateTime end = new DateTime(DateTime.UtcNow.Year, 10, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddMinutes(offsetMinutes);
+            DateTime start2 = new DateTime(DateTime.UtcNow.Year, 3, 1).AddYears(1).GetLastDayOfMonth(DayOfWeek.Sunday).AddMinutes(offsetMinutes);
+            DateTime testTime = DateTime.UtcNow.AddMinutes(offsetMinutes);
 
             bool isDaylightSaving = (testTime < start || (testTime >= end && testTime < start2));
             bool setTimeIsDaylightSaving = (setTime < start || (setTime >= end && setTime < start2));
@@ -127,10 +126,10 @@ namespace Lantalia.App.Core.Helpers
         public static int DaylightSavingOffsetToBeAdded(DateTime setTime, double offsetMinutes)
         {
             // Same calculation as DayLightSavingOffset, returning the correction in minutes.
-            DateTime start = new DateTime(DateTime.UtcNow.Year, 3, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddHours(offsetMinutes);
-            DateTime end = new DateTime(DateTime.UtcNow.Year, 10, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddHours(offsetMinutes);
-            DateTime start2 = new DateTime(DateTime.UtcNow.Year, 3, 1).AddYears(1).GetLastDayOfMonth(DayOfWeek.Sunday).AddHours(offsetMinutes);
-            DateTime testTime = DateTime.UtcNow.AddHours(offsetMinutes);
+            DateTime start = new DateTime(DateTime.UtcNow.Year, 3, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddMinutes(offsetMinutes);
+            DateTime end = new DateTime(DateTime.UtcNow.Year, 10, 1).GetLastDayOfMonth(DayOfWeek.Sunday).AddMinutes(offsetMinutes);
+            DateTime start2 = new DateTime(DateTime.UtcNow.Year, 3, 1).AddYears(1).GetLastDayOfMonth(DayOfWeek.Sunday).AddMinutes(offsetMinutes);
+            DateTime testTime = DateTime.UtcNow.AddMinutes(offsetMinutes);
 
             bool isDaylightSaving = (testTime < start || (testTime >= end && testTime < start2));
             bool setTimeIsDaylightSaving = (setTime < start || (setTime >= end && setTime < start2));
