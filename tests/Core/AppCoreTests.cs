@@ -393,5 +393,17 @@ namespace Tests.Core
 
             Assert.Equal(60, DateUtils.DayLightSavingOffset(octoberSwitch.AddDays(-1), 60) - DateUtils.DayLightSavingOffset(octoberSwitch.AddDays(1), 60));
         }
+
+        /// <summary>
+        /// A time at the location given as device time comes back in UTC by the location's offset
+        /// (now, so no daylight-saving correction), whatever the device's own zone.
+        /// </summary>
+        [Fact]
+        public void DaylightSavingTimeTakesOffTheLocationOffsetFromADeviceTime()
+        {
+            var locationNow = DateTime.SpecifyKind(DateTime.UtcNow.AddMinutes(90), DateTimeKind.Local);
+
+            Assert.Equal(locationNow.AddMinutes(-90), DateUtils.DaylightSavingTime(locationNow, 90));
+        }
     }
 }

@@ -107,13 +107,12 @@ namespace Lantalia.App.Core.Helpers
             }
             else
             {
-                // Other kinds go through DateTimeOffset; its .DateTime drops the offset and keeps
-                // the clock value unchanged.
-                universalTime = new DateTimeOffset(setTime, TimeSpan.FromMinutes(offsetMinutes + timeOffsetMinutes)).DateTime;
+                // Other kinds go through DateTimeOffset as a plain clock value at the location's
+                // offset; its .UtcDateTime removes that offset.
+                universalTime = new DateTimeOffset(DateTime.SpecifyKind(setTime, DateTimeKind.Unspecified), TimeSpan.FromMinutes(offsetMinutes + timeOffsetMinutes)).UtcDateTime;
             }
 
-            // ToUniversalTime treats Unspecified or Local values as device-local time, so the
-            // result depends on the device time zone.
+            // Both branches give a Utc value, which ToUniversalTime leaves as it is.
             return universalTime.ToUniversalTime();
         }
 
