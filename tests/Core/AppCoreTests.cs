@@ -405,5 +405,21 @@ namespace Tests.Core
 
             Assert.Equal(locationNow.AddMinutes(-90), DateUtils.DaylightSavingTime(locationNow, 90));
         }
+
+        /// <summary>
+        /// An hour east of UTC, without daylight saving: a time at the location loses the hour, a
+        /// time already in UTC stays as it is.
+        /// </summary>
+        [Fact]
+        public void ConvertTimeToUtcTakesOffTheOffsetOnlyFromALocationTime()
+        {
+            CoreSetup.Start();
+            var location = Mvx.Resolve<ILocationSettings>();
+            location.TimeOffsetMinutes = 60;
+            location.UsingDayLightSaving = false;
+
+            Assert.Equal(new DateTime(2030, 1, 1, 11, 0, 0), DateUtils.ConvertTimeToUtc(new DateTime(2030, 1, 1, 12, 0, 0)));
+            Assert.Equal(new DateTime(2030, 1, 1, 12, 0, 0), DateUtils.ConvertTimeToUtc(new DateTime(2030, 1, 1, 12, 0, 0, DateTimeKind.Utc)));
+        }
     }
 }

@@ -8,25 +8,14 @@ namespace Lantalia.App.Core.Helpers
     public static class DateUtils
     {
         /// <summary>
-        /// Adds the location's offset for local times, adjusted by the daylight-saving helper when
-        /// the location uses it.
+        /// Takes the location's offset off local times, adjusted by the daylight-saving helper when
+        /// the location uses it. A time already in UTC is returned as it is.
         /// </summary>
         public static DateTime ConvertTimeToUtc(DateTime time)
         {
             if (time.Kind == DateTimeKind.Utc)
             {
-                // Custom format "zzzzz" produces the offset with its sign; only the first
-                // character, "+" or "-", is read to choose the direction.
-                string pattern = "zzzzz";
-                string timeOffset = time.ToString(pattern);
-
-                int minutes = Mvx.Resolve<ILocationSettings>().TimeOffsetMinutes;
-                if (timeOffset.Substring(0, 1) == "+")
-                {
-                    return time.AddMinutes(Convert.ToDouble(minutes));
-                }
-
-                return time.AddMinutes(-Convert.ToDouble(minutes));
+                return time;
             }
 
             int timeOffsetMinutes = Mvx.Resolve<ILocationSettings>().TimeOffsetMinutes;
@@ -38,7 +27,7 @@ namespace Lantalia.App.Core.Helpers
 
             // Offset and daylight-saving correction are both minutes; for example an offset of 60
             // and a correction of -60 leave the time unchanged.
-            DateTime universalTime = time.AddMinutes(timeOffsetMinutes + dayLightSavingOffsetMinutes);
+            DateTime universalTime = time.AddMinutes(-(timeOffsetMinutes + dayLightSavingOffsetMinutes));
 
             return universalTime;
         }
