@@ -114,8 +114,6 @@ namespace Lantalia.App.Droid.Views
 
         private void WheelSelectHotWaterOnScrollingUpdateEvent(int index)
         {
-            var currentValue = _wheelAdapter.GetValue(index);
-
             // Events raised after dismissal are ignored so a closed dialog does not alter the view
             // model.
             if (_dismissed)
@@ -123,6 +121,7 @@ namespace Lantalia.App.Droid.Views
                 return;
             }
 
+            var currentValue = _wheelAdapter.GetValue(index);
             ViewModel.HotWaterStatusText = currentValue;
             ViewModel.HotWaterStatus = index == 0 ? DhwStatus.TemporaryOverride : DhwStatus.FollowSchedule;
 
