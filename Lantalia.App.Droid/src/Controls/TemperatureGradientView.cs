@@ -28,8 +28,8 @@ namespace Lantalia.App.Droid.Controls
         /// </summary>
         private long animationStartTime;
         /// <summary>
-        /// Both temperature setters write this colour, so the single fill shows whichever
-        /// temperature was set or faded to last.
+        /// Both temperature setters write this colour unless the other temperature is the only one
+        /// shown, so the single fill shows whichever shown temperature was set or faded to last.
         /// </summary>
         private Color currentSingleColor;
         private Color animStartColor;
@@ -123,7 +123,7 @@ namespace Lantalia.App.Droid.Controls
                 else
                 {
                     _temperature1 = value;
-                    if (_temperature1 != null)
+                    if (_temperature1 != null && !_showTemperature2Only)
                     {
                         currentSingleColor = new Color(TemperatureColorService.GetStartGradientColorForTemperature(((Double)_temperature1)));
                         Invalidate();
@@ -153,7 +153,7 @@ namespace Lantalia.App.Droid.Controls
                 else
                 {
                     _temperature2 = value;
-                    if (_temperature2 != null)
+                    if (_temperature2 != null && !_showTemperature1Only)
                     {
                         currentSingleColor = new Color(TemperatureColorService.GetStartGradientColorForTemperature(((Double)_temperature2)));
                         Invalidate();
