@@ -164,6 +164,15 @@ namespace Tests.Core
             public Task<ResponseBase> SetHotWater(SetTempRequest r) => Ok("HotWater", r);
         }
 
+        /// <summary>A zone facade whose requests throw, as a request that never goes out.</summary>
+        private class ThrowingZoneFacade : IZoneFacade
+        {
+            public Task<ResponseBase> SetHeatAndCoolZoneTemp(SetTempRequest r) => throw new TimeoutException();
+            public Task<ResponseBase> SetHeatZoneTemp(SetTempRequest r) => throw new TimeoutException();
+            public Task<ResponseBase> SetCoolZoneTemp(SetTempRequest r) => throw new TimeoutException();
+            public Task<ResponseBase> SetHotWater(SetTempRequest r) => throw new TimeoutException();
+        }
+
         private class OneSchedule : ISchedulingFacade
         {
             private static ScheduleZone Zone(string id, params int[] minutes) => new ScheduleZone
@@ -211,10 +220,10 @@ namespace Tests.Core
             Assert.Equal("13:30", viewModel.SetUntilTime);
         }
 
-        private SetTemperatureViewModel Open(QuickActionType systemMode, bool permanent = false)
+        private SetTemperatureViewModel Open(QuickActionType systemMode, bool permanent = false, IZoneFacade zoneFacade = null)
         {
             CoreSetup.Start();
-            Mvx.RegisterSingleton<IZoneFacade>(new RecordingZoneFacade(_sent));
+            Mvx.RegisterSingleton<IZoneFacade>(zoneFacade ?? new RecordingZoneFacade(_sent));
             // As a loaded location leaves it.
             Mvx.Resolve<ILocationSettings>().SystemModesConfiguration = new List<Lantalia.DataServices.Facades.Models.Models.SystemModeConfiguration>();
             var viewModel = Mvx.IocConstruct<SetTemperatureViewModel>();
@@ -266,6 +275,19 @@ namespace Tests.Core
             Assert.Equal(20m, _sent[1].Request.TargetHeatTemperature);
             Assert.Equal(24m, _sent[1].Request.TargetCoolTemperature);
             Assert.Equal(SetpointStatus.FollowSchedule, _sent[2].Request.Status);
+        }
+
+        /// <summary>
+        /// A save whose request throws ends with the save's own task: nothing is thrown on the
+        /// app's thread. That task is collected here, while this test's logger takes the app's
+        /// report of its unobserved exception.
+        /// </summary>
+        [Fact]
+        public void ASaveWhoseRequestThrowsThrowsNothingOnTheAppsThread()
+        {
+            Open(QuickActionType.Auto, zoneFacade: new ThrowingZoneFacade()).SaveButtonClicked.Execute(null);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
     }
 }

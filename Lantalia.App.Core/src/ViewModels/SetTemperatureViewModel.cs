@@ -307,7 +307,7 @@ namespace Lantalia.App.Core.ViewModels
                 default:
                     // A heat target of exactly 0.0 sends Off instead of TemporaryOverride. A null
                     // target is not equal to 0.0, so it is sent as TemporaryOverride.
-                    SetTempWithMethod(_zoneFacade.SetHeatZoneTemp, new SetTempRequest
+                    await SetTempWithMethod(_zoneFacade.SetHeatZoneTemp, new SetTempRequest
                     {
                         AccessToken = CoreConfigSettings.AccessTokenInMemory,
                         RefreshToken = LocalDataStore.GetCurrentRefreshToken(),
@@ -319,7 +319,7 @@ namespace Lantalia.App.Core.ViewModels
                     });
                     break;
                 case QuickActionType.CoolTemperatureSetPoint:
-                    SetTempWithMethod(_zoneFacade.SetCoolZoneTemp, new SetTempRequest
+                    await SetTempWithMethod(_zoneFacade.SetCoolZoneTemp, new SetTempRequest
                     {
                         AccessToken = CoreConfigSettings.AccessTokenInMemory,
                         RefreshToken = LocalDataStore.GetCurrentRefreshToken(),
@@ -333,7 +333,7 @@ namespace Lantalia.App.Core.ViewModels
                 // The deadband is kept by the view between the two wheels. Status is Off only when
                 // both targets are exactly 0.0; if either is non-zero, it is TemporaryOverride.
                 case QuickActionType.HeatCoolTemperatureSetPoint:
-                    SetTempWithMethod(_zoneFacade.SetHeatAndCoolZoneTemp, new SetTempRequest
+                    await SetTempWithMethod(_zoneFacade.SetHeatAndCoolZoneTemp, new SetTempRequest
                     {
                         AccessToken = CoreConfigSettings.AccessTokenInMemory,
                         RefreshToken = LocalDataStore.GetCurrentRefreshToken(),
@@ -352,7 +352,7 @@ namespace Lantalia.App.Core.ViewModels
         /// Shared by all three set paths. On Ok, any reauthenticated tokens are stored before the
         /// success handling runs.
         /// </summary>
-        private async void SetTempWithMethod(Func<Lantalia.DataServices.Facades.Models.SetTempRequest, Task<ResponseBase>> setHeatOrCoolTempMethod, SetTempRequest setTempRequest)
+        private async Task SetTempWithMethod(Func<Lantalia.DataServices.Facades.Models.SetTempRequest, Task<ResponseBase>> setHeatOrCoolTempMethod, SetTempRequest setTempRequest)
         {
             // A permanent hold (PermanentClicked) is sent with no until time.
             if (HoldTemperaturePermanently && setTempRequest.Status == SetpointStatus.TemporaryOverride)
