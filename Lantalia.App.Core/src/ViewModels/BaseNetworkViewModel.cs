@@ -17,6 +17,8 @@ namespace Lantalia.App.Core.ViewModels
         private readonly IRequestIdService _requestIdService;
         private int _activeRequestCount;
         private readonly List<int> _activeRequestIds = new List<int>();
+        // Held so the messenger's weak subscription lives as long as this view model.
+        private readonly MvxSubscriptionToken _apiGeneralErrorToken;
 
         protected BaseNetworkViewModel()
         {
@@ -25,7 +27,7 @@ namespace Lantalia.App.Core.ViewModels
 
             // Error messages from every request arrive here; OnApiGeneralErrorMessage filters them
             // by request id.
-            MvxMessenger.SubscribeOnMainThread<ApiGeneralErrorMessage>(OnApiGeneralErrorMessage);
+            _apiGeneralErrorToken = MvxMessenger.SubscribeOnMainThread<ApiGeneralErrorMessage>(OnApiGeneralErrorMessage);
         }
 
         protected BaseNetworkViewModel(IBaseIoCContainer baseIoCContainer, IRequestIdService requestIdService)
@@ -33,7 +35,7 @@ namespace Lantalia.App.Core.ViewModels
         {
             _requestIdService = requestIdService;
 
-            MvxMessenger.SubscribeOnMainThread<ApiGeneralErrorMessage>(OnApiGeneralErrorMessage);
+            _apiGeneralErrorToken = MvxMessenger.SubscribeOnMainThread<ApiGeneralErrorMessage>(OnApiGeneralErrorMessage);
         }
 
         void OnApiGeneralErrorMessage(ApiGeneralErrorMessage message)
