@@ -134,9 +134,9 @@ namespace Lantalia.App.Core
         {
             LoggerHelper.Trace("SecuritySessionManagerService KeepSessionAliveIfNecessary");
 
-            // Only one keep-alive timer runs at a time; none starts unless the kept-alive location
-            // already has a session.
-            if (_timer == null && IsSessionValid(KeepAliveLocationId))
+            // Only one keep-alive timer runs at a time; none starts unless a kept-alive location is
+            // set and already has a session.
+            if (_timer == null && KeepAliveLocationId != null && IsSessionValid(KeepAliveLocationId))
             {
                 LoggerHelper.Trace("SecuritySessionManagerService KeepSessionAliveIfNecessary starting timer");
                 _timer = new System.Threading.Timer(KeepSessionAlive, this, TimerCycle, TimerCycle);
@@ -164,14 +164,21 @@ namespace Lantalia.App.Core
 
                 LoggerHelper.Trace($"SecuritySessionManagerService KeepSessionAlive: locationId => {locationId}(refreshing session)");
 
-                var status = await Mvx.Resolve<ISecuritySystemStatusFacade>().RefreshSession(_sessionTokens[locationId]);
-
-                // Only an authorisation-expiry error ends the session; other errors leave it for
-                // the next tick.
-                if (status.Status == Honeywell.DataServices.Common.Facades.Models.ResponseStatus.Error &&
-                    status.ErrorResponse[0].Code == Honeywell.DataServices.Common.Facades.Models.ErrorCode.SecuritySystemAuthorisationExpiry)
+                try
                 {
-                    InvalidateSession(locationId);
+                    var status = await Mvx.Resolve<ISecuritySystemStatusFacade>().RefreshSession(_sessionTokens[locationId]);
+
+                    // Only an authorisation-expiry error ends the session; other errors, and a
+                    // refresh that throws, leave it for the next tick.
+                    if (status.Status == Honeywell.DataServices.Common.Facades.Models.ResponseStatus.Error &&
+                        status.ErrorResponse[0].Code == Honeywell.DataServices.Common.Facades.Models.ErrorCode.SecuritySystemAuthorisationExpiry)
+                    {
+                        InvalidateSession(locationId);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Mvx.Resolve<IAppAnalyticsService>().TrackException(ex, $"SecuritySessionManagerService KeepSessionAlive: locationId => {locationId}");
                 }
 
                 _isUpdating = false;

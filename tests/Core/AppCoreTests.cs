@@ -445,3 +445,43 @@ namespace Tests.Core
         }
     }
 }
+
+namespace Tests.Core
+{
+    using Honeywell.DataServices.Common.Facades.Models;
+    using Honeywell.DataServices.Tc.Facade.Models.SecurityStatus.Response;
+    using Tests.Facades;
+
+    [Collection("Mvx")]
+    public class SecuritySessionTests
+    {
+        /// <summary>
+        /// A keep-alive refresh that throws (the network gone) is tried again at the next tick;
+        /// in demo mode with no kept-alive location no keep-alive timer runs beside it.
+        /// </summary>
+        [Fact]
+        public async Task AKeepAliveRefreshThatThrowsIsTriedAgainAtTheNextTick()
+        {
+            CoreSetup.Start();
+            var refreshes = 0;
+            var retried = new TaskCompletionSource<bool>();
+            Mvx.RegisterSingleton<IDemoDetectorService>(Fake<IDemoDetectorService>.Of((m, a) => true));
+            Mvx.RegisterSingleton<ISecuritySystemStatusFacade>(Fake<ISecuritySystemStatusFacade>.Of((m, a) =>
+            {
+                if (++refreshes == 1)
+                    throw new System.Net.Http.HttpRequestException("network unreachable");
+                retried.TrySetResult(true);
+                return Task.FromResult(new ResponseData<ServicesResponse> { Status = ResponseStatus.Success });
+            }));
+            var demo = new SecuritySessionManagerService();
+            demo.KeepSessionAliveIfNecessary();
+            var sessions = new SecuritySessionManagerService();
+            sessions.AddLocationSecurityToken("home", "token");
+            sessions.KeepAliveLocationId = "home";
+            sessions.KeepSessionAliveIfNecessary();
+
+            Assert.Same(retried.Task, await Task.WhenAny(retried.Task, Task.Delay(45000)));
+            sessions.KeepAliveLocationId = null;
+        }
+    }
+}
