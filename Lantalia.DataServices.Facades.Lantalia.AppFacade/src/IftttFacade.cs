@@ -122,9 +122,8 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                                 // qualifies for neither.
                                 if (location.Gateways.Any(x => x.TemperatureControlSystems.Any(y => y.ModelType == GatewayModelType.RoundModulation && y.AllowedSystemModes.Count >= 6)))
                                 {
-                                    // The value comes from the first gateway's first system, even
-                                    // when the system that matched belongs to a later gateway.
-                                    items.Add(new IftttDropdownOption { label = location.LocationInfo.Name, value = location.Gateways.First().TemperatureControlSystems.First().SystemId });
+                                    // The value is the id of the first system that matched.
+                                    items.Add(new IftttDropdownOption { label = location.LocationInfo.Name, value = location.Gateways.SelectMany(x => x.TemperatureControlSystems).First(y => y.ModelType == GatewayModelType.RoundModulation && y.AllowedSystemModes.Count >= 6).SystemId });
                                 }
                                 break;
                             case HeatingSystemType.Hotwater:
@@ -133,7 +132,7 @@ namespace Lantalia.DataServices.Facades.Lantalia.AppFacade
                                 // same system.
                                 if (location.Gateways.Any(x => x.TemperatureControlSystems.Any(y => y.ModelType == GatewayModelType.RoundModulation && y.AllowedSystemModes.Count == 4)))
                                 {
-                                    items.Add(new IftttDropdownOption { label = location.LocationInfo.Name, value = location.Gateways.First().TemperatureControlSystems.First().SystemId });
+                                    items.Add(new IftttDropdownOption { label = location.LocationInfo.Name, value = location.Gateways.SelectMany(x => x.TemperatureControlSystems).First(y => y.ModelType == GatewayModelType.RoundModulation && y.AllowedSystemModes.Count == 4).SystemId });
                                 }
                                 break;
                         }

@@ -9,6 +9,7 @@ using Lantalia.DataServices.Facades.Interfaces;
 using Lantalia.DataServices.Facades.Lantalia.AppFacade;
 using Lantalia.DataServices.Facades.Models.RequestResponses.App;
 using Lantalia.DataServices.Facades.Models.RequestResponses.Shared;
+using Lantalia.DataServices.Facades.Models.RequestResponses.Web;
 using Melralix.Status.Facade.Interfaces;
 using Melralix.Status.Facade.Interfaces.Models;
 using Melralix.Status.Facade.Models;
@@ -77,6 +78,26 @@ namespace Tests.Facades
             Assert.Equal(21.5m, point.HeatSetpoint);
             Assert.Equal(new TimeSpan(6, 30, 0), point.TimeOfDay);
             Assert.Empty(zone.DailySchedules.Single(x => x.DayOfWeek == DayOfWeek.Sunday).SwitchPoints);
+        }
+
+        /// <summary>
+        /// A home's quick-action option carries the id of the system that qualifies it, here on
+        /// its second gateway.
+        /// </summary>
+        [Fact]
+        public async Task AQuickActionLocationOptionCarriesTheQualifyingSystemsId()
+        {
+            var installation = Fake<ILocationInstallationInfoApi>.Of((m, a) => Reply(200,
+                "[{\"LocationInfo\":{\"Name\":\"Home\"},\"Gateways\":[" +
+                "{\"TemperatureControlSystems\":[{\"SystemId\":\"7001\",\"ModelType\":\"EvoTouch\",\"AllowedSystemModes\":[{},{},{},{},{},{}]}]}," +
+                "{\"TemperatureControlSystems\":[{\"SystemId\":\"7002\",\"ModelType\":\"RoundModulation\",\"AllowedSystemModes\":[{},{},{},{},{},{}]}]}]}]"));
+
+            var result = await new IftttFacade(new SerialisationService(), installation).QuickActionLocationsDropdown(
+                new QuickActionLocationsDropdownRequest { UserId = "u1", HeatingSystemType = Lantalia.DataServices.Facades.Models.Enums.HeatingSystemType.Zone });
+
+            var option = Assert.Single(result.Content.DropdownOptions);
+            Assert.Equal("Home", option.label);
+            Assert.Equal("7002", option.value);
         }
 
         /// <summary>
