@@ -69,5 +69,14 @@ namespace Tests.Models
 			Assert.Equal(ResponseStatus.Error, ResponseStatus.Failure);
 			Assert.NotEqual(ResponseStatus.Success, ResponseStatus.Error);
 		}
+
+		[Fact]
+		public void AnInvitationCarriesItsContractorsDetails()
+		{
+			var invitation = Newtonsoft.Json.JsonConvert.DeserializeObject<RenleTec.WebApi.Models.Responses.ContractorInvitationResponse>(
+				"{\"Token\":\"t1\",\"Contractor\":{\"ContractorName\":\"Ace Heating\",\"PhoneNumber\":\"0123\"}}");
+
+			Assert.Contains("\"ContractorName\":\"Ace Heating\"", Newtonsoft.Json.JsonConvert.SerializeObject(invitation));
+		}
 	}
 }

@@ -9,11 +9,7 @@ using RenleTec.WebApi.Models;
 	public class ContractorInvitationResponse
 	{
 		public int ContractorInvitationID { get; set; }
-		/// <summary>
-		/// Contractor refers back to this same type, so a nested invitation can in turn hold
-		/// another.
-		/// </summary>
-		public ContractorInvitationResponse Contractor { get; set; }
+		public ContractorResponse Contractor { get; set; }
 		public virtual DateTime Created { get; set; }
 		/// <summary>
 		/// Accepted stays null until the invitation is accepted.
