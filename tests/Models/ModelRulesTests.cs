@@ -78,5 +78,14 @@ namespace Tests.Models
 
 			Assert.Contains("\"ContractorName\":\"Ace Heating\"", Newtonsoft.Json.JsonConvert.SerializeObject(invitation));
 		}
+
+		[Fact]
+		public void ContractorMonitoringCarriesItsContactPreferences()
+		{
+			var monitoring = Newtonsoft.Json.JsonConvert.DeserializeObject<RenleTec.WebApi.Models.Responses.ContractorMonitoringResponse>(
+				"{\"ContactPreferences\":[{\"ContactPriority\":1,\"ContactName\":\"Sam\",\"ContactValue\":\"0123\"}]}");
+
+			Assert.Contains("\"ContactName\":\"Sam\"", Newtonsoft.Json.JsonConvert.SerializeObject(monitoring));
+		}
 	}
 }
