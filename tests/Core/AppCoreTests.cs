@@ -485,3 +485,48 @@ namespace Tests.Core
         }
     }
 }
+
+namespace Tests.Core
+{
+    using Honeywell.DataServices.Common.Facades.Models;
+    using Honeywell.DataServices.Tc.Facade.Models.Cameras.Response;
+    using Lantalia.App.Core.ViewModels.Security;
+    using Tests.Facades;
+
+    [Collection("Mvx")]
+    public class SecurityRecordingsTests
+    {
+        /// <summary>
+        /// Polling a camera for its new capture ends on an expired security session with the
+        /// network activity shown before taken back.
+        /// </summary>
+        [Fact]
+        public async Task PollingForACaptureEndsOnAnExpiredSessionWithTheActivityTakenBack()
+        {
+            CoreSetup.Start();
+            // A launch is a new process: the indicator helper is made again with this start's messenger.
+            typeof(NetworkActivityIndicatorManager).GetField("LocalInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            var calls = 0;
+            Mvx.RegisterSingleton<ISecurityCamerasFacade>(Fake<ISecurityCamerasFacade>.Of((m, a) => Task.FromResult(++calls == 1
+                ? new ResponseData<CameraRecordingsResponse> { Status = ResponseStatus.OK, Content = new CameraRecordingsResponse { CameraRecordings = new List<Honeywell.DataServices.Tc.Facade.Models.Cameras.Models.CameraRecording>() } }
+                : new ResponseData<CameraRecordingsResponse> { Status = ResponseStatus.Error, ErrorResponse = new List<ErrorResponse> { new ErrorResponse { Code = ErrorCode.UNAUTHORIZED } } })));
+            Mvx.RegisterSingleton<LocalNotifications.Plugin.ILocalNotifier>(Fake<LocalNotifications.Plugin.ILocalNotifier>.Of((m, a) => null));
+            // What the platform registers besides, unused here.
+            Mvx.RegisterSingleton<Jallavik.Plugin.Alert.Abstractions.IAlert>(Fake<Jallavik.Plugin.Alert.Abstractions.IAlert>.Of((m, a) => null));
+            Mvx.RegisterSingleton<Jallavik.Plugins.Hud.IHud>(Fake<Jallavik.Plugins.Hud.IHud>.Of((m, a) => null));
+            Mvx.RegisterSingleton<IImageResizerService>(Fake<IImageResizerService>.Of((m, a) => null));
+            Mvx.RegisterSingleton<Lantalia.App.Config.IAppConfiguration>(Fake<Lantalia.App.Config.IAppConfiguration>.Of((m, a) => null));
+            var activity = new List<bool>();
+            var token = Mvx.Resolve<IMvxMessenger>().Subscribe<NetworkActivityMessage>(m => activity.Add(m.Incrementing), MvxReference.Strong);
+            var camera = Mvx.IocConstruct<CameraViewModel>();
+            camera.Id = 1;
+            var page = Mvx.IocConstruct<SecurityRecordingsListPageViewModel>();
+            page.Cameras = new List<CameraViewModel> { camera };
+
+            await page.CheckForNewCapture();
+
+            Assert.Equal(2, calls);
+            Assert.Equal(new[] { true, false }, activity);
+        }
+    }
+}

@@ -322,7 +322,8 @@ namespace Lantalia.App.Core.ViewModels.Security
 	    }
 
 	    /// <summary>
-	    /// Polls the camera's recordings until a new set appears, then raises a local notification.
+	    /// Polls the camera's recordings, for up to 10 minutes, until a new set appears, then raises a
+	    /// local notification.
 	    /// The network activity indicator is shown while polling.
 	    /// </summary>
 	    public async Task CheckForNewCapture()
@@ -354,10 +355,10 @@ namespace Lantalia.App.Core.ViewModels.Security
 
 	        NetworkActivityIndicatorManager.Instance.ShowiOSNetworkActivity(this, true, false);
             bool captureDetected = false;
-            // The loop ends only when a capture is detected, or through the return on
-            // UNAUTHORIZED. A null response, NoRecordingsFound and other errors all lead to
-            // another poll.
-            while (!captureDetected)
+            // The loop ends when a capture is detected, on UNAUTHORIZED, or after 10 minutes, as
+            // the capture service's polling does. A null response, NoRecordingsFound and other
+            // errors all lead to another poll.
+            while (!captureDetected && (DateTime.Now - timeOfCheck).TotalMinutes <= 10)
             {
 	           // Each poll asks again for the whole window, up to the current time.
 	           var response = await GetRecordings(DateTime.Now);
@@ -391,7 +392,7 @@ namespace Lantalia.App.Core.ViewModels.Security
                        else if (response.ErrorResponse[0].Code == Honeywell.DataServices.Common.Facades.Models.ErrorCode.UNAUTHORIZED)
                        {
 		                   //token is invalid
-		                   return;
+		                   break;
 	                   }
                    }
                }
@@ -399,7 +400,7 @@ namespace Lantalia.App.Core.ViewModels.Security
                // The pause between polls is 10000 ms, so a new capture is noticed up to about 10 s
                // after it appears.
                if(!captureDetected)
-                    Task.Delay(10000).Wait();
+                    await Task.Delay(10000);
             }
 
             //only publish a message if we come out of the capture checking loop due to a successful capture
